@@ -1,0 +1,196 @@
+using System;
+using Talrenix.Lpa.Imaging;
+using Talrenix.Imaging;
+
+namespace Talrenix.Lpa.Library
+{
+	public class ImageSyncer
+    {
+        /// <summary>
+        /// Both tables are indexed by the Indicators values, so slot order must match the indexer
+        /// list below.
+        /// </summary>
+        private static readonly EventHandler<DecoratorEventArgs>[] _dText = InitializeTextIndicators();
+        private static readonly EventHandler<DecoratorEventArgs>[] _dIndicators = InitializeIndicators();
+
+        private static EventHandler<DecoratorEventArgs>[] InitializeTextIndicators()
+        {
+            var ret = new EventHandler<DecoratorEventArgs>[6];
+            ret[3] = ScanImageDecorators.DrawStripLengthText;
+            ret[0] = ScanImageDecorators.DrawSealPositionText;
+            ret[1] = ScanImageDecorators.DrawSealWidthText;
+            ret[2] = ScanImageDecorators.DrawWirePositionText;
+            ret[4] = ScanImageDecorators.DrawWireSplayText;
+            return ret;
+        }
+
+        private static EventHandler<DecoratorEventArgs>[] InitializeIndicators()
+        {
+            // Slots 1 (SealWidth) and 5 (Wire Width) stay null, so those indicators only ever draw
+            // text, or nothing.
+            var ret = new EventHandler<DecoratorEventArgs>[6];
+            ret[3] = ScanImageDecorators.DrawStripLength;
+            ret[0] = ScanImageDecorators.DrawSealPosition;
+            ret[2] = ScanImageDecorators.DrawWirePosition;
+            ret[4] = ScanImageDecorators.DrawWireSplay;
+            return ret;
+        }
+
+
+        /// <summary>
+        /// One flag per indicator, but only five slots; index 5 (WireWidth) is outside this array.
+        /// </summary>
+        bool[] _ = new bool[5];
+
+        bool _includeText;
+        ScanImage _image;
+
+        public ImageSyncer(ScanImage image, bool includeText)
+        {
+            _image = image;
+            _includeText = includeText;
+        }
+
+        /// <summary>
+        /// Removing first keeps at most one subscription per handler, so repeated enables never
+        /// draw the same overlay twice.
+        /// </summary>
+        private void SetDecorator(EventHandler<DecoratorEventArgs> handler, bool enabled)
+        {
+            _image.Decorators -= handler;
+            if (enabled)
+            {
+                _image.Decorators += handler;
+            }
+            else
+            {
+                _image.Decorators -= handler;
+            }
+            // Forces a repaint so the change shows immediately.
+            _image.Invalidate();
+        }
+
+        /// <summary>
+        /// Resets the decorators with the properties associated with this ImageSyncer, which most importantly, is whether or not to draw the text.
+        /// </summary>
+        public void Reset()
+        {
+            SealPosition = SealPosition;
+            SealWidth = SealWidth;
+            StripLength = StripLength;
+            WirePosition = WirePosition;
+            WireSplay = WireSplay;
+        }
+
+        /// <summary>
+        /// Loops only over the five stored flags, so WireWidth is not touched.
+        /// </summary>
+        public void SetAll(bool value)
+        {
+            for (int i = 0; i < _.Length; i++)
+            {
+                this[i] = value;
+            }
+            Reset();
+        }
+
+        /// <summary>
+        /// enabled must hold at least five entries; extra entries are ignored.
+        /// </summary>
+        public void SetFrom(bool[] enabled)
+        {
+            for (int i = 0; i < _.Length; i++)
+            {
+                this[i] = enabled[i];
+            }
+            Reset();
+        }
+
+        /// <summary>
+        /// Sets/Gets the value of the indicator for the specified index:
+        /// 0 - SealPosition
+        /// 1 - SealWidth
+        /// 2 - WirePosition
+        /// 3 - StripLength
+        /// 4 - WireSplay
+        /// 5 - Wire Width
+        /// </summary>
+        public bool this[int index]
+        {
+            get { return _[index]; }
+            set
+            {
+                switch (index)
+                {
+                    case (int)Indicators.StripLength:
+                        StripLength = value;
+                        break;
+                    case (int)Indicators.SealPosition:
+                        SealPosition = value;
+                        break;
+                    case (int)Indicators.SealWidth:
+                        SealWidth = value;
+                        break;
+                    case (int)Indicators.WirePosition:
+                        WirePosition = value;
+                        break;
+                    case (int)Indicators.WireSplay:
+                        WireSplay = value;
+                        break;
+                    case (int)Indicators.WireWidth:
+                        WireWidth = value;
+                        break;
+                }
+            }
+        }
+
+        private void SetValue(int index, bool value)
+        {
+            _[index] = value;
+            if (_includeText)
+                SetDecorator(_dText[index], value);
+            // Splay text can still show, but its graphic is suppressed while the image uses start
+            // data; the stored flag keeps the requested value.
+            if (index == (int)Indicators.WireSplay && _image.UseStartData)
+                value = false;
+            SetDecorator(_dIndicators[index], value);
+        }
+
+        public bool SealPosition
+        {
+            get { return _[(int)Indicators.SealPosition]; }
+            set { SetValue((int)Indicators.SealPosition, value); }
+        }
+
+        public bool SealWidth
+        {
+            get { return _[(int)Indicators.SealWidth]; }
+            set { SetValue((int)Indicators.SealWidth, value); }
+        }
+
+        public bool WirePosition
+        {
+            get { return _[(int)Indicators.WirePosition]; }
+            set { SetValue((int)Indicators.WirePosition, value); }
+        }
+
+        public bool WireWidth
+        {
+            get { return _[(int)Indicators.WireWidth]; }
+            set { SetValue((int)Indicators.WireWidth, value); }
+        }
+
+        public bool StripLength
+        {
+            get { return _[(int)Indicators.StripLength]; }
+            set { SetValue((int)Indicators.StripLength, value); }
+        }
+
+        public bool WireSplay
+        {
+            get { return _[(int)Indicators.WireSplay]; }
+            set { SetValue((int)Indicators.WireSplay, value); }
+        }
+
+    }
+}
