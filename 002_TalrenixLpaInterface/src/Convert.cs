@@ -155,14 +155,14 @@ namespace Talrenix.Lpa.Interface
 				fb |= FailedBits.SealWidth;
 			}
 
-			// Inner and outer seal edge failures both report as the single seal
+			// Seal presence and orientation failures both report as the single seal
 			// presence/orientation bit.
-			if ( LpaOps.Contains( OtherFail.InnerSealEdge, of ) || LpaOps.Contains( OtherFail.OuterSealEdge, of ) )
+			if ( LpaOps.Contains( OtherFail.SealPresence, of ) || LpaOps.Contains( OtherFail.SealOrientation, of ) )
 			{
 				fb |= FailedBits.SealPresenceOrientation;
 			}
 			
-			if ( LpaOps.Contains( OtherFail.OutOfPlane, of ) )
+			if ( LpaOps.Contains( OtherFail.OverLength, of ) )
 			{
 				fb |= FailedBits.Presentation;
 			}

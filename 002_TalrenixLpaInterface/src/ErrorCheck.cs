@@ -14,9 +14,9 @@ namespace Talrenix.Lpa.Interface
 		{
 			const RequestError error = RequestError.DataOutOfRange;
 
-			// This check relies on the AnalysisMode values from Standard to Cts8010 being one
+			// This check relies on the AnalysisMode values from Seal to StripSlug being one
 			// contiguous range.
-			if ( msg.AnalysisMode < AnalysisMode.Standard || msg.AnalysisMode > AnalysisMode.Cts8010 )
+			if ( msg.AnalysisMode < AnalysisMode.Seal || msg.AnalysisMode > AnalysisMode.StripSlug )
 			{
 				throw new RequestException( msg, error, "analysis mode" );
 			}
@@ -94,7 +94,7 @@ namespace Talrenix.Lpa.Interface
 			{
 				// Only in this mode is ensure-no-seal rejected when combined with the seal
 				// position or seal width checks.
-				case AnalysisMode.ExpSinglePlane:
+				case AnalysisMode.SealStrip:
 					{
 						EnabledBits eb = msg.EnabledBits;
 						if ( eb.EnsureNoSeal && ( eb.SealPosition || eb.SealWidth ) )
@@ -105,8 +105,8 @@ namespace Talrenix.Lpa.Interface
 					break;
 				// In these modes the auto-learn seal options are cleared in the message data
 				// rather than rejected.
-				case AnalysisMode.Standard:
-				case AnalysisMode.Cts8010:
+				case AnalysisMode.Seal:
+				case AnalysisMode.StripSlug:
 					msg.OtherBits.AutoLearnEnsureNoSeal = false;
 					msg.OtherBits.AutoLearnSealPosition = false;
 					msg.OtherBits.AutoLearnSealWidth = false;
@@ -130,9 +130,9 @@ namespace Talrenix.Lpa.Interface
 				throw new RequestException( msg, RequestError.DataOutOfRange, "wire number" );
 			}
 
-			// This check relies on the ModeFlags values from WaitingForInspection to
-			// ReadyForInspection being one contiguous range.
-			if ( msg.LearnStatus < ModeFlags.WaitingForInspection || msg.LearnStatus > ModeFlags.ReadyForInspection )
+			// This check relies on the ModeFlags values from None to Learning being one
+			// contiguous range.
+			if ( msg.LearnStatus < ModeFlags.None || msg.LearnStatus > ModeFlags.Learning )
 			{
 				throw new RequestException( msg, RequestError.DataOutOfRange, "learn status" );
 			}

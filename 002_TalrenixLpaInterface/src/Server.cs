@@ -345,7 +345,7 @@ namespace Talrenix.Lpa.Interface
             }
             catch 
             {
-                SendError(RequestError.Exception);
+                SendError(RequestError.Other);
             }
         }
 
@@ -558,7 +558,7 @@ namespace Talrenix.Lpa.Interface
                 case "SC":      // Server Communication
                     return new ServerCommunicationMessage(s);
                 default:
-                    throw new RequestException(null, RequestError.BadCommand);
+                    throw new RequestException(null, RequestError.InvalidCommand);
             }
         }
 
@@ -569,10 +569,10 @@ namespace Talrenix.Lpa.Interface
             {
                 msg = ParseCommand(s);
 
-                // The two hex digits at positions 4-5 must be zero; a nonzero value is rejected as
-                // an incoming error.
+                // The two hex digits at positions 4-5 (the product) must be zero; a nonzero value
+                // is rejected as an invalid product id.
                 if (byte.Parse(s.Substring(4, 2), System.Globalization.NumberStyles.HexNumber) != 0)
-                    throw new RequestException(msg, RequestError.ErrorReceived);
+                    throw new RequestException(msg, RequestError.InvalidProductId);
 
                 switch (msg.Command)
                 {
@@ -593,9 +593,9 @@ namespace Talrenix.Lpa.Interface
                         {
                             if (s.Length < 13) throw new RequestException(msg, RequestError.MessageLength);
                             if (!AckResend.AckReceived(msg))
-                                throw new RequestException(msg, RequestError.ReadOnly);
+                                throw new RequestException(msg, RequestError.MessageType);
                         }
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "LR":      // Learn
                         if (msg.Type == CommandType.Read)
@@ -611,9 +611,9 @@ namespace Talrenix.Lpa.Interface
                         else if (msg.Type == CommandType.Acknowledge)
                         {
                             if (!AckResend.AckReceived(msg))
-                                throw new RequestException(msg, RequestError.ReadOnly);
+                                throw new RequestException(msg, RequestError.MessageType);
                         }
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "DM":      // Double Mode
                         if (msg.Type == CommandType.Read)
@@ -626,24 +626,24 @@ namespace Talrenix.Lpa.Interface
                         else if (msg.Type == CommandType.Acknowledge)
                         {
                             if (!AckResend.AckReceived(msg))
-                                throw new RequestException(msg, RequestError.ReadOnly);
+                                throw new RequestException(msg, RequestError.MessageType);
                         }
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "ID":      // ID
                         if (msg.Type == CommandType.Read)
                             ReadFirmware(msg);
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "LS":      // List
                         if (msg.Type == CommandType.Read)
                             ReadList(msg);
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "FR":      // Fail Results
                         if (msg.Type == CommandType.Read)
                             ReadFailed(msg);
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "CN":      // Connection
                         if (msg.Type == CommandType.Read)
@@ -660,14 +660,14 @@ namespace Talrenix.Lpa.Interface
                         else if (msg.Type == CommandType.Acknowledge)
                         {
                             if (!AckResend.AckReceived(msg))
-                                throw new RequestException(msg, RequestError.ReadOnly);
+                                throw new RequestException(msg, RequestError.MessageType);
                         }
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "SP":      // Serial Ports
                         if (msg.Type == CommandType.Read)
                             ReadSerialPorts(msg);
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "DA":      // Device Add/Remove
                         if (msg.Type == CommandType.Write)
@@ -678,16 +678,16 @@ namespace Talrenix.Lpa.Interface
                         else if (msg.Type == CommandType.Acknowledge)
                         {
                             if (!AckResend.AckReceived(msg))
-                                throw new RequestException(msg, RequestError.ReadOnly);
+                                throw new RequestException(msg, RequestError.MessageType);
                         }
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                     case "SC":      // Server Communications
                         if (msg.Type == CommandType.Write)
                         {
                             // Server communications are set for the whole server, so only device 0
                             // is accepted.
-                            if (msg.DeviceId != 0) throw new RequestException(msg, RequestError.DeviceId);
+                            if (msg.DeviceId != 0) throw new RequestException(msg, RequestError.InvalidDeviceId);
                             Enabled = (msg as ServerCommunicationMessage).Enabled;
                             CustomMessage msgack = new CustomMessage("SC", CommandType.Acknowledge, msg.DeviceId, "");
                             // The acknowledgement is written straight to the port, so it goes out
@@ -703,15 +703,15 @@ namespace Talrenix.Lpa.Interface
                                 _commQueue.RemoveAt(0);
                             }
                         }
-                        else throw new RequestException(msg, RequestError.ReadOnly);
+                        else throw new RequestException(msg, RequestError.MessageType);
                         break;
                 }
             }
             catch (RequestException rex) { SendError(rex); }
-            catch (ArgumentOutOfRangeException) { SendError(msg, RequestError.BadValue); }
-            catch (IndexOutOfRangeException) { SendError(msg, RequestError.BadValue); }
-            catch (FormatException) { SendError(msg, RequestError.BadFormat); }
-            catch (Exception ex) { SendError(RequestError.Exception, ex.Message); }
+            catch (ArgumentOutOfRangeException) { SendError(msg, RequestError.DataOutOfRange); }
+            catch (IndexOutOfRangeException) { SendError(msg, RequestError.DataOutOfRange); }
+            catch (FormatException) { SendError(msg, RequestError.DataFormat); }
+            catch (Exception ex) { SendError(RequestError.Other, ex.Message); }
             finally
             {
                 // reset the profile change event handlers

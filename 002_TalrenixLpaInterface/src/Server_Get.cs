@@ -30,7 +30,7 @@ namespace Talrenix.Lpa.Interface
                     m.VerifyResponses();
                     return new LpaModel[] { m };
                 }
-            throw new RequestException(msg, RequestError.DeviceId);
+            throw new RequestException(msg, RequestError.InvalidDeviceId);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Talrenix.Lpa.Interface
             {
                 // One disconnected model fails the whole request, even when device 0 addresses
                 // several models.
-                if (!m.Connected) throw new RequestException(msg, RequestError.DeviceId); // Disconnected
+                if (!m.Connected) throw new RequestException(msg, RequestError.InvalidDeviceId); // Disconnected
                 // Wire number 0 means every set, 1 the first set and 2 the second set, if the
                 // model has one; any other value is a bad value.
                 switch ((msg as IWireNumber).WireNumber)
@@ -58,12 +58,12 @@ namespace Talrenix.Lpa.Interface
                         break;
                     case 2:
                         if (m.Sets.Count < 2)
-                            throw new RequestException(msg, RequestError.BadValue, "wire number");
+                            throw new RequestException(msg, RequestError.DataOutOfRange, "wire number");
                         else
                             l.Add(m.Sets[1]);
                         break;
                     default:
-                        throw new RequestException(msg, RequestError.BadValue, "wire number");
+                        throw new RequestException(msg, RequestError.DataOutOfRange, "wire number");
 
                 }
             }
@@ -108,7 +108,7 @@ namespace Talrenix.Lpa.Interface
                 RemoveEvents(set);
                 // The host is answered only when the write succeeds; a failed write sends no
                 // acknowledgement and no error.
-                if (set.OverrideWriteMeasurements(mc, false) == ErrorCode.NONE)
+                if (set.OverrideWriteMeasurements(mc, false) == ErrorCode.None)
                 {
                     ThrowProfileReceivedEvent(set, msg.ShortName);
                     ProfileMessage pm = Convert.Profile(msg.DeviceId, set.MemoryPeek.Measurements.Settings,
@@ -124,7 +124,7 @@ namespace Talrenix.Lpa.Interface
             IdMessage resr;
             foreach (LpaModel m in GetModel(msg))
             {
-                if (!m.Connected) throw new RequestException(msg, RequestError.DeviceId); // Disconnected
+                if (!m.Connected) throw new RequestException(msg, RequestError.InvalidDeviceId); // Disconnected
                 resr = Convert.Id(msg.DeviceId, m.MemoryPeek.IdRequest);
                 Send(resr);
             }
@@ -136,7 +136,7 @@ namespace Talrenix.Lpa.Interface
             DoubleModeMessage resr;
             foreach (LpaModel m in GetModel(msg))
             {
-                if (!m.Connected) throw new RequestException(msg, RequestError.DeviceId); // Disconnected
+                if (!m.Connected) throw new RequestException(msg, RequestError.InvalidDeviceId); // Disconnected
                 resr = Convert.DoubleMode(msg.DeviceId, m.MemoryPeek.GlobalSettings, CommandType.Acknowledge);
                 Send(resr);
             }
@@ -150,7 +150,7 @@ namespace Talrenix.Lpa.Interface
             DoubleModeMessage resm;
             foreach (LpaModel m in GetModel(msg))
             {
-                if (!m.Connected) throw new RequestException(msg, RequestError.DeviceId); // Disconnected
+                if (!m.Connected) throw new RequestException(msg, RequestError.InvalidDeviceId); // Disconnected
                 // The handler is detached during the write so the change does not echo back to the
                 // host as a write, then attached again even when the write fails.
                 m.DoubleInspectionChanged -= _delDoubleInspectionChanged;
@@ -159,7 +159,7 @@ namespace Talrenix.Lpa.Interface
                 // through the override call.
                 gs = Cloner.GetClone(m.MemoryPeek.GlobalSettings);
                 gs.DoubleInspection = msg.Enabled;
-                if (m.OverrideWriteGlobalSettings(gs, false) == ErrorCode.NONE)
+                if (m.OverrideWriteGlobalSettings(gs, false) == ErrorCode.None)
                 {
                     resm = Convert.DoubleMode(msg.DeviceId, m.MemoryPeek.GlobalSettings, CommandType.Acknowledge);
                     Send(resm);
@@ -193,7 +193,7 @@ namespace Talrenix.Lpa.Interface
                 RemoveEvents(set);
                 mc = Cloner.GetClone(set.MemoryPeek.Measurements);
                 mc.ModeFlag = msg.LearnStatus;
-                if (set.OverrideWriteMeasurements(mc, false) == ErrorCode.NONE)
+                if (set.OverrideWriteMeasurements(mc, false) == ErrorCode.None)
                 {
                     resm = Convert.Learn(msg.DeviceId, set.MemoryPeek.Measurements.Settings, CommandType.Acknowledge);
                     Send(resm);
@@ -204,7 +204,7 @@ namespace Talrenix.Lpa.Interface
         private static void ReadList(object o)
         {
             ListMessage msg = o as ListMessage;
-            if (msg.DeviceId != 0) throw new RequestException(msg, RequestError.DeviceId);
+            if (msg.DeviceId != 0) throw new RequestException(msg, RequestError.InvalidDeviceId);
 
             List<int> ids = new List<int>();
             foreach (LpaModel m in Models)
@@ -232,9 +232,9 @@ namespace Talrenix.Lpa.Interface
         {
             ConnectionMessage msg = o as ConnectionMessage;
             // Connection writes must address exactly one device; broadcast id 0 is rejected.
-            if (msg.DeviceId == 0) throw new RequestException(msg, RequestError.DeviceId);
+            if (msg.DeviceId == 0) throw new RequestException(msg, RequestError.InvalidDeviceId);
             LpaModel[] l = GetModel(msg);
-            if (l.Length != 1) throw new RequestException(msg, RequestError.DeviceId);
+            if (l.Length != 1) throw new RequestException(msg, RequestError.InvalidDeviceId);
             switch (msg.ConnectionOption)
             {
                 case ConnectionOption.Connect:
@@ -245,8 +245,8 @@ namespace Talrenix.Lpa.Interface
                     ConnectionInfo ci = new ConnectionInfo();
                     switch (msg.ConnectionType)
                     {
-                        case Talrenix.Communications.ConnectionType.RS232:
-                            // Only RS232 fills in the port, and it always uses 115200 baud; other
+                        case Talrenix.Communications.ConnectionType.Serial:
+                            // Only Serial fills in the port, and it always uses 115200 baud; other
                             // connection types are passed on with empty connection info.
                             ci.ComPort = ("COM" + msg.ComPort.ToString());
                             ci.BaudRate = SerialBaudRate.Baud115200;
@@ -266,7 +266,7 @@ namespace Talrenix.Lpa.Interface
                         );
                     break;
                 default:
-                    throw new RequestException(msg, RequestError.BadFormat);
+                    throw new RequestException(msg, RequestError.DataFormat);
             }
         }
 
@@ -328,7 +328,7 @@ namespace Talrenix.Lpa.Interface
                 sb.Append(((int)e).ToString("X").PadLeft(2, '0'));
                 
                 // optional is type (1byte), port (1byte), error type (1byte)
-                SendError("CN", m.Id, RequestError.Exception, sb.ToString(), e.ToString());
+                SendError("CN", m.Id, RequestError.Other, sb.ToString(), e.ToString());
             }
         }
         
@@ -353,7 +353,7 @@ namespace Talrenix.Lpa.Interface
 
         private static void ReadSerialPorts(Message msg)
         {
-            if (msg.DeviceId != 0) throw new RequestException(msg, RequestError.DeviceId); 
+            if (msg.DeviceId != 0) throw new RequestException(msg, RequestError.InvalidDeviceId); 
             string[] ports = SerialPort.GetPortNames();
             int[] nums = new int[ports.Length];
             for (int i = 0; i < nums.Length; i++)
@@ -367,7 +367,7 @@ namespace Talrenix.Lpa.Interface
 
         private static void WriteDevice(Message msg)
         {
-            if (msg.DeviceId == 0) throw new RequestException(msg, RequestError.DeviceId); 
+            if (msg.DeviceId == 0) throw new RequestException(msg, RequestError.InvalidDeviceId); 
             DeviceMessage dm = msg as DeviceMessage;
             CustomMessage resp = new CustomMessage("DA", CommandType.Acknowledge, msg.DeviceId, "");
 
@@ -387,7 +387,7 @@ namespace Talrenix.Lpa.Interface
                         return;
                     }
                 }
-                else throw new RequestException(msg, RequestError.BadFormat);
+                else throw new RequestException(msg, RequestError.DataFormat);
             }
 
             // A delete with no DeleteDevice handler attached gets no reply; a create for an id
@@ -399,7 +399,7 @@ namespace Talrenix.Lpa.Interface
                 return;
             }
             else if (dm.Option == DeviceOption.Create)
-                throw new RequestException(msg, RequestError.DeviceId);
+                throw new RequestException(msg, RequestError.InvalidDeviceId);
         }
 
         #endregion

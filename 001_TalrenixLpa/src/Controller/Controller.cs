@@ -133,7 +133,7 @@ namespace Talrenix.Lpa.Controller
       if (_parent.InvokeRequired)
         _parent.BeginInvoke(new TypedEventHandler<PollStatus>(OnModelStatusPoll), new object[2]{ sender, value });
       else
-        _btnApply.Enabled = value == PollStatus.Connected;
+        _btnApply.Enabled = value == PollStatus.Success;
     }
 
     protected virtual void OnApply(object sender, EventArgs e)

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using Talrenix.Collections;
 using Talrenix.Lpa.Library;
 using Talrenix.Lpa.Protocol;
 

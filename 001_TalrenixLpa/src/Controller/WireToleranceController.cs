@@ -324,7 +324,7 @@ namespace Talrenix.Lpa.Controller
                 // The queue is run only when queuing the write succeeds, and the saved indices are
                 // updated only then.
                 ErrorCode ec = this.TriggerErrorOnApply(_set.QueueWrite(m));
-                if (ec == ErrorCode.NO_ERROR)
+                if (ec == ErrorCode.None)
                 {
                     this._set.ExecuteQueue(spawnThread);
                     SaveIndices();

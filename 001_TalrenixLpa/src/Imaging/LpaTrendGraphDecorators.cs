@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using Talrenix.Imaging;
 using Talrenix.Lpa.Library;
+using Talrenix.Lpa.Protocol;
 
 
 namespace Talrenix.Lpa.Imaging
@@ -137,7 +138,7 @@ namespace Talrenix.Lpa.Imaging
                 // enum as the unit index, so the enum values must fall in GetNumber's accepted
                 // range.
                 TrendGraphState s = e.State as TrendGraphState;
-                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)ScanSpecification.Parameter.SealPosition);
+                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)Tolerance.SealPosition);
             };
 
         /// <summary>
@@ -148,7 +149,7 @@ namespace Talrenix.Lpa.Imaging
             delegate(object sender, DecoratorEventArgs e)
             {
                 TrendGraphState s = e.State as TrendGraphState;
-                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)ScanSpecification.Parameter.WirePosition);
+                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)Tolerance.WirePosition);
             };
 
         /// <summary>
@@ -159,7 +160,7 @@ namespace Talrenix.Lpa.Imaging
             delegate(object sender, DecoratorEventArgs e)
             {
                 TrendGraphState s = e.State as TrendGraphState;
-                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)ScanSpecification.Parameter.StripLength); ;
+                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)Tolerance.StripLength); ;
             };
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace Talrenix.Lpa.Imaging
             delegate(object sender, DecoratorEventArgs e)
             {
                 TrendGraphState s = e.State as TrendGraphState;
-                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)ScanSpecification.Parameter.WireWidth);
+                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)Tolerance.WireWidth);
             };
 
         /// <summary>
@@ -181,7 +182,7 @@ namespace Talrenix.Lpa.Imaging
             delegate(object sender, DecoratorEventArgs e)
             {
                 TrendGraphState s = e.State as TrendGraphState;
-                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)ScanSpecification.Parameter.WireSplay);
+                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)Tolerance.WireSplay);
             };
 
         /// <summary>
@@ -192,7 +193,7 @@ namespace Talrenix.Lpa.Imaging
             delegate(object sender, DecoratorEventArgs e)
             {
                 TrendGraphState s = e.State as TrendGraphState;
-                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)ScanSpecification.Parameter.SealWidth);
+                DrawYLegend(s, s.Values.LowerLimit, s.Values.UpperLimit, (int)Tolerance.SealWidth);
             };
 
         /// <summary>

@@ -484,8 +484,7 @@ namespace Talrenix.Lpa.Imaging
                 _state.ScanUnits.StartIndex = 0;
                 
                 Brush bg = _state.Brushes.Background;
-				Brush stp = ((_state.ScanData.AnalysisMode == AnalysisMode.StripSlug) || 
-					(_state.ScanData.AnalysisMode == AnalysisMode.Automatic)) ? 
+				Brush stp = (_state.ScanData.AnalysisMode == AnalysisMode.StripSlug) ? 
 						ded : _state.Brushes.Strip;
                 Brush con = _state.ColorConductor ? ((_state.ScanData.Pass) ? 
                     _state.Brushes.Conductor : ded) : ded;

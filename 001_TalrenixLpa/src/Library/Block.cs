@@ -6,11 +6,15 @@ using Talrenix.Lpa.Imaging;
 namespace Talrenix.Lpa.Library
 {
     /// <summary>
-    /// Serializable so a response set can be persisted or copied by value along with the log.
+    /// Serializable so a response set can be persisted along with the log.
     /// </summary>
     [Serializable]
-    public struct Block
+    public class Block
     {
+
+        public Block()
+        {
+        }
 
         public MeasurementsResponse Measurements;
         public WidthDataResponse StartData;

@@ -83,7 +83,7 @@ namespace Talrenix.Lpa.Library
 					// The two characters from index 4 of the command are the number that the
 					// response must echo.
 					inputNumber = int.Parse(CommOps.GetString(i.Command, 4, 2));
-					if (inputs.Settings.InputNumber != inputNumber)
+					if ((int)inputs.Settings.InputNumber != inputNumber)
 					{
 						return false;
 					}
@@ -167,9 +167,8 @@ namespace Talrenix.Lpa.Library
 						ResponseParsedEventThrower(conn, helper.Block);
 						yield return helper.Block;
 
-						// A new Block must be set on the helper before the next width data comes
-						// in.
-						helper.Block = null;
+						// A new Block is set on the helper before the next width data comes in.
+						helper.Block = new Block();
 					}
 					else
 					{
@@ -266,7 +265,7 @@ namespace Talrenix.Lpa.Library
     /// </summary>
     class LpaCommHelper
     {
-        public Block Block = null;
+        public Block Block = new Block();
         public IList<Response> Queue = new List<Response>();
         public StringBuilder Builder = new StringBuilder(2048);
     }

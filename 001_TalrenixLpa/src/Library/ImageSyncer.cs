@@ -1,13 +1,14 @@
 using System;
 using Talrenix.Lpa.Imaging;
 using Talrenix.Imaging;
+using Talrenix.Lpa.Protocol;
 
 namespace Talrenix.Lpa.Library
 {
 	public class ImageSyncer
     {
         /// <summary>
-        /// Both tables are indexed by the Indicators values, so slot order must match the indexer
+        /// Both tables are indexed by the Tolerance values, so slot order must match the indexer
         /// list below.
         /// </summary>
         private static readonly EventHandler<DecoratorEventArgs>[] _dText = InitializeTextIndicators();
@@ -122,22 +123,22 @@ namespace Talrenix.Lpa.Library
             {
                 switch (index)
                 {
-                    case (int)Indicators.StripLength:
+                    case (int)Tolerance.StripLength:
                         StripLength = value;
                         break;
-                    case (int)Indicators.SealPosition:
+                    case (int)Tolerance.SealPosition:
                         SealPosition = value;
                         break;
-                    case (int)Indicators.SealWidth:
+                    case (int)Tolerance.SealWidth:
                         SealWidth = value;
                         break;
-                    case (int)Indicators.WirePosition:
+                    case (int)Tolerance.WirePosition:
                         WirePosition = value;
                         break;
-                    case (int)Indicators.WireSplay:
+                    case (int)Tolerance.WireSplay:
                         WireSplay = value;
                         break;
-                    case (int)Indicators.WireWidth:
+                    case (int)Tolerance.WireWidth:
                         WireWidth = value;
                         break;
                 }
@@ -151,45 +152,45 @@ namespace Talrenix.Lpa.Library
                 SetDecorator(_dText[index], value);
             // Splay text can still show, but its graphic is suppressed while the image uses start
             // data; the stored flag keeps the requested value.
-            if (index == (int)Indicators.WireSplay && _image.UseStartData)
+            if (index == (int)Tolerance.WireSplay && _image.UseStartData)
                 value = false;
             SetDecorator(_dIndicators[index], value);
         }
 
         public bool SealPosition
         {
-            get { return _[(int)Indicators.SealPosition]; }
-            set { SetValue((int)Indicators.SealPosition, value); }
+            get { return _[(int)Tolerance.SealPosition]; }
+            set { SetValue((int)Tolerance.SealPosition, value); }
         }
 
         public bool SealWidth
         {
-            get { return _[(int)Indicators.SealWidth]; }
-            set { SetValue((int)Indicators.SealWidth, value); }
+            get { return _[(int)Tolerance.SealWidth]; }
+            set { SetValue((int)Tolerance.SealWidth, value); }
         }
 
         public bool WirePosition
         {
-            get { return _[(int)Indicators.WirePosition]; }
-            set { SetValue((int)Indicators.WirePosition, value); }
+            get { return _[(int)Tolerance.WirePosition]; }
+            set { SetValue((int)Tolerance.WirePosition, value); }
         }
 
         public bool WireWidth
         {
-            get { return _[(int)Indicators.WireWidth]; }
-            set { SetValue((int)Indicators.WireWidth, value); }
+            get { return _[(int)Tolerance.WireWidth]; }
+            set { SetValue((int)Tolerance.WireWidth, value); }
         }
 
         public bool StripLength
         {
-            get { return _[(int)Indicators.StripLength]; }
-            set { SetValue((int)Indicators.StripLength, value); }
+            get { return _[(int)Tolerance.StripLength]; }
+            set { SetValue((int)Tolerance.StripLength, value); }
         }
 
         public bool WireSplay
         {
-            get { return _[(int)Indicators.WireSplay]; }
-            set { SetValue((int)Indicators.WireSplay, value); }
+            get { return _[(int)Tolerance.WireSplay]; }
+            set { SetValue((int)Tolerance.WireSplay, value); }
         }
 
     }

@@ -239,7 +239,6 @@ namespace Talrenix.Lpa.Library
 						if (!File.Exists(Path))
 						{
 							SQLiteConnection.CreateFile(Path);
-							SQLiteConnection.CompressFile(Path);
 						}
 						_c = new SQLiteConnection("Synchronous=OFF;Data Source=" + Path);
 					}

@@ -94,7 +94,7 @@ namespace Talrenix.Lpa.Library
         }
 
         /// <summary>
-        /// Field and Bench use TCP, Pawo uses serial, and Parallel uses USB. Any other type leaves
+        /// Tcp and Tunnel use TCP, Serial uses serial, and Usb uses USB. Any other type leaves
         /// conn null, the property assignments throw, and the catch turns that into a null return.
         /// </summary>
         protected override Connection GetConnection(ConnectEventArgs e)
@@ -104,11 +104,11 @@ namespace Talrenix.Lpa.Library
                 Connection conn = null;
                 switch (e.ConnectionType)
                 {
-                    case ConnectionType.Field:
-                    case ConnectionType.Bench:
+                    case ConnectionType.Tcp:
+                    case ConnectionType.Tunnel:
                         conn = ConnectionFactory.CreateTcpConnection(e.ConnectionInfo.IPAddress, e.ConnectionInfo.TcpPort);
                         break;
-                    case ConnectionType.Pawo:
+                    case ConnectionType.Serial:
                         var rs232 = ConnectionFactory.CreateSerialConnection(
                                     e.ConnectionInfo.ComPort, e.ConnectionInfo.BaudRate,
                                     SerialConnection.ReceiveMode.Receive);
@@ -121,7 +121,7 @@ namespace Talrenix.Lpa.Library
                         rs232.BasePort.ErrorReceived += (ooo, serea) => LpaOps.WriteEventLogEntry("Serial port error: " + serea.EventType, EventLogEntryType.Warning);
                         conn = rs232;
                         break;
-                    case ConnectionType.Parallel:
+                    case ConnectionType.Usb:
                         var usb = ConnectionFactory.CreateUsbConnection(e.ConnectionInfo.UsbSerialNumber, e.ConnectionInfo.UsbBaudRate);
                         conn = usb;
                         break;
@@ -565,10 +565,10 @@ namespace Talrenix.Lpa.Library
             ErrorCode ec = CheckState(_state.CurrentUser.InterfaceSettings) | CheckInputSettings();
             if (ec == ErrorCode.None)
             {
-                // InputNumber is used directly as a 0-based index. Inputs set to InputMode.None
+                // InputNumber is used directly as a 0-based index. Inputs set to InputMode.Disabled
                 // are queued but do not overwrite the remembered settings.
                 _nextInputs[(int)isettings.InputNumber] = isettings;
-                if (isettings.InputMode != InputMode.None)
+                if (isettings.InputMode != InputMode.Disabled)
                     InputSettingsMemory[(int)isettings.InputNumber] = isettings;
             }
 
@@ -999,6 +999,9 @@ namespace Talrenix.Lpa.Library
             // Image
             foreach (LpaSet set in _sets)
                 set.Dispose();
+
+            // Connection, poll thread and the Disposed event
+            base.Dispose(disposing);
 
             // Resource
             ImagingOps.Disposer(this);

@@ -774,6 +774,7 @@ namespace Talrenix.Lpa.Library
             public const string Realtime = "rt";
             public const string SetupMode = "su";
             public const string AutoUpdate = "au";
+            public const string Sollerio = "sollerio";
         }
 
         // PAWO standalone mode
@@ -791,6 +792,8 @@ namespace Talrenix.Lpa.Library
 
         public static bool AutoUpdate = false;
 
+        public static bool Sollerio = false;
+
         /// <summary>
         /// Each option is true only when its exact, case-sensitive argument appears; every call
         /// resets all options.
@@ -803,6 +806,7 @@ namespace Talrenix.Lpa.Library
             LpaOptions.Realtime = Array.IndexOf<string>(args, LpaOptions.Args.Realtime) > -1;
             LpaOptions.SetupMode = Array.IndexOf<string>(args, LpaOptions.Args.SetupMode) > -1;
             LpaOptions.AutoUpdate = Array.IndexOf<string>(args, LpaOptions.Args.AutoUpdate) > -1;
+            LpaOptions.Sollerio = Array.IndexOf<string>(args, LpaOptions.Args.Sollerio) > -1;
         }
     }
 

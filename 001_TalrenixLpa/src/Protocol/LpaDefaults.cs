@@ -15,11 +15,11 @@ namespace Talrenix.Lpa.Protocol
         static LpaDefaults()
         {
             // The database file is looked up in the application base directory, not the working
-            // directory. BaseDirectory normally ends with a separator, which is why the two parts
-            // are joined directly.
-            string csBuilder = String.Format("Data Source={0}{1}",
-                                             AppDomain.CurrentDomain.BaseDirectory,
-                                             "machine_defaults.db");
+            // directory. BaseDirectory does not always end with a separator, so the two parts are
+            // joined as a path.
+            string csBuilder = String.Format("Data Source={0}",
+                                             System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                                             "machine_defaults.db"));
             using (var conn = new SQLiteConnection(csBuilder))
             {
                 // The connection is only needed while the table is filled. The table stays in

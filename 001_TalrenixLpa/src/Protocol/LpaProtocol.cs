@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 
 using Talrenix.Communications;
-using Talrenix.Utilities.EndianBitConverter;
 
 namespace Talrenix.Lpa.Protocol
 {

@@ -1,4 +1,3 @@
-using Talrenix.Utilities.EndianBitConverter;
 using Talrenix.Lpa.Protocol;
 
 namespace Talrenix.Lpa.Protocol

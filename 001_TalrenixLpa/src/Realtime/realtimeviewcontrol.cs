@@ -318,7 +318,7 @@ namespace Talrenix.Lpa.Realtime
 			for (int i = 0; i < points.Length; i++)
 			{
 				int y = _state.YMask;
-				if (_samples[_state.SampleStart + i].Mask != RealtimeSampleMask.None)
+				if (_samples[_state.SampleStart + i].Mask != RTMask.None)
 					y -= _state.YTickHeight;
 
 				points[i] = new Point((i * Width) / _state.SampleCount, y);
