@@ -170,7 +170,7 @@ namespace WireScan
 				}
 				else
 				{
-					Program.AnalyzeErrorCode( ErrorCode.ADMIN_PRIVILEGES_REQUIRED );
+					Program.AnalyzeErrorCode( ErrorCode.Unauthorized );
 					return;
 				}
             }

@@ -53,10 +53,10 @@ namespace WireScan
                 CommOps.Contains(ToleranceDisplayStyle.Actual, style);
 
             this._chkFailCounters.Checked =
-                CommOps.Contains(ToleranceDisplayStyle.FailCount, style);
+                CommOps.Contains(ToleranceDisplayStyle.FailCounters, style);
 
             this._chkProductionCounters.Checked =
-                CommOps.Contains(ToleranceDisplayStyle.ProductionCount, style);
+                CommOps.Contains(ToleranceDisplayStyle.ProductionCounters, style);
 
             // Tolerance Graph Types
             this._rdoTrendBar.Checked =
@@ -119,10 +119,10 @@ namespace WireScan
                 style |= ToleranceDisplayStyle.Actual;
 
             if (this._chkFailCounters.Checked)
-                style |= ToleranceDisplayStyle.FailCount;
+                style |= ToleranceDisplayStyle.FailCounters;
 
             if (this._chkProductionCounters.Checked)
-                style |= ToleranceDisplayStyle.ProductionCount;
+                style |= ToleranceDisplayStyle.ProductionCounters;
 
             // The fail-message choice is written to three places: the running program, the saved
             // settings and LpaSet. The constructor reads it back from Program.ShowFailMessage, so

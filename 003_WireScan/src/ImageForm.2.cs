@@ -754,7 +754,7 @@ namespace WireScan
             LpaSet set = sender as LpaSet;
 
             // A write made in learn mode neither clears the profile name nor re-arms dragging.
-            if (set.MemoryPeek.Measurements.Settings.ModeFlag != ModeFlags.Learn)
+            if (set.MemoryPeek.Measurements.Settings.ModeFlag != ModeFlags.Learning)
             {
                 OnSettingsWritten("msg_ToleranceWritten");
                 
@@ -1218,7 +1218,7 @@ namespace WireScan
                 if(!_model.Registry.AutoLogEnabled)
                 {
                     // Not allowed to load profile while logging
-                    Program.AnalyzeErrorCode(ErrorCode.ProfileLogging);
+                    Program.AnalyzeErrorCode(ErrorCode.LogMode);
                     return;
                 }
             }
@@ -1271,7 +1271,7 @@ namespace WireScan
             ILpaProfile profile = LpaDbProfile.Load(profileFile);
 
             ProfileError error = LpaOps.ValidProfile(profile);
-            if (error == ProfileError.NoError)
+            if (error == ProfileError.None)
             {
                 using (ProfileLoadForm loadForm = new ProfileLoadForm(_model, profile, profileFile))
                 {
@@ -1450,7 +1450,7 @@ namespace WireScan
                 case Comm.Interface:
                     ThreadPool.QueueUserWorkItem(delegate
                     {
-                        ErrorCode errorCode = ErrorCode.Success;
+                        ErrorCode errorCode = ErrorCode.None;
                         errorCode |= _model.ReadGlobalSettings();
                         errorCode |= _model.ReadOutputs();
                         Program.AnalyzeErrorCode(errorCode);
@@ -1468,16 +1468,16 @@ namespace WireScan
                 case Comm.Learn:
                     ThreadPool.QueueUserWorkItem(delegate
                     {
-                        ErrorCode errorCode = ErrorCode.Success;
+                        ErrorCode errorCode = ErrorCode.None;
 
                         foreach (LpaSet lpaset in _model.Sets)
                         {
-                            errorCode |=  lpaset.QueueWrite(ModeFlags.Learn);
+                            errorCode |=  lpaset.QueueWrite(ModeFlags.Learning);
                         }
 
                         // The queued learn writes are executed only if every set queued without
                         // error.
-                        if (Program.AnalyzeErrorCode(errorCode) == ErrorCode.Success)
+                        if (Program.AnalyzeErrorCode(errorCode) == ErrorCode.None)
                         {
                             foreach (LpaSet lpaset in _model.Sets)
                             {
@@ -1537,13 +1537,13 @@ namespace WireScan
 
             SystemMessageResponse response = e.Response as SystemMessageResponse;
 
-            if ((response != null) && (response.Type == MessageType.Info))
+            if ((response != null) && (response.Type == MessageType.Error))
             {
                 int setIndex = response.IndexNumber;
 
                 switch (response.MessageNumber)
                 {
-                    case MessageNumber.FailedToLearnImage:
+                    case MessageNumber.FailedToLearn:
                         if (Messages.FailedToLearn() == DialogResult.Yes)
                         {
                             // The device's set index picks which set to relearn, but QueueThread
@@ -1739,7 +1739,7 @@ namespace WireScan
 
         internal void OnResetDefaults(object sender, EventArgs e)
         {
-            if (Program.AnalyzeErrorCode(_model.ResetDefaults()) == ErrorCode.Success)
+            if (Program.AnalyzeErrorCode(_model.ResetDefaults()) == ErrorCode.None)
             {
                 Messages.ResetAllSuccess();
             }
@@ -1836,7 +1836,7 @@ namespace WireScan
 
                 MiniView view = new MiniView(_model.Sets[index]);
 
-                _popups[index] = new PopupForm(view, _model.Registry.Sets[index], OnMiniViewExpanded);
+                _popups[index] = new PopupForm(view, _model.Registry.Sets[index], OnMiniViewExpanded, OnPopupLoadProfile);
 
                 // Point.Empty means no saved position, so Windows places the popup.
                 if (_model.Registry.Sets[index].PopupLocation != Point.Empty)
@@ -1895,6 +1895,20 @@ namespace WireScan
             }
 
             BringToFront();
+        }
+
+        /// <summary>
+        /// TopMost is dropped while the profile loads and restored afterwards.
+        /// </summary>
+        private void OnPopupLoadProfile(object o, EventArgs e)
+        {
+            MiniView view = o as MiniView;
+            if (view != null)
+            {
+                view.ParentForm.TopMost = false;
+                OnProfileLoad(o, e);
+                view.ParentForm.TopMost = true;
+            }
         }
 
         internal void OnLogExporter(object sender, EventArgs e)

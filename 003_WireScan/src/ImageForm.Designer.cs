@@ -775,7 +775,7 @@ namespace WireScan
 
             if (_model.State.Logging)
             {
-                Program.AnalyzeErrorCode(ErrorCode.ProfileLogging);
+                Program.AnalyzeErrorCode(ErrorCode.LogMode);
                 return;
             }
 
@@ -817,7 +817,7 @@ namespace WireScan
 
             if (_model.State.Logging)
             {
-                Program.AnalyzeErrorCode(ErrorCode.ProfileLogging);
+                Program.AnalyzeErrorCode(ErrorCode.LogMode);
                 return;
             }
 
@@ -1052,7 +1052,7 @@ namespace WireScan
                 {
                     ToolStripItemCollection col = dropcollection as ToolStripItemCollection;
 
-                    if (set.AnalysisMode == AnalysisMode.WireSplay)
+                    if (set.AnalysisMode == AnalysisMode.StripSlug)
                     {
                         col[0].Enabled = true;
                         col[1].Enabled = true;
@@ -1061,10 +1061,10 @@ namespace WireScan
                     }
                     else
                     {
-                        col[0].Enabled = set.AnalysisMode != AnalysisMode.WireSplit;
-                        col[1].Enabled = set.AnalysisMode == AnalysisMode.WirePresence;
-                        col[2].Enabled = set.AnalysisMode != AnalysisMode.Standard;
-                        col[3].Enabled = set.AnalysisMode != AnalysisMode.Standard;
+                        col[0].Enabled = set.AnalysisMode != AnalysisMode.Strip;
+                        col[1].Enabled = set.AnalysisMode == AnalysisMode.SealStrip;
+                        col[2].Enabled = set.AnalysisMode != AnalysisMode.Seal;
+                        col[3].Enabled = set.AnalysisMode != AnalysisMode.Seal;
                     }
                 };
 
@@ -1093,7 +1093,7 @@ namespace WireScan
                 _tsViewSP.Checked = set.Syncer.SealPosition;
                 _tsViewWP.Checked = set.Syncer.WirePosition;
                 _tsViewSL.Checked = set.Syncer.StripLength;
-                if(set.AnalysisMode != AnalysisMode.WireSplay)
+                if(set.AnalysisMode != AnalysisMode.StripSlug)
                 {
                     _tsViewWS.Checked = set.Syncer.WireSplay;
                 }
@@ -1108,7 +1108,7 @@ namespace WireScan
                 _tsViewWP2.Checked = set.Syncer.WirePosition;
                 _tsViewSL2.Checked = set.Syncer.StripLength;
                 _tsViewWS2.Checked = set.Syncer.WireSplay;
-                if (set.AnalysisMode != AnalysisMode.WireSplay)
+                if (set.AnalysisMode != AnalysisMode.StripSlug)
                 {
                     _tsViewWS2.Checked = set.Syncer.WireSplay;
                 }
@@ -1328,7 +1328,7 @@ namespace WireScan
 
             _tsClearCounterBoth.Click += delegate(Object sender, EventArgs e)
             {
-                ErrorCode error = ErrorCode.Success;
+                ErrorCode error = ErrorCode.None;
                 for (int i = 0; i < _lpas.Count; ++i)
                 {
                     if (!_lpas[i].ClearCounters())
@@ -1358,7 +1358,7 @@ namespace WireScan
 
             _tsClearTrendBoth.Click += delegate(Object sender, EventArgs e)
             {
-                ErrorCode error = ErrorCode.Success;
+                ErrorCode error = ErrorCode.None;
                 for (int i = 0; i < _model.Sets.Count; ++i)
                 {
                     if (!_model.Sets[i].ClearTrends())
@@ -1465,7 +1465,7 @@ namespace WireScan
                 menu.Image = Properties.Resources.magnifier;
                 menu.Click += delegate(Object o, EventArgs evargs)
                 {
-                    MemoryViewerForm form = new MemoryViewerForm();
+                    MemoryViewerForm form = new MemoryViewerForm(_model);
                     form.StartPosition = FormStartPosition.CenterParent;
                     form.TopMost = true;
                     form.Show();
@@ -1560,7 +1560,7 @@ namespace WireScan
             
             LpaControl control1 = _tabControl.TabPages[0].Controls[0] as LpaControl;            
             LpaSet set1 = control1.GetLPASet();
-            if (set1.AnalysisMode == AnalysisMode.WireSplay)
+            if (set1.AnalysisMode == AnalysisMode.StripSlug)
             {
                 _tsViewSL.Text = resources.GetString("i_PSL");
                 _tsViewSP.Text = resources.GetString("i_PSP");
@@ -1571,7 +1571,7 @@ namespace WireScan
             {
                 LpaControl control2 = _tabControl.TabPages[1].Controls[0] as LpaControl;
                 LpaSet set2 = control2.GetLPASet();
-                if (set2.AnalysisMode == AnalysisMode.WireSplay)
+                if (set2.AnalysisMode == AnalysisMode.StripSlug)
                 {
                     _tsViewSL2.Text = resources.GetString("i_PSL");
                     _tsViewSP2.Text = resources.GetString("i_PSP");

@@ -170,9 +170,9 @@ namespace WireScan
             _tsViewWS.Text = resources.GetString("i_WS");
             _tsViewWS.Visible = true;
 
-            // Only the first package of the first entry decides the mode. In Mode3 the first three
+            // Only the first package of the first entry decides the mode. In StripSlug mode the first three
             // items are relabelled and wire splay is hidden.
-            if (_reader.Entries[0][0].Measurements.Settings.AnalysisMode == AnalysisMode.Mode3)
+            if (_reader.Entries[0][0].Measurements.Settings.AnalysisMode == AnalysisMode.StripSlug)
             {
                 _tsViewSL.Text = resources.GetString("i_PSL", culture);
                 _tsViewSP.Text = resources.GetString("i_PSP");

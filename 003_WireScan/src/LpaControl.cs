@@ -215,9 +215,9 @@ namespace WireScan {
             foreach (BaseAbstractCounterControl cd in _counterControls) cd.TurnEvents(false);
 
             List<BaseAbstractCounterControl> counters = new List<BaseAbstractCounterControl>();
-            if (CommOps.Contains(ToleranceDisplayStyle.Normal, tds)) counters.Add(_counterControls[0]);
-            if (CommOps.Contains(ToleranceDisplayStyle.Fail, tds)) counters.Add(_counterControls[1]);
-            if (CommOps.Contains(ToleranceDisplayStyle.Production, tds)) counters.Add(_counterControls[2]);
+            if (CommOps.Contains(ToleranceDisplayStyle.ActualValues, tds)) counters.Add(_counterControls[0]);
+            if (CommOps.Contains(ToleranceDisplayStyle.FailCounters, tds)) counters.Add(_counterControls[1]);
+            if (CommOps.Contains(ToleranceDisplayStyle.ProductionCounters, tds)) counters.Add(_counterControls[2]);
             
             // Selected panels are stacked top-down in the order Normal, Fail, Production; for
             // example heights 80 and 60 put the second at y=80.
@@ -243,7 +243,7 @@ namespace WireScan {
             string sdMaxWidth = null;
             foreach (BaseAbstractCounterControl cd in _panelCounters.Controls) {
                 cd.ShowFailMessage = Program.ShowFailMessage;
-                cd.FillData(ms, c, ref sdMaxWidth);
+                cd.FillData(ms, c, out sdMaxWidth);
             }
         }
 
@@ -254,12 +254,11 @@ namespace WireScan {
 
             _toolTip.RemoveAll();
 
-            // Readings flagged with a bar, wire or grating error, or with too wide a measurement,
-            // are kept out of the min/max/average statistics and tooltips.
-            if (!LpaOps.Contains(OtherFail.BarNumberNotValid, other) && 
-                !LpaOps.Contains(OtherFail.WireNumberNotValid, other) && 
-                !LpaOps.Contains(OtherFail.GratingError, other) && 
-                !LpaOps.Contains(MeasurementFail.MaxMeasWidthLimitExceeded, fail)) {
+            // Readings taken in setup mode, of a missing wire, or over length are kept out of the
+            // min/max/average statistics and tooltips.
+            if (!LpaOps.Contains(OtherFail.SetupMode, other) && 
+                !LpaOps.Contains(OtherFail.Missing, other) && 
+                !LpaOps.Contains(OtherFail.OverLength, other)) {
             
                 for (int i = 0; i < _trends.Length; i++) {
                     if (ms[i] < _limits[i, 0]) _limits[i, 0] = ms[i];
@@ -272,9 +271,9 @@ namespace WireScan {
                     int average = Average(_avgcalc[i]);
                     string avg;
                     string min, max;
-                    int m = ms[i, MeasurementsSettings.Type.Gross];
-                    // Tooltip values are offsets from the current gross reading: distance down to
-                    // the minimum, up to the maximum, and the signed distance to the average.
+                    int m = ms[i, MeasurementsSettings.Type.Target];
+                    // Tooltip values are offsets from the target: distance down to the minimum, up
+                    // to the maximum, and the signed distance to the average.
                     min = "-" + LpaTrendGraphDecorators.GetNumber(m - _limits[i, 0], i);
                     max = "+" + LpaTrendGraphDecorators.GetNumber(_limits[i, 1] - m, i);
 

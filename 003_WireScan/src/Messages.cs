@@ -40,6 +40,11 @@ namespace WireScan
             return MessageBox.Show(Program.RM.GetString("msg_ProcessError"), Name, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
         }
 
+        public static DialogResult NoSelection()
+        {
+            return MessageBox.Show(Program.RM.GetString("msg_NoSelection"), Name, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+        }
+
         public static DialogResult NoConnection()
         {
             return MessageBox.Show(Program.RM.GetString("msg_NoConnection"), Name, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
@@ -94,13 +99,13 @@ namespace WireScan
             string msg;
             switch (pe)
             {
-                case ProfileError.ProfileBadAnalysisMode:
+                case ProfileError.AnalysisMode:
                     msg = "You have loaded an incompatible profile because of a incompatible analysis mode setting.";
                     break;
-                case ProfileError.ProfileAutoLearnIncompatibility:
+                case ProfileError.AutoLearn:
                     msg = "You have loaded an incompatible profile because the auto-learn setting is enabled";
                     break;
-                case ProfileError.ProfileEnsureNoSealIncompatibility:
+                case ProfileError.EnsureNoSeal:
                     msg = "You have loaded an incompatible profile because ensure no seal is enabled.";
                     break;
                 default:

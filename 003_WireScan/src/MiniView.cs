@@ -126,7 +126,7 @@ namespace WireScan
                 _image.Decorators -= _missingDecorator;
                 _image.Tag = null;
 
-                bool missing = LpaOps.Contains(OtherFail.Timeout, e.ScanData.Measurements.OtherFail);
+                bool missing = LpaOps.Contains(OtherFail.Missing, e.ScanData.Measurements.OtherFail);
 
                 if (missing)
                 {
@@ -141,13 +141,13 @@ namespace WireScan
                     MeasurementFail mf = ms.MeasurementFail;
                     OtherFail of = ms.OtherFail;
 
-                    if (e.ScanData.AnalysisMode != AnalysisMode.Insulation)
+                    if (e.ScanData.AnalysisMode != AnalysisMode.StripSlug)
                     {
                         if (LpaOps.Contains(OtherFail.SealPresence, of) || LpaOps.Contains(OtherFail.SealOrientation, of))
                         {
                             info.Append(Program.RM.GetString("fail_SPSO").Replace("/", "/\n"));
                         }
-                        else if (LpaOps.Contains(OtherFail.Presentation, of))
+                        else if (LpaOps.Contains(OtherFail.OverLength, of))
                         {
                             info.Append(Program.RM.GetString("fail_Presentation").Replace("/", "/\n"));
                         }
@@ -161,7 +161,7 @@ namespace WireScan
                             AppendFailure(info, values, ms, MeasurementFail.WireWidth, "i_WW", Tolerance.WireWidth);
                             AppendFailure(info, values, ms, MeasurementFail.SealWidth, "i_SW", Tolerance.SealWidth);
 
-                            if (LpaOps.Contains(MeasurementFail.EndNotSeen, mf))
+                            if (LpaOps.Contains(MeasurementFail.EnsureNoSeal, mf))
                             {
                                 info.Append(Program.RM.GetString("i_ENS"));
                                 info.Append("\n");
@@ -203,7 +203,7 @@ namespace WireScan
                 {
                     _image.Decorators += _disabledDecorator;
                 }
-                else if (e.ScanData.Measurements.ModeFlag == ModeFlags.Learn)
+                else if (e.ScanData.Measurements.ModeFlag == ModeFlags.Learning)
                 {
                     _image.Decorators += _learnDecorator;
                 }
@@ -307,9 +307,9 @@ namespace WireScan
 
         private void OnLearn(object sender, EventArgs e)
         {
-            ErrorCode ec = Program.AnalyzeErrorCode(_set.QueueWrite(ModeFlags.Learn));
+            ErrorCode ec = Program.AnalyzeErrorCode(_set.QueueWrite(ModeFlags.Learning));
 
-            if (ec == ErrorCode.Ok)
+            if (ec == ErrorCode.None)
             {
                 _set.ExecuteQueue(true);
             }

@@ -13,15 +13,12 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Security.Cryptography;
 
-using Talrenix.Charting;
 using Talrenix.Communications;
 using Talrenix.Lpa.Controls;
 using Talrenix.Lpa.Interface;
 using Talrenix.Lpa.Library;
-using Talrenix.Lpa.Library.Extensions;
 using Talrenix.PcControls;
 using Talrenix.Utilities;
-using Talrenix.Lpa.Library.Filters;
 
 namespace WireScan
 {
@@ -92,7 +89,7 @@ namespace WireScan
 
 		#region TopMostMain
 
-		private static Mutex _mutexInstance = new Mutex(true, "WireScan.NET");
+		private static WaitHandle _mutexInstance = new InstanceMutex("WireScan.NET");
 		[DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
 		public static extern bool SetForegroundWindow(IntPtr hWnd);
 
@@ -502,27 +499,27 @@ namespace WireScan
 
 			switch (result)
 			{
-				case ErrorCode.NO_LINK:
+				case ErrorCode.NoConnection:
 					{
 						Messages.NoConnection();
 						break;
 					}
-				case ErrorCode.PROCESSING:
+				case ErrorCode.ProcessError:
 					{
 						Messages.ProcessError();
 						break;
 					}
-				case ErrorCode.UNAUTHORIZED:
+				case ErrorCode.Unauthorized:
 					{
 						Messages.Unauthorized();
 						break;
 					}
-				case ErrorCode.LOG_MODE:
+				case ErrorCode.LogMode:
 					{
                     Messages.LogMode();
                     break;
                 }
-				    case ErrorCode.OK:
+				    case ErrorCode.None:
 				    default:
 					    break;
 			}
@@ -533,7 +530,7 @@ namespace WireScan
 
 		internal static ErrorCode AnalyzeReadMeasurements(LpaModel model)
 		{
-			ErrorCode accu = ErrorCode.OK;
+			ErrorCode accu = ErrorCode.None;
 
 			foreach (LpaSet set in model.Sets)
 			{
@@ -981,8 +978,6 @@ namespace WireScan
             RM.DefaultLanguage = "en";
             RM.ThrowExceptionNotFound = false;
 			
-			Messages.RM = RM;
-
 			LpaOps.RM = RM;
 			LpaOps.AnalyzeErrorCode = AnalyzeErrorCode;
 

@@ -1,8 +1,6 @@
 namespace WireScan {
     using System;
     using Talrenix.Lpa.Library;
-    using Talrenix.Lpa.Library.Communicator;
-    using Talrenix.Lpa.Library.Vti;
 
     public sealed class EmailHandler {
         /// <summary>

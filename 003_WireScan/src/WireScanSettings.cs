@@ -281,7 +281,7 @@ namespace WireScan
         /// <summary>
         /// Specifies the style of the tolerance display, text or text + bar.
         /// </summary>
-        private ToleranceDisplayStyle _tolstyle = ToleranceDisplayStyle.BarText;
+        private ToleranceDisplayStyle _tolstyle = ToleranceDisplayStyle.Actual;
 
         /// <summary>
         /// Specifies the style of the tolerance display, text or text + bar.

@@ -599,7 +599,7 @@ namespace Talrenix.Lpa.Library
 
         #region Image and trends
 
-        internal void InitializeImageAndTrends(ScanImage image, IList<TrendGraph> trends)
+        public void InitializeImageAndTrends(ScanImage image, IList<TrendGraph> trends)
         {
             _scanImage = image;
             _trends = trends;

@@ -44,6 +44,10 @@ namespace Talrenix.Lpa.Library
 			// through Users without rebuilding it.
 			_usersread = new ReadOnlyCollection<LpaUser>(_users);
 
+            // Hooked before the initial commit, so the default users do not stay in _usersAdded,
+            // where a later Rollback would drop them from the list.
+            base.Committed += OnCommitted;
+
             // The base constructor fills _users through AddUser for each stored row, so an empty
             // list here means the table had no rows and the two default users are inserted and
             // committed at once.
@@ -53,10 +57,6 @@ namespace Talrenix.Lpa.Library
                 this.QueueAdd(LpaUser.GeneratorDefaultUser());
                 base.Commit();
             }
-
-            // Hooked after the initial commit, so the default users stay in _usersAdded until a
-            // later commit clears the list.
-            base.Committed += OnCommitted;
         }
 
         /// <summary>

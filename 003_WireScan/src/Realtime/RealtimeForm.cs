@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Talrenix.Communications;
-using Talrenix.Data;
 using Talrenix.Utilities;
 using System.Drawing.Drawing2D;
 using Talrenix.Lpa.Library;

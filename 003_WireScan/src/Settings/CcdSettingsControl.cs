@@ -57,7 +57,7 @@ namespace WireScan.Settings
 					if (dlg.ShowDialog() == DialogResult.OK) _controller.RefreshData();
 				}
 			}
-			else Program.AnalyzeErrorCode(ErrorCode.NoPrivileges);
+			else Program.AnalyzeErrorCode(ErrorCode.Unauthorized);
 		}
 		#endregion
 

@@ -48,7 +48,7 @@ namespace WireScan.Settings
 				}
 				else
 				{
-					// Abrasion mode maps to the slug control, not to an abrasion-named one; any
+					// Strip-slug mode maps to the slug control; any
 					// mode not listed here gets the wire control.
 					switch (ms.AnalysisMode)
 					{
@@ -58,7 +58,7 @@ namespace WireScan.Settings
 						case AnalysisMode.Strip:
 							c = new StripToleranceControl(set);
 							break;
-						case AnalysisMode.Abrasion:
+						case AnalysisMode.StripSlug:
 							c = new SlugToleranceControl(set);
 							break;
 						default:

@@ -162,6 +162,7 @@ namespace Talrenix.Imaging
                 float slot = (float)plot.Width / slots;
                 s.SlotWidth = slot;
                 int first = Math.Max(0, readings.Length - slots);
+                s.FirstReadingIndex = first;
                 s.ReadingCount = readings.Length - first;
                 float middle = y((lower + upper) / 2);
                 PointF previous = PointF.Empty;

@@ -5,10 +5,12 @@ using System.Drawing;
 
 namespace Talrenix.Imaging
 {
+    /// <summary>How readings are drawn; the new style is bars.</summary>
     public enum TrendGraphType
     {
         Bar,
-        Line
+        Line,
+        New = Bar
     }
 
     /// <summary>One point of a trend: its value and whether it passed.</summary>
@@ -124,6 +126,9 @@ namespace Talrenix.Imaging
 
         /// <summary>Number of readings in the last drawing.</summary>
         public int ReadingCount { get; set; }
+
+        /// <summary>Index among the kept readings of the first one in the last drawing.</summary>
+        public int FirstReadingIndex { get; set; }
 
         public string DataClassification { get; set; }
 

@@ -25,8 +25,26 @@ namespace Talrenix.Utilities
         /// <summary>A missing key throws; otherwise the key itself is returned.</summary>
         public bool ThrowExceptionNotFound { get; set; }
 
+        /// <summary>The version of the translations.</summary>
+        public Version Version
+        {
+            get { return FindVersion(); }
+        }
+
+        /// <summary>The cultures that a manager has translations for; none without a manager.</summary>
+        public static CultureInfo[] GetCultures(ResourceManager rm)
+        {
+            return rm == null ? new CultureInfo[0] : rm.FindCultures();
+        }
+
         /// <summary>The text of a key in a language, null when the key is missing and "" when it is untranslated.</summary>
         protected abstract string Find(string name, string language);
+
+        /// <summary>The version of the store.</summary>
+        protected abstract Version FindVersion();
+
+        /// <summary>The cultures that the store has translations for.</summary>
+        protected abstract CultureInfo[] FindCultures();
 
         public string GetString(string name)
         {
