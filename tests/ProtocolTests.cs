@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using Talrenix.Communications;
 using Talrenix.Lpa.Library;
@@ -23,19 +24,25 @@ namespace WireScan.Tests
             }
         }
 
-        private static Connection Connect(EchoPeer peer, ConnectionMaker maker, int timeout)
+        private static Connection Connect(int port, ConnectionMaker maker, int timeout)
         {
-            Connection c = maker.Make(peer.Port);
+            Connection c = maker.Make(port);
             c.ReceiveTimeout = timeout;
             return c;
+        }
+
+        private static string Frame(string code, string data)
+        {
+            string body = ">" + code + data;
+            return body + (char)Instruction.GetChecksum(body) + "\r";
         }
 
         [Fact]
         public void WritesAreAnsweredAndParsedBackIntoTheirSettings()
         {
-            using (var peer = new EchoPeer(false))
+            using (var device = new DeviceStandIn(60000))
             using (var maker = new ConnectionMaker())
-            using (Connection c = Connect(peer, maker, 3000))
+            using (Connection c = Connect(device.Port, maker, 3000))
             {
                 var gs = new GlobalSettings(new StringBuilder());
                 gs.ResetDefaults();
@@ -67,23 +74,36 @@ namespace WireScan.Tests
                 ms.StripLengthUpper = 0x13;
                 Instruction wr = InstructionGenerator.CreateWriteMeasurements(ms);
                 Assert.Equal(ProcessError.None, c.Process(wr));
-                Assert.Equal(ms.ToString(), ((MeasurementsResponse)wr.Tag).Settings.ToString());
+                Assert.Equal(0x13, ((MeasurementsResponse)wr.Tag).Settings.StripLengthUpper);
+                Assert.Equal(2, ((MeasurementsResponse)wr.Tag).Settings.WireNumber);
+
+                Instruction rd = InstructionGenerator.CreateReadMeasurements(WireNumber.Wire2);
+                Assert.Equal(ProcessError.None, c.Process(rd));
+                Assert.Equal(0x13, ((MeasurementsResponse)rd.Tag).Settings.StripLengthUpper);
             }
         }
 
         [Fact]
         public void SilentPeerTimesOut()
         {
-            using (var peer = new EchoPeer(true))
-            using (var maker = new ConnectionMaker())
-            using (Connection c = Connect(peer, maker, 300))
-                Assert.Equal(ProcessError.Timeout, c.Process(InstructionGenerator.CreateReadId()));
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                using (var maker = new ConnectionMaker())
+                using (Connection c = Connect(((IPEndPoint)silent.LocalEndpoint).Port, maker, 300))
+                    Assert.Equal(ProcessError.Timeout, c.Process(InstructionGenerator.CreateReadId()));
+            }
+            finally
+            {
+                silent.Stop();
+            }
         }
 
         [Fact]
         public void FrameWithWrongChecksumIsDropped()
         {
-            string good = EchoPeer.Frame("ID", "PROGRAM123456");
+            string good = Frame("ID", "PROGRAM123456");
             string bad = good.Substring(0, good.Length - 2) + (char)(good[good.Length - 2] ^ 1) + "\r";
             IList<Response> found = new List<Response>();
             CommHandlers.FindResponses(ref found, new StringBuilder(), bad + good, false);
