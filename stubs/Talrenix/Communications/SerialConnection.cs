@@ -17,6 +17,8 @@ namespace Talrenix.Communications
         }
 
         private readonly SerialPort _port;
+        private readonly PortSettings _settings;
+        private FileStream _file;
 
         internal SerialConnection(string comPort, int baudRate)
             : base(comPort)
@@ -25,11 +27,42 @@ namespace Talrenix.Communications
             if (!string.IsNullOrEmpty(comPort))
                 _port.PortName = PortPath(comPort);
             _port.BaudRate = baudRate;
+            _settings = new PortSettings(_port);
         }
 
-        public SerialPort BasePort
+        public PortSettings BasePort
         {
-            get { return _port; }
+            get { return _settings; }
+        }
+
+        /// <summary>
+        /// The port's settings that callers tune. Mono's SerialPort throws on a received-bytes
+        /// threshold, which only paces DataReceived events; the reader here takes whatever has
+        /// arrived, so the threshold is only kept.
+        /// </summary>
+        public class PortSettings
+        {
+            private readonly SerialPort _port;
+
+            internal PortSettings(SerialPort port)
+            {
+                _port = port;
+                ReceivedBytesThreshold = 1;
+            }
+
+            public int ReadBufferSize
+            {
+                get { return _port.ReadBufferSize; }
+                set { _port.ReadBufferSize = value; }
+            }
+
+            public int ReceivedBytesThreshold { get; set; }
+
+            public event SerialErrorReceivedEventHandler ErrorReceived
+            {
+                add { _port.ErrorReceived += value; }
+                remove { _port.ErrorReceived -= value; }
+            }
         }
 
         /// <summary>Bytes per second that sending may use; 0 sends at once.</summary>
@@ -56,12 +89,25 @@ namespace Talrenix.Communications
                 throw new IOException("No such port: " + Name);
             _port.ReadTimeout = SerialPort.InfiniteTimeout;
             _port.WriteTimeout = SendTimeout;
-            _port.Open();
+            try
+            {
+                _port.Open();
+            }
+            catch (IOException)
+            {
+                // Mono's SerialPort can't set the modem lines of a pseudo-terminal (socat's pty
+                // pairs stand in for serial cables here), so such a port is opened as a file.
+                _file = new FileStream(_port.PortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                return _file;
+            }
             return _port.BaseStream;
         }
 
         protected override void CloseStream(Stream stream)
         {
+            if (_file != null)
+                _file.Close();
+            _file = null;
             _port.Close();
         }
 

@@ -173,7 +173,6 @@ namespace Talrenix.Utilities
                 _connectPending = false;
                 if (args == null)
                     return;
-                RaisePoll(PollStatus.Initializing);
                 c = GetConnection(args);
                 if (c == null || !c.Open())
                 {
@@ -205,6 +204,8 @@ namespace Talrenix.Utilities
                 return;
             }
             RaiseState(ConnectionState.Online, ConnectError.None);
+            // The model is set up once it has been reported online.
+            RaisePoll(PollStatus.Initializing);
             RaisePoll(PollStatus.Success);
         }
 
