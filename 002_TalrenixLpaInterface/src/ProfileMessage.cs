@@ -9,7 +9,7 @@ namespace Talrenix.Lpa.Interface
 		/// The fixed data layout uses two hex characters per field, except the 10-character short
 		/// name at index 2.
 		/// </summary>
-		public const int DataLength = 48;
+		public const int DataLength = 50;
 		private EnabledBits _eb;
 		private OtherBits _ob;
 		

@@ -380,7 +380,7 @@ namespace Talrenix.Lpa.Interface
                 // connection type, COM port and a zero error byte, each as two hex digits.
                 if (con != null && exc.RequestError != RequestError.MessageLength)
                 {
-                    string optional = ((int)con.Type).ToString("X").PadLeft(2, '0');
+                    string optional = ((int)con.ConnectionType).ToString("X").PadLeft(2, '0');
                     optional += con.ComPort.ToString("X").PadLeft(2, '0');
                     optional += "00";
                     SendError(con.Command, (int)con.DeviceId, exc.RequestError, optional, text);

@@ -305,7 +305,7 @@ namespace Talrenix.Lpa.Interface
             
             // Get Port Number
             if (m.ConnectionArgs != null && m.ConnectionArgs.ConnectionInfo.ComPort != null)
-                cm.ComPort = int.Parse(m.ConnectionArgs.ConnectionInfo.ComPort.Replace("COM", ""));
+                cm.ComPort = int.Parse(m.ConnectionArgs.ConnectionInfo.ComPort.Replace("COM", "").Replace("/dev/ttyS", ""));
 
             if (connecterror == ConnectError.None)
             {
@@ -357,7 +357,7 @@ namespace Talrenix.Lpa.Interface
             string[] ports = SerialPort.GetPortNames();
             int[] nums = new int[ports.Length];
             for (int i = 0; i < nums.Length; i++)
-                nums[i] = int.Parse(ports[i].Replace("COM", ""));
+                nums[i] = int.Parse(ports[i].Replace("COM", "").Replace("/dev/ttyS", ""));
 
             SerialPortsMessage resp = new SerialPortsMessage();
             resp.SetPorts(nums);
