@@ -254,6 +254,8 @@ namespace WireScan
 
 			Program.StartBgLogger();
 
+			AckResend.Retries = settings.InterfaceRetryCount;
+			AckResend.Timeout = settings.InterfaceRetryTimeout;
 			if (!string.IsNullOrEmpty(settings.InterfacePort))
 			{
 				Server.Start(settings.InterfacePort, settings.InterfaceBaud);
