@@ -1,0 +1,388 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using LpaHost;
+using Talrenix.Lpa.Interface;
+using Talrenix.Lpa.Library;
+using Talrenix.Lpa.Protocol;
+using Xunit;
+
+namespace WireScan.Tests
+{
+    /// <summary>
+    /// The interface server on one end of a socat pty pair and the host stand-in on the other
+    /// (acknowledging the server's writes), with a model connected to the device stand-in and
+    /// registered with the server as a device window registers its model.
+    /// </summary>
+    public sealed class ServerLink : IDisposable
+    {
+        public const int Id = 7;
+        private readonly Process _socat;
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "wirescan-server-" + Guid.NewGuid().ToString("N"));
+        internal readonly DeviceStandIn Device = new DeviceStandIn(300);
+        public readonly Host Host;
+        public readonly LpaModel Model;
+
+        public ServerLink()
+        {
+            Directory.CreateDirectory(_dir);
+            _socat = Socat(Path.Combine(_dir, "host"), "pty,raw,echo=0,link=" + Path.Combine(_dir, "server"));
+            Assert.True(Server.Start(Path.Combine(_dir, "server"), 115200));
+            Host = new Host(Path.Combine(_dir, "host"), 115200) { AutoAck = true };
+            Model = Device.Connect(Id);
+            Server.Add(Model);
+            for (int i = 0; i < 50 && Model.Sets[0].MemoryPeek.WidthData == null; i++)
+                Thread.Sleep(100);
+        }
+
+        /// <summary>socat between a raw pty linked at path and the other address.</summary>
+        public static Process Socat(string path, string other)
+        {
+            var p = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + path + " " + other) { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(path); i++)
+                Thread.Sleep(100);
+            return p;
+        }
+
+        /// <summary>Sends a frame and takes the first reply starting with the prefix (null if none).</summary>
+        public string Ask(string command, CommandType type, int device, string data, string reply, int timeout = 3000)
+        {
+            Host.Send(command, type, device, data);
+            return Host.Take(reply, timeout);
+        }
+
+        public void Enable()
+        {
+            Assert.NotNull(Ask("SC", CommandType.Write, 0, "1", "SCA"));
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+            Host.Dispose();
+            Model.Dispose();
+            Device.Dispose();
+            _socat.Kill();
+            Directory.Delete(_dir, true);
+        }
+    }
+
+    public class InterfaceServerTests : IClassFixture<ServerLink>
+    {
+        private readonly ServerLink _link;
+        private readonly Host _host;
+
+        public InterfaceServerTests(ServerLink link)
+        {
+            _link = link;
+            _host = link.Host;
+            _host.TakeAll();
+        }
+
+        private static string Frame(string command, CommandType type, int device, string data)
+        {
+            return Host.Frame(command, type, device, data);
+        }
+
+        [Fact]
+        public void NothingIsSentBeforeScEnableAndTheLatestQueuedWritesFollowIt()
+        {
+            Assert.NotNull(_link.Ask("SC", CommandType.Write, 0, "0", "SCA"));
+            Assert.Null(_link.Ask("ID", CommandType.Read, ServerLink.Id, "", "ID", 1000));
+            Server.SendCreateDevice(0x21);
+            Server.SendCreateDevice(0x22);
+            Assert.Empty(_host.TakeAll());
+
+            _link.Enable();
+            Assert.Equal(Frame("DA", CommandType.Write, 0x22, "00"), _host.Take("DAW", 2000));
+            Assert.Null(_host.Take("DAW", 500));
+        }
+
+        [Fact]
+        public void IdGivesTheFirmwareOfTheDevice()
+        {
+            _link.Enable();
+            for (int i = 0; i < 50 && _link.Model.MemoryPeek.IdRequest == null; i++)
+                Thread.Sleep(100);
+            Assert.Equal(Frame("ID", CommandType.Acknowledge, ServerLink.Id, "LPA STAND-IN 2.25"),
+                _link.Ask("ID", CommandType.Read, ServerLink.Id, "", "ID"));
+        }
+
+        [Fact]
+        public void LsListsTheConnectedModelsOnly()
+        {
+            _link.Enable();
+            using (var offline = new LpaModel(new LpaSettings(8)))
+            {
+                Server.Add(offline);
+                try
+                {
+                    Assert.Equal(Frame("LS", CommandType.Acknowledge, 0, "0107"), _link.Ask("LS", CommandType.Read, 0, "", "LS"));
+                }
+                finally
+                {
+                    Server.Remove(offline);
+                }
+            }
+        }
+
+        [Fact]
+        public void SpListsThePortNumbers()
+        {
+            _link.Enable();
+            string[] ports = SerialPort.GetPortNames();
+            string expected = ports.Length.ToString("X2") + string.Concat(ports.Select(p => int.Parse(Regex.Match(p, @"\d+$").Value).ToString("X2")));
+            Assert.Equal(Frame("SP", CommandType.Acknowledge, 0, expected), _link.Ask("SP", CommandType.Read, 0, "", "SP"));
+        }
+
+        [Fact]
+        public void FrGivesTheFailBitsOfTheLastPart()
+        {
+            _link.Enable();
+            LpaSet set = _link.Model.Sets[0];
+            for (int i = 0; i < 20; i++)
+            {
+                MeasurementsResponse last = set.MemoryPeek.Measurements;
+                string reply = _link.Ask("FR", CommandType.Read, ServerLink.Id, "01", "FR");
+                if (ReferenceEquals(last, set.MemoryPeek.Measurements))
+                {
+                    Assert.Equal(Talrenix.Lpa.Interface.Convert.Fails(ServerLink.Id, last.Settings).ToString(), reply);
+                    Assert.Equal(last.Settings.MeasurementFail.HasFlag(MeasurementFail.WireWidth), Host.Data(reply).EndsWith("4"));
+                    return;
+                }
+            }
+            Assert.Fail("every FR crossed a new part");
+        }
+
+        [Fact]
+        public void PfReadGivesTheProfileAndPfWriteSetsTheToleranceOnTheDevice()
+        {
+            _link.Enable();
+            LpaSet set = _link.Model.Sets[0];
+            string read = _link.Ask("PF", CommandType.Read, ServerLink.Id, "01", "PF");
+            var pm = new ProfileMessage(read);
+            Assert.Equal(CommandType.Acknowledge, pm.Type);
+            Assert.Equal(set.MemoryPeek.Measurements.Settings.WireSplayLower, pm.WireSplayLower);
+
+            string name = null;
+            EventHandler<ProfileReceivedEventArgs> received = (s, e) => { if (e.Set == set) name = e.Name; };
+            Server.ProfileReceived += received;
+            try
+            {
+                pm.SealPositionLower = pm.SealPositionLower == 12 ? 13 : 12;
+                pm.ShortName = "HOSTPROF01";
+                pm.SetProperties("PF", CommandType.Write, ProductId.Lpa56b, ServerLink.Id);
+                _host.Send(pm.ToString());
+                var ack = new ProfileMessage(_host.Take("PF", 3000));
+                Assert.Equal(CommandType.Acknowledge, ack.Type);
+                Assert.Equal("HOSTPROF01", ack.ShortName);
+                Assert.Equal("HOSTPROF01", name);
+            }
+            finally
+            {
+                Server.ProfileReceived -= received;
+            }
+            set.ReadMeasurements();
+            Assert.Equal(pm.SealPositionLower, set.MemoryPeek.Measurements.Settings.SealPositionLower);
+        }
+
+        [Fact]
+        public void LrWriteLearnsAndLrReadGivesTheLearnState()
+        {
+            _link.Enable();
+            LpaSet set = _link.Model.Sets[0];
+            // A learn fails on a part without its seal: the ack then says "not learning".
+            string learned = Frame("LR", CommandType.Acknowledge, ServerLink.Id, "0101"), ack = null;
+            for (int i = 0; i < 5 && ack != learned; i++)
+            {
+                Thread.Sleep(i * 400);
+                ack = _link.Ask("LR", CommandType.Write, ServerLink.Id, "0101", "LR");
+            }
+            Assert.Equal(learned, ack);
+
+            // The set shows the learn until the next part.
+            MeasurementsResponse echo = set.MemoryPeek.Measurements;
+            for (int i = 0; i < 50 && set.MemoryPeek.Measurements == echo; i++)
+                Thread.Sleep(50);
+            Assert.Equal(Frame("LR", CommandType.Acknowledge, ServerLink.Id, "0100"),
+                _link.Ask("LR", CommandType.Read, ServerLink.Id, "01", "LR"));
+        }
+
+        [Fact]
+        public void DmWriteSwitchesDoubleInspectionAndDmReadGivesIt()
+        {
+            _link.Enable();
+            try
+            {
+                Assert.Equal(Frame("DM", CommandType.Acknowledge, ServerLink.Id, "01"),
+                    _link.Ask("DM", CommandType.Write, ServerLink.Id, "01", "DM"));
+                Assert.Equal(2, _link.Model.Sets.Count);
+                Assert.Equal(Frame("DM", CommandType.Acknowledge, ServerLink.Id, "01"),
+                    _link.Ask("DM", CommandType.Read, ServerLink.Id, "", "DM"));
+            }
+            finally
+            {
+                Assert.Equal(Frame("DM", CommandType.Acknowledge, ServerLink.Id, "00"),
+                    _link.Ask("DM", CommandType.Write, ServerLink.Id, "00", "DM"));
+            }
+            Assert.Single(_link.Model.Sets);
+        }
+
+        [Fact]
+        public void CnConnectsAndDisconnectsAComDevice()
+        {
+            _link.Enable();
+            int com = Enumerable.Range(200, 56).First(n => !File.Exists("/dev/ttyS" + n));
+            using (var device = new DeviceStandIn(60000))
+            using (var model = new LpaModel(new LpaSettings(8)))
+            {
+                Process bridge = ServerLink.Socat("/dev/ttyS" + com, "tcp:127.0.0.1:" + device.Port);
+                Server.Add(model);
+                try
+                {
+                    string at = "00" + com.ToString("X2");
+                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Write, 8, "01" + at, "CN", 20000));
+                    Assert.True(model.Connected);
+                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Read, 8, "", "CN"));
+                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "000000"), _link.Ask("CN", CommandType.Write, 8, "000000", "CN"));
+                    Assert.False(model.Connected);
+                }
+                finally
+                {
+                    Server.Remove(model);
+                    bridge.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void DaCreatesAnUnknownDeviceAndDeletesAKnownOne()
+        {
+            _link.Enable();
+            int created = 0, deleted = 0;
+            EventHandler<CreateOrDeleteDeviceEventArgs> create = (s, e) => created = e.Id, delete = (s, e) => deleted = e.Id;
+            Server.CreateDevice += create;
+            Server.DeleteDevice += delete;
+            try
+            {
+                Assert.Equal(Frame("DA", CommandType.Acknowledge, 0x30, ""), _link.Ask("DA", CommandType.Write, 0x30, "00", "DA"));
+                Assert.Equal(Frame("DA", CommandType.Acknowledge, ServerLink.Id, ""), _link.Ask("DA", CommandType.Write, ServerLink.Id, "01", "DA"));
+                Assert.Equal(Frame("DA", CommandType.Error, ServerLink.Id, "06"), _link.Ask("DA", CommandType.Write, ServerLink.Id, "00", "DA"));
+                Assert.Equal(Frame("DA", CommandType.Error, 0x31, "04"), _link.Ask("DA", CommandType.Write, 0x31, "01", "DA"));
+            }
+            finally
+            {
+                Server.CreateDevice -= create;
+                Server.DeleteDevice -= delete;
+            }
+            Assert.Equal(0x30, created);
+            Assert.Equal(ServerLink.Id, deleted);
+        }
+
+        [Fact]
+        public void WireScanWritesWhatChangesOnItsSide()
+        {
+            _link.Enable();
+            LpaModel model = _link.Model;
+            LpaSet set = model.Sets[0];
+
+            MeasurementsSettings tolerances = set.MemoryPeek.Measurements.Settings.Duplicate();
+            tolerances.StripLengthUpper = tolerances.StripLengthUpper == 20 ? 21 : 20;
+            Assert.Equal(ErrorCode.None, set.QueueWrite((ITolerances)tolerances));
+            Assert.Equal(ErrorCode.None, set.ExecuteQueue(false));
+            Assert.Equal(tolerances.StripLengthUpper, new ProfileMessage(_host.Take("PFW", 3000)).StripLengthUpper);
+
+            Assert.Equal(ErrorCode.None, set.QueueWrite(ModeFlags.Learning));
+            Assert.Equal(ErrorCode.None, set.ExecuteQueue(false));
+            Assert.NotNull(_host.Take("LRW00070101", 3000));
+
+            Assert.Equal(ErrorCode.None, model.QueueWrite(true));
+            Assert.Equal(ErrorCode.None, model.WriteGlobalSettings(false));
+            Assert.Equal(Frame("DM", CommandType.Write, ServerLink.Id, "01"), _host.Take("DMW", 3000));
+            model.QueueWrite(false);
+            model.WriteGlobalSettings(false);
+
+            Reconnect(model);
+            Assert.NotNull(_host.Take("CN", 3000));
+            model.ConnectionArgs = null;
+            Assert.NotNull(_host.Take("CNW0007000000", 3000));
+            Reconnect(model);
+            Assert.NotNull(_host.Take("CNW0007010000", 3000));
+
+            Server.SendDeleteDevice(0x24);
+            Assert.Equal(Frame("DA", CommandType.Write, 0x24, "01"), _host.Take("DA", 3000));
+        }
+
+        private void Reconnect(LpaModel model)
+        {
+            var online = new ManualResetEvent(false);
+            EventHandler<Talrenix.Utilities.ConnectionStateEventArgs> changed = (s, e) => { if (e.ConnectionState == Talrenix.Utilities.ConnectionState.Online) online.Set(); };
+            model.ConnectionStateChanged += changed;
+            model.ConnectionArgs = _link.Device.Args;
+            Assert.True(online.WaitOne(15000));
+            model.ConnectionStateChanged -= changed;
+        }
+
+        [Fact]
+        public void UnacknowledgedWritesAreResentUpToTheRetryCount()
+        {
+            _link.Enable();
+            int retries = AckResend.Retries, timeout = AckResend.Timeout;
+            _host.AutoAck = false;
+            AckResend.Retries = 2;
+            AckResend.Timeout = 300;
+            try
+            {
+                Server.SendDeleteDevice(0x25);
+                Thread.Sleep(1500);
+                Assert.Equal(3, _host.TakeAll().Count(f => f == Frame("DA", CommandType.Write, 0x25, "01")));
+
+                Server.SendCreateDevice(0x26);
+                Assert.NotNull(_host.Take("DAW", 1000));
+                _host.Send("DA", CommandType.Acknowledge, 0x26, "00");
+                Thread.Sleep(1000);
+                Assert.Empty(_host.TakeAll());
+
+                // An acknowledgement that answers nothing gets no reply either.
+                Assert.Null(_link.Ask("DA", CommandType.Acknowledge, 0x26, "00", "", 500));
+            }
+            finally
+            {
+                _host.AutoAck = true;
+                AckResend.Retries = retries;
+                AckResend.Timeout = timeout;
+            }
+        }
+
+        [Fact]
+        public void BadRequestsGetTheirErrorFrames()
+        {
+            _link.Enable();
+            string good = Frame("ID", CommandType.Read, ServerLink.Id, "");
+            _host.Send(good.Substring(0, good.Length - 2) + (good[good.Length - 2] == '0' ? '1' : '0') + "\r");
+            Assert.Equal(Frame("  ", CommandType.Error, 0, "03"), _host.Take("  E", 2000));
+
+            _host.Send("\u0002IDR\r");
+            Assert.Equal(Frame("  ", CommandType.Error, 0, "02"), _host.Take("  E", 2000));
+            Assert.Equal(Frame("  ", CommandType.Error, 0, "03"), _host.Take("  E", 2000));
+
+            _host.Send(new HostMessage("ID", CommandType.Read, 1, ServerLink.Id, "").ToString());
+            Assert.Equal(Frame("ID", CommandType.Error, ServerLink.Id, "07"), _host.Take("IDE", 2000));
+
+            Assert.Equal(Frame("ID", CommandType.Error, 9, "06"), _link.Ask("ID", CommandType.Read, 9, "", "IDE"));
+            Assert.Equal(Frame("  ", CommandType.Error, 0, "00"), _link.Ask("XX", CommandType.Read, ServerLink.Id, "", "  E"));
+            Assert.Equal(Frame("ID", CommandType.Error, ServerLink.Id, "01"), _link.Ask("ID", CommandType.Write, ServerLink.Id, "", "IDE"));
+            Assert.Equal(Frame("CN", CommandType.Error, 9, "00290006"), _link.Ask("CN", CommandType.Write, 9, "010029", "CNE"));
+
+            var pm = new ProfileMessage(_link.Ask("PF", CommandType.Read, ServerLink.Id, "01", "PFA"));
+            pm.SealPositionLower = 0x41;
+            pm.SetProperties("PF", CommandType.Write, ProductId.Lpa56b, ServerLink.Id);
+            _host.Send(pm.ToString());
+            Assert.Equal(Frame("PF", CommandType.Error, ServerLink.Id, "05lower seal position"), _host.Take("PFE", 3000));
+        }
+    }
+}
