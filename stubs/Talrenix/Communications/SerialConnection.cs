@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.IO.Ports;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 
@@ -18,7 +19,7 @@ namespace Talrenix.Communications
 
         private readonly SerialPort _port;
         private readonly PortSettings _settings;
-        private FileStream _file;
+        private PtyStream _file;
 
         internal SerialConnection(string comPort, int baudRate)
             : base(comPort)
@@ -97,7 +98,7 @@ namespace Talrenix.Communications
             {
                 // Mono's SerialPort can't set the modem lines of a pseudo-terminal (socat's pty
                 // pairs stand in for serial cables here), so such a port is opened as a file.
-                _file = new FileStream(_port.PortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                _file = new PtyStream(_port.PortName);
                 return _file;
             }
             return _port.BaseStream;
@@ -116,6 +117,85 @@ namespace Talrenix.Communications
             base.Write(bytes);
             if (ThrottleRate > 0)
                 Thread.Sleep(bytes.Length * 1000 / ThrottleRate);
+        }
+    }
+
+    /// <summary>
+    /// A pseudo-terminal opened as a file. A read waits in poll(2) a little at a time, so closing
+    /// the port ends it: a read blocked in read(2) would outlive the close and take the first
+    /// bytes meant for the next opening of the port.
+    /// </summary>
+    internal class PtyStream : Stream
+    {
+        [StructLayout(LayoutKind.Sequential)]
+        private struct PollFd
+        {
+            public int Fd;
+            public short Events;
+            public short Revents;
+        }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int poll([In, Out] PollFd[] fds, uint count, int timeout);
+
+        private readonly FileStream _file;
+        private volatile bool _closed;
+
+        public PtyStream(string path)
+        {
+            _file = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+        }
+
+        public override bool CanRead { get { return true; } }
+
+        public override bool CanSeek { get { return false; } }
+
+        public override bool CanWrite { get { return true; } }
+
+        public override long Length { get { throw new NotSupportedException(); } }
+
+        public override long Position
+        {
+            get { throw new NotSupportedException(); }
+            set { throw new NotSupportedException(); }
+        }
+
+        /// <summary>Waits for bytes; 0 once the stream is closed.</summary>
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            PollFd[] fds = { new PollFd { Fd = (int)_file.SafeFileHandle.DangerousGetHandle(), Events = 1 } };
+            while (!_closed)
+                if (poll(fds, 1, 200) > 0)
+                    return _file.Read(buffer, offset, count);
+            return 0;
+        }
+
+        public override void Write(byte[] buffer, int offset, int count)
+        {
+            _file.Write(buffer, offset, count);
+        }
+
+        public override void Flush()
+        {
+            _file.Flush();
+        }
+
+        public override long Seek(long offset, SeekOrigin origin)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override void SetLength(long value)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            _closed = true;
+            if (disposing)
+                _file.Close();
+            base.Dispose(disposing);
         }
     }
 
