@@ -26,12 +26,13 @@ namespace WireScan.Tests
         internal readonly DeviceStandIn Device = new DeviceStandIn(300);
         public readonly Host Host;
         public readonly LpaModel Model;
+        public string Port { get { return Path.Combine(_dir, "server"); } }
 
         public ServerLink()
         {
             Directory.CreateDirectory(_dir);
             _socat = Socat(Path.Combine(_dir, "host"), "pty,raw,echo=0,link=" + Path.Combine(_dir, "server"));
-            Assert.True(Server.Start(Path.Combine(_dir, "server"), 115200));
+            Assert.True(Server.Start(Port, 115200));
             Host = new Host(Path.Combine(_dir, "host"), 115200) { AutoAck = true };
             Model = Device.Connect(Id);
             Server.Add(Model);
@@ -100,6 +101,19 @@ namespace WireScan.Tests
             _link.Enable();
             Assert.Equal(Frame("DA", CommandType.Write, 0x22, "00"), _host.Take("DAW", 2000));
             Assert.Null(_host.Take("DAW", 500));
+        }
+
+        [Fact]
+        public void AServerStoppedAndStartedOnTheSamePortAnswersAtOnce()
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                Server.Stop();
+                Assert.Null(Server.ComPort);
+                Assert.True(Server.Start(_link.Port, 115200));
+                Server.Add(_link.Model);
+                Assert.NotNull(_link.Ask("SC", CommandType.Write, 0, "1", "SCA", 1000));
+            }
         }
 
         [Fact]
@@ -255,6 +269,7 @@ namespace WireScan.Tests
                 {
                     Server.Remove(model);
                     bridge.Kill();
+                    File.Delete("/dev/ttyS" + com);
                 }
             }
         }
