@@ -1375,6 +1375,21 @@ namespace WireScan
 
         private void LoadSettings()
         {
+            // Mono's tool strip panels don't turn a strip to their orientation or size, so the
+            // strip's layout follows the panel it is put in.
+            EventHandler orient = delegate(Object sender, EventArgs e)
+            {
+                bool vertical = _toolCommand.Parent == _toolContainer.LeftToolStripPanel || _toolCommand.Parent == _toolContainer.RightToolStripPanel;
+                _toolCommand.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+                if (!vertical)
+                {
+                    int height = 0;
+                    foreach (ToolStripItem item in _toolCommand.Items)
+                        height = Math.Max(height, item.GetPreferredSize(System.Drawing.Size.Empty).Height + item.Margin.Vertical);
+                    _toolCommand.Height = height + _toolCommand.Padding.Vertical;
+                }
+            };
+            _toolCommand.ParentChanged += orient;
             switch (_model.Registry.ToolLocation)
             {
                 case AnchorStyles.None:
@@ -1391,6 +1406,7 @@ namespace WireScan
                     _toolCommand.Parent = _toolContainer.BottomToolStripPanel;
                     break;
             }
+            orient(null, null);
 
             this.Shown += delegate(Object sender, EventArgs e)
                           {

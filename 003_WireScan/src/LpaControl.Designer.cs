@@ -386,7 +386,9 @@ namespace WireScan {
             // 
             // _panelCounters
             // 
-            _panelCounters.AutoScroll = true;
+            // Not auto-scrolled: Mono's ScrollableControl sets its scroll bars out of range when the
+            // panel's counters are swapped, which breaks the panel's layout.
+            _panelCounters.AutoScroll = false;
             _panelCounters.Dock = System.Windows.Forms.DockStyle.Fill;
             _panelCounters.Location = new System.Drawing.Point(0, 0);
             _panelCounters.Name = "_panelCounters";

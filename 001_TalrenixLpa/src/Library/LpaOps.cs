@@ -1028,8 +1028,7 @@ namespace Talrenix.Lpa.Library
 
                 foreach (string file in files)
                 {
-                    string[] split = file.Split(new char[] { '\\' });
-                    string name = split[split.Length - 1];
+                    string name = Path.GetFileName(file);
 
                     int id;
                     if (int.TryParse(name.Replace(".config", ""), out id))

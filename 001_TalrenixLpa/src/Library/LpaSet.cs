@@ -109,6 +109,26 @@ namespace Talrenix.Lpa.Library
             MeasurementsWritten = null;
         }
 
+        /// <summary>
+        /// A counter panel that is not shown has no window handle, so it can't marshal its update;
+        /// it is skipped and the others are still told.
+        /// </summary>
+        private void RaiseAnalysisChanged()
+        {
+            if (AnalysisChanged == null)
+                return;
+            foreach (EventHandler handler in AnalysisChanged.GetInvocationList())
+            {
+                try
+                {
+                    handler(this, EventArgs.Empty);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+        }
+
         private void Raise(EventHandler handler)
         {
             if (handler != null)
@@ -155,7 +175,7 @@ namespace Talrenix.Lpa.Library
                 if (_analysisMode == value)
                     return;
                 _analysisMode = value;
-                Raise(AnalysisChanged);
+                RaiseAnalysisChanged();
             }
         }
 
@@ -631,17 +651,12 @@ namespace Talrenix.Lpa.Library
         }
 
         /// <summary>
-        /// Shows the indicators of the enabled tolerances and greys out the trends of the others.
+        /// Shows the indicators of the enabled tolerances on the image.
         /// </summary>
         public void SetTolerancesEnabled(bool[] enabled)
         {
             if (_syncer != null)
                 _syncer.SetFrom(enabled);
-            for (int i = 0; i < _trends.Count && i < _trendLegends.Length; i++)
-            {
-                ((TrendGraphState)_trends[i].State).TrendDisabled = !enabled[i];
-                _trends[i].Invalidate();
-            }
         }
 
         public void SetTolerancesDraggable(bool draggable)

@@ -113,7 +113,7 @@ namespace Talrenix.Imaging
                     s.Bitmap.Dispose();
                 s.Bitmap = new Bitmap(Width, Height);
                 s.Graphics = Graphics.FromImage(s.Bitmap);
-                float size = Math.Max(6f, Height / 5f * AutoFontSizeFactor / 100f);
+                float size = Math.Max(7f, Math.Min(Height / 8f, Width / 30f) * AutoFontSizeFactor / 100f);
                 s.Fonts.YAxis = new Font(FontFamily.GenericSansSerif, size, GraphicsUnit.Pixel);
                 s.Fonts.Title = new Font(FontFamily.GenericSansSerif, size, FontStyle.Bold, GraphicsUnit.Pixel);
             }
