@@ -1632,9 +1632,9 @@ namespace WireScan
                         if ((settings.Id < 255) && (settings.Id != _model.Id) &&
                             settings.AC.Enabled && settings.AC.ConnectionType == (int)e.ConnectionType)
                         {
-                            if (settings.AC.ComPort == e.ConnectionInfo.ComPort ||
-                                settings.AC.IPAddress != null &&
-                                settings.AC.IPAddress.Equals(e.ConnectionInfo.IPAddress))
+                            if (settings.AC.ComPort != null && settings.AC.ComPort == e.ConnectionInfo.ComPort ||
+                                settings.AC.IPAddress != null && e.ConnectionInfo.IPAddress != null &&
+                                settings.AC.IPAddress == e.ConnectionInfo.IPAddress.ToString())
                             {
                                 // Anything but Yes, including No and Cancel, keeps the current
                                 // connection.

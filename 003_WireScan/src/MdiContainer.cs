@@ -50,7 +50,8 @@ namespace WireScan
 
 					// don't refresh it's menu, it sucks up all the memory and browses at the same time,
 					// so for now will just leave it.
-					this.ActivateMdiChild(null);
+					// (Mono's MdiClient can't activate a null child, so the child is only activated
+					// again.)
 					this.ActivateMdiChild(child);
 
 					// let it be refreshed again only if the text changes.
