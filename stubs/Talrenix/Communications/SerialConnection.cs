@@ -121,9 +121,10 @@ namespace Talrenix.Communications
     }
 
     /// <summary>
-    /// A pseudo-terminal opened as a file. A read waits in poll(2) a little at a time, so closing
-    /// the port ends it: a read blocked in read(2) would outlive the close and take the first
-    /// bytes meant for the next opening of the port.
+    /// A pseudo-terminal opened as two files, one to read and one to write (a FileStream can't be
+    /// read and written from two threads at once). A read waits in poll(2) a little at a time, so
+    /// closing the port ends it: a read blocked in read(2) would outlive the close and take the
+    /// first bytes meant for the next opening of the port.
     /// </summary>
     internal class PtyStream : Stream
     {
@@ -138,12 +139,13 @@ namespace Talrenix.Communications
         [DllImport("libc", SetLastError = true)]
         private static extern int poll([In, Out] PollFd[] fds, uint count, int timeout);
 
-        private readonly FileStream _file;
+        private readonly FileStream _in, _out;
         private volatile bool _closed;
 
         public PtyStream(string path)
         {
-            _file = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            _in = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            _out = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
         }
 
         public override bool CanRead { get { return true; } }
@@ -163,21 +165,21 @@ namespace Talrenix.Communications
         /// <summary>Waits for bytes; 0 once the stream is closed.</summary>
         public override int Read(byte[] buffer, int offset, int count)
         {
-            PollFd[] fds = { new PollFd { Fd = (int)_file.SafeFileHandle.DangerousGetHandle(), Events = 1 } };
+            PollFd[] fds = { new PollFd { Fd = (int)_in.SafeFileHandle.DangerousGetHandle(), Events = 1 } };
             while (!_closed)
                 if (poll(fds, 1, 200) > 0)
-                    return _file.Read(buffer, offset, count);
+                    return _in.Read(buffer, offset, count);
             return 0;
         }
 
         public override void Write(byte[] buffer, int offset, int count)
         {
-            _file.Write(buffer, offset, count);
+            _out.Write(buffer, offset, count);
         }
 
         public override void Flush()
         {
-            _file.Flush();
+            _out.Flush();
         }
 
         public override long Seek(long offset, SeekOrigin origin)
@@ -194,7 +196,10 @@ namespace Talrenix.Communications
         {
             _closed = true;
             if (disposing)
-                _file.Close();
+            {
+                _in.Close();
+                _out.Close();
+            }
             base.Dispose(disposing);
         }
     }
