@@ -354,7 +354,8 @@ namespace Talrenix.Lpa.Interface
         private static void ReadSerialPorts(Message msg)
         {
             if (msg.DeviceId != 0) throw new RequestException(msg, RequestError.InvalidDeviceId); 
-            string[] ports = SerialPort.GetPortNames();
+            // Only COMn (here /dev/ttySn) has a port number; Linux's ttyUSB and ttyACM ports have none.
+            string[] ports = Array.FindAll(SerialPort.GetPortNames(), p => !p.StartsWith("/dev/") || p.StartsWith("/dev/ttyS"));
             int[] nums = new int[ports.Length];
             for (int i = 0; i < nums.Length; i++)
                 nums[i] = int.Parse(ports[i].Replace("COM", "").Replace("/dev/ttyS", ""));
