@@ -148,8 +148,8 @@ namespace WireScan.Tests
         public void SpListsThePortNumbers()
         {
             _link.Enable();
-            string[] ports = SerialPort.GetPortNames();
-            string expected = ports.Length.ToString("X2") + string.Concat(ports.Select(p => int.Parse(Regex.Match(p, @"\d+$").Value).ToString("X2")));
+            var numbers = SerialPort.GetPortNames().Select(p => Regex.Match(p, @"^(COM|/dev/ttyS)(\d+)$")).Where(m => m.Success).ToArray();
+            string expected = numbers.Length.ToString("X2") + string.Concat(numbers.Select(m => int.Parse(m.Groups[2].Value).ToString("X2")));
             Assert.Equal(Frame("SP", CommandType.Acknowledge, 0, expected), _link.Ask("SP", CommandType.Read, 0, "", "SP"));
         }
 
@@ -259,10 +259,10 @@ namespace WireScan.Tests
                 try
                 {
                     string at = "00" + com.ToString("X2");
-                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Write, 8, "01" + at, "CN", 20000));
+                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Write, 8, "01" + at, "CNA0008", 20000));
                     Assert.True(model.Connected);
-                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Read, 8, "", "CN"));
-                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "000000"), _link.Ask("CN", CommandType.Write, 8, "000000", "CN"));
+                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Read, 8, "", "CNA0008"));
+                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "000000"), _link.Ask("CN", CommandType.Write, 8, "000000", "CNA0008"));
                     Assert.False(model.Connected);
                 }
                 finally
