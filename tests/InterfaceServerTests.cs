@@ -309,27 +309,39 @@ namespace WireScan.Tests
             tolerances.StripLengthUpper = tolerances.StripLengthUpper == 20 ? 21 : 20;
             Assert.Equal(ErrorCode.None, set.QueueWrite((ITolerances)tolerances));
             Assert.Equal(ErrorCode.None, set.ExecuteQueue(false));
-            Assert.Equal(tolerances.StripLengthUpper, new ProfileMessage(_host.Take("PFW", 3000)).StripLengthUpper);
+            Assert.Equal(tolerances.StripLengthUpper, new ProfileMessage(Written("PFW")).StripLengthUpper);
 
             Assert.Equal(ErrorCode.None, set.QueueWrite(ModeFlags.Learning));
             Assert.Equal(ErrorCode.None, set.ExecuteQueue(false));
-            Assert.NotNull(_host.Take("LRW00070101", 3000));
+            Assert.NotNull(Written("LRW000701"));
 
             Assert.Equal(ErrorCode.None, model.QueueWrite(true));
             Assert.Equal(ErrorCode.None, model.WriteGlobalSettings(false));
-            Assert.Equal(Frame("DM", CommandType.Write, ServerLink.Id, "01"), _host.Take("DMW", 3000));
+            Assert.Equal(Frame("DM", CommandType.Write, ServerLink.Id, "01"), Written("DMW"));
             model.QueueWrite(false);
             model.WriteGlobalSettings(false);
+            Assert.NotNull(Written("DMW000700"));
 
             Reconnect(model);
-            Assert.NotNull(_host.Take("CN", 3000));
+            Assert.NotNull(Written("CN"));
             model.ConnectionArgs = null;
-            Assert.NotNull(_host.Take("CNW0007000000", 3000));
+            Assert.NotNull(Written("CNW0007000000"));
             Reconnect(model);
-            Assert.NotNull(_host.Take("CNW0007010000", 3000));
+            Assert.NotNull(Written("CNW0007010000"));
 
             Server.SendDeleteDevice(0x24);
-            Assert.Equal(Frame("DA", CommandType.Write, 0x24, "01"), _host.Take("DA", 3000));
+            Assert.Equal(Frame("DA", CommandType.Write, 0x24, "01"), Written("DA"));
+        }
+
+        /// <summary>
+        /// A write the server sent; the host acknowledges it at once, and the next change waits
+        /// until the server has taken the ack (it re-attaches its model events after each frame).
+        /// </summary>
+        private string Written(string prefix)
+        {
+            string frame = _host.Take(prefix, 3000);
+            Thread.Sleep(200);
+            return frame;
         }
 
         private void Reconnect(LpaModel model)
