@@ -27,9 +27,10 @@ namespace WireScan.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
-            _process.BeginErrorReadLine();
+            // Its log is drained on threads of their own: Mono's async reads would hold two pool
+            // threads for the stand-in's lifetime, and the code under test needs the pool.
+            foreach (Stream log in new[] { _process.StandardOutput.BaseStream, _process.StandardError.BaseStream })
+                new Thread(() => log.CopyTo(Stream.Null)) { IsBackground = true }.Start();
             for (int i = 0; i < 100 && !Listening(); i++)
                 Thread.Sleep(100);
         }
