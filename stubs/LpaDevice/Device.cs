@@ -301,11 +301,9 @@ namespace LpaDevice
                     _ccdRunning = false;
                     _nextPart = now.AddMilliseconds(_interval);
                     break;
-                case 'C':   // CCD view: live plots at once
+                case 'C':   // CCD view: plots only once begun (RT I one, RT R until halted)
                     _mode = Mode.Ccd;
-                    _ccdRunning = true;
-                    _ccdSingle = false;
-                    _nextRealtime = now;
+                    _ccdRunning = false;
                     break;
                 case 'B':
                     if (_mode == Mode.Realtime)

@@ -227,6 +227,7 @@ namespace Talrenix.Lpa.Realtime
 		{
 			// Queued fills are always drained, even when frozen, so the queue cannot grow; while
 			// frozen they are discarded unless overrideDraw is set, which Draw uses for replay.
+			lock(_queue)
 			while(_queue.Count>0)
 			{
 				Pair<Brush, RectangleF> brush = _queue.Dequeue();
@@ -305,7 +306,9 @@ namespace Talrenix.Lpa.Realtime
                     // i, so the whole run is filled in one call.
                     pair.B = new RectangleF(_rectangles[x, i].X, _rectangles[x, i - count + 1].Y, _rectangles[x, i].Width, (_rectangles[x, i].Y + _rectangles[x, i].Height) - (_rectangles[x, i - count + 1].Y));
                 }
-				_queue.Enqueue(pair);
+				// Replays on the UI thread and live plots on the connection's thread share the queue.
+				lock(_queue)
+					_queue.Enqueue(pair);
 				i-=data.Count;
 			}
 		}

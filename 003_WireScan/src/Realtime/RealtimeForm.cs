@@ -52,8 +52,9 @@ namespace WireScan.Realtime
 
         void OnClose(object sender, EventArgs e)
         {
-            // Disposes the form directly rather than calling Close.
-            Dispose();
+            // Closed, not disposed: Mono leaves the other windows disabled when a modal form
+            // disposes itself. The caller disposes it, which sends the device the Exit.
+            Close();
         }
 
         #region ITranslatable Members
