@@ -9,8 +9,11 @@ namespace WireScan
 	public class DataTracker : UserControl
 	{
 		private Queue<string> _mem;
+		private bool _updatePosted;
 		private IContainer components;
-		private TextBox _textBox;
+		// A list, not a text box: Mono's text box measures each long line character by
+		// character, so refilling it with 200 chunks takes seconds and the program stops answering.
+		private ListBox _listBox;
 
 		/// <summary>
 		/// Handlers are detached when the handle is destroyed so the connection does not keep this
@@ -38,20 +41,43 @@ namespace WireScan
 
 		private void AddLine(string s)
 		{
-			_mem.Enqueue(s);
-			// Keeps at most 200 lines; the oldest is dropped once the 201st arrives.
-			if (_mem.Count > 200)
+			// Sent and received data come on different threads at once.
+			lock (_mem)
 			{
-				_mem.Dequeue();
+				// One line per chunk: the CRs that end its frames are shown as spaces.
+				_mem.Enqueue(s.Replace('\r', ' '));
+				// Keeps at most 200 lines; the oldest is dropped once the 201st arrives.
+				if (_mem.Count > 200)
+				{
+					_mem.Dequeue();
+				}
+
+				// One update at a time is posted, so frames that come faster than the list is
+				// refilled are shown together.
+				if (_updatePosted)
+				{
+					return;
+				}
+				_updatePosted = true;
 			}
 
-			// Events may arrive on a connection thread, so the text box is updated on the UI
-			// thread. BeginInvoke throws if the handle does not exist yet.
+			// Events may arrive on a connection thread, so the list is updated on the UI thread.
+			// BeginInvoke throws if the handle does not exist yet.
 			BeginInvoke(new EventHandler(delegate
 			{
-				_textBox.Lines = _mem.ToArray();
-				_textBox.SelectionStart = _textBox.Text.Length;
-				_textBox.ScrollToCaret();
+				string[] lines;
+				lock (_mem)
+				{
+					_updatePosted = false;
+					lines = _mem.ToArray();
+				}
+				// The last line is brought into view before EndUpdate: set after it, Mono keeps the
+				// visible range of the list it cleared and shows nothing once 200 lines are kept.
+				_listBox.BeginUpdate();
+				_listBox.Items.Clear();
+				_listBox.Items.AddRange(lines);
+				_listBox.TopIndex = _listBox.Items.Count - 1;
+				_listBox.EndUpdate();
 			}));
 		}
 
@@ -72,26 +98,25 @@ namespace WireScan
 		/// </summary>
 		private void InitializeComponent()
 		{
-			_textBox = new System.Windows.Forms.TextBox();
+			_listBox = new System.Windows.Forms.ListBox();
 			this.SuspendLayout();
 			// 
-			// _textBox
+			// _listBox
 			// 
-			_textBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			_textBox.Font = new System.Drawing.Font("Lucida Console", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			_textBox.Location = new System.Drawing.Point(0, 0);
-			_textBox.Multiline = true;
-			_textBox.Name = "_textBox";
-			_textBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			_textBox.Size = new System.Drawing.Size(292, 345);
-			_textBox.TabIndex = 0;
-			_textBox.WordWrap = false;
+			_listBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			_listBox.Font = new System.Drawing.Font("Lucida Console", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			_listBox.HorizontalScrollbar = true;
+			_listBox.IntegralHeight = false;
+			_listBox.Location = new System.Drawing.Point(0, 0);
+			_listBox.Name = "_listBox";
+			_listBox.Size = new System.Drawing.Size(292, 345);
+			_listBox.TabIndex = 0;
 			// 
 			// DataTracker
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-			this.Controls.Add(_textBox);
+			this.Controls.Add(_listBox);
 			this.Name = "DataTracker";
 			this.Size = new System.Drawing.Size(292, 345);
 			this.ResumeLayout(false);
