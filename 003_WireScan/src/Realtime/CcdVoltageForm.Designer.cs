@@ -150,7 +150,6 @@ namespace WireScan.Realtime
             this._numCaptureCount.Name = "_numCaptureCount";
             this._numCaptureCount.Size = new System.Drawing.Size(90, 26);
             this._numCaptureCount.TabIndex = 5;
-            this._numCaptureCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this._numCaptureCount.Value = new decimal(new int[] { 100, 0, 0, 0 });
             // 
             // _btnCapture
