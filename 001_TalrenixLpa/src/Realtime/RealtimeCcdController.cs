@@ -295,8 +295,13 @@ namespace Talrenix.Lpa.Realtime
 
 		void OnConnectionClosed( object sender, EventArgs e )
 		{
-			MessageBox.Show( LpaOps.RM.GetString( "msg_DialogAutoCloseConnection" ), "WireScan.NET", MessageBoxButtons.OK, MessageBoxIcon.Information );
-			_parent.Dispose();
+			// Raised on the connection's thread; the window is closed on its own thread, as Mono
+			// leaves the other windows disabled when a modal window is disposed instead.
+			_parent.BeginInvoke( ( MethodInvoker )delegate
+			{
+				MessageBox.Show( LpaOps.RM.GetString( "msg_DialogAutoCloseConnection" ), "WireScan.NET", MessageBoxButtons.OK, MessageBoxIcon.Information );
+				_parent.Close();
+			} );
 		}
 
 		static void Serialize( List<RealtimePlotResponse[]> list, string path )

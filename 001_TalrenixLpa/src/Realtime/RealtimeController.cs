@@ -98,10 +98,15 @@ namespace Talrenix.Lpa.Realtime
 
 		void OnConnectionClosed(object sender, EventArgs e)
 		{
-			// The parent is disposed after the user confirms, which runs the teardown handler
-			// above.
-			MessageBox.Show(LpaOps.RM.GetString("msg_DialogAutoCloseConnection"), "WireScan.NET", MessageBoxButtons.OK, MessageBoxIcon.Information);	
-			_parent.Dispose();
+			// Raised on the connection's thread, so the message and the close run on the window's.
+			// The window is closed after the user confirms, and the caller's dispose runs the
+			// teardown handler above; Mono leaves the other windows disabled when a modal window
+			// is disposed instead.
+			_parent.BeginInvoke(new MethodInvoker(delegate
+			{
+				MessageBox.Show(LpaOps.RM.GetString("msg_DialogAutoCloseConnection"), "WireScan.NET", MessageBoxButtons.OK, MessageBoxIcon.Information);	
+				_parent.FindForm().Close();
+			}));
 		}
 
 		#endregion

@@ -128,13 +128,18 @@ namespace Talrenix.Lpa.Realtime
         // Event handlers
         private void OnConnectionClosed(object sender, EventArgs e)
         {
-            MessageBox.Show(
-                LpaOps.RM.GetString("msg_DialogAutoCloseConnection"),
-                "WireScan.NET",
-                MessageBoxButtons.OK,
-                MessageBoxIcon.Information,
-                MessageBoxDefaultButton.Button1);
-            _parent.Dispose();
+            // Raised on the connection's thread; the window is closed on its own thread, as Mono
+            // leaves the other windows disabled when a modal window is disposed instead.
+            _parent.BeginInvoke((MethodInvoker) delegate
+            {
+                MessageBox.Show(
+                    LpaOps.RM.GetString("msg_DialogAutoCloseConnection"),
+                    "WireScan.NET",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Information,
+                    MessageBoxDefaultButton.Button1);
+                _parent.FindForm().Close();
+            });
         }
 
         private void OnMaximumValueChanged(object sender, EventArgs e)
