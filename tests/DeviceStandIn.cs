@@ -27,9 +27,10 @@ namespace WireScan.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
-            _process.BeginErrorReadLine();
+            // Drained on threads of their own: asynchronous reads would each hold a pool thread
+            // while the stand-in runs, and on Mono that can starve work queued to the pool.
+            new Thread(() => _process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            new Thread(() => _process.StandardError.ReadToEnd()) { IsBackground = true }.Start();
             for (int i = 0; i < 100 && !Listening(); i++)
                 Thread.Sleep(100);
         }

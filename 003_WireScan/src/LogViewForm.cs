@@ -338,15 +338,16 @@ namespace WireScan
 
         protected override void Dispose(bool disposing)
         {
-            // The model and reader are disposed on every call, not just when disposing is true.
+            // The model and reader are disposed on every call, not just when disposing is true;
+            // the reader after the image controls, which save their comment edits through it.
             _model.Dispose();
-            _reader.Dispose();
             Program.Paths.Remove(_path);
 
             if (disposing && (components != null))
                 components.Dispose();
 
             base.Dispose(disposing);
+            _reader.Dispose();
         }
 
         private void InitializeComponent()

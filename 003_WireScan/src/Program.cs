@@ -489,7 +489,9 @@ namespace WireScan
 
 			f.Disposed += (sender, e) =>
 			{
-				DestroyIcon((sender as Form).Icon.Handle);
+				// user32 is Windows only; elsewhere the runtime owns the handle.
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+					DestroyIcon((sender as Form).Icon.Handle);
 			};
 		}
 
