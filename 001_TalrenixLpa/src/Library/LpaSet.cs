@@ -740,6 +740,14 @@ namespace Talrenix.Lpa.Library
 
         #endregion
 
+        /// <summary>
+        /// The window's name and the wire, as the popup shows it.
+        /// </summary>
+        public override string ToString()
+        {
+            return (_model == null ? "" : _model.Registry.Name + " - ") + LpaOps.RM.GetString("image_Wire") + _wireNumber;
+        }
+
         #region Disposal
 
         public void Dispose()
