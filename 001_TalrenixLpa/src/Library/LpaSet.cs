@@ -588,12 +588,7 @@ namespace Talrenix.Lpa.Library
                     _trends[i].AddReading(r);
             }
             if (entries.Count > 0)
-            {
-                // Taken without AnalysisChanged: the viewer's controls have no handles yet and
-                // are translated for the log's mode once they are built.
-                _analysisMode = entries[entries.Count - 1].Measurements.Settings.AnalysisMode;
                 RefreshToLog(entries.Count);
-            }
         }
 
         /// <summary>
