@@ -550,7 +550,7 @@ namespace WireScan
                     // Build filename using: Line_MDS_yyyyMMdd.lpadb
                     System.Text.StringBuilder filename = new System.Text.StringBuilder();
                     filename.Append(_model.Registry.DefaultPath);
-                    filename.Append("\\");
+                    filename.Append(System.IO.Path.DirectorySeparatorChar);
                     filename.Append(_model.Registry.MachineName);
                     filename.Append("_");
                     filename.Append(_model.Registry.MachineSideID);

@@ -38,7 +38,7 @@ namespace WireScan
 
 		public static string _profileReportPath = Application.StartupPath + "\\Profiles\\ProfileReport.csv";
 		public static string _profilePath = Application.StartupPath + "\\Profiles\\";
-		public static string _autoLogPath = Application.StartupPath + "\\DataLogs\\";
+		public static string _autoLogPath = Path.Combine(Application.StartupPath, "DataLogs") + Path.DirectorySeparatorChar;
 		private static string _enableEmailPath = Application.StartupPath + "\\UPG45292-H.dat";
 		private static string _learnScriptPath = Application.StartupPath + "\\LearnTime.txt";
 		private static string _lastLearnTime = "";
