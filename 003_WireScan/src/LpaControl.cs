@@ -378,6 +378,13 @@ namespace WireScan {
             _hScrollMemory.Enabled = _chkHold.Checked || _model.ReadOnly;
 
             bool shownow = _model.State.Logging || _model.ReadOnly;
+            // Mono can anchor this panel's rows to a size the panel had while being laid out, so
+            // the scroll bar and the comment row above it are put back where the designer has them.
+            _hScrollMemory.Width = _panelImage.ClientSize.Width - _hScrollMemory.Left;
+            _lblComment.Top = _hScrollMemory.Top - 23;
+            _txtComment.Top = _btnSet.Top = _hScrollMemory.Top - 26;
+            _btnSet.Left = _panelImage.ClientSize.Width - _btnSet.Width;
+            _txtComment.Width = _btnSet.Left - 6 - _txtComment.Left;
             _lblComment.Visible = shownow;
             _txtComment.Visible = shownow;
             _btnSet.Visible = shownow;
