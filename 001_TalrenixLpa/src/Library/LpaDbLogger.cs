@@ -128,16 +128,16 @@ namespace Talrenix.Lpa.Library
 
 		void OnOutputSettingsWritten(object sender, EventArgs e)
 		{
-			for (var i = 0; i < _model.MemoryPeek.Inputs.Length; i++)
-				if (_model.MemoryPeek.Inputs[i] != null)
-					AddNewRow("", 0, _model.MemoryPeek.Inputs[i].ToString());
+			for (var i = 0; i < _model.MemoryPeek.Outputs.Length; i++)
+				if (_model.MemoryPeek.Outputs[i] != null)
+					AddNewRow("", 0, _model.MemoryPeek.Outputs[i].ToString());
 		}
 
 		void OnInputSettingsWritten(object sender, EventArgs e)
 		{
-			for (var i = 0; i < _model.MemoryPeek.Outputs.Length; i++)
-				if (_model.MemoryPeek.Outputs[i] != null)
-					AddNewRow("", 0, _model.MemoryPeek.Outputs[i].ToString());
+			for (var i = 0; i < _model.MemoryPeek.Inputs.Length; i++)
+				if (_model.MemoryPeek.Inputs[i] != null)
+					AddNewRow("", 0, _model.MemoryPeek.Inputs[i].ToString());
 		}
 
 		void OnSystemMessageReceived(object sender, ResponseParsedEventArgs e)
