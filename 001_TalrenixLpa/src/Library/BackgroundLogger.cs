@@ -170,11 +170,11 @@ namespace Talrenix.Lpa.Library
                             // create new file
                             // add counter to filename
                             String head = "";
-                            String[] parts = _path.Split('\\');
+                            String[] parts = _path.Split('\\', '/');
 
                             // Add all directories to head
                             for (int i = 0; i < parts.Length - 1; i++)
-                                head += parts[i] + @"\";
+                                head += parts[i] + Path.DirectorySeparatorChar;
 
                             // Remove any existing counter from the filename
                             String name = Regex.Replace(parts[parts.Length - 1], @"\(.*\)", "");
