@@ -443,6 +443,9 @@ namespace WireScan
             this._tabcontrol.Size = new System.Drawing.Size(632, 393);
             this._tabcontrol.TabIndex = 0;
 
+            // Kept at its size: Mono shrinks an auto-sized strip without items to nothing, and
+            // its double-click opens the hidden options.
+            _statusStrip.AutoSize = false;
             _statusStrip.Location = new System.Drawing.Point(0, 424);
             _statusStrip.Name = "_statusStrip";
             _statusStrip.Size = new System.Drawing.Size(632, 22);
