@@ -266,8 +266,8 @@ namespace WireScan
             string profileName = "";
             if (!string.IsNullOrEmpty(model.Registry.ProfileFileName))
             {
-                // Without a backslash, profileName stays empty and no profile status is shown.
-                int lastBackSlash = model.Registry.ProfileFileName.LastIndexOf("\\");
+                // Without a backslash or slash, profileName stays empty and no profile status is shown.
+                int lastBackSlash = model.Registry.ProfileFileName.LastIndexOfAny(new char[] { '\\', '/' });
                 if (lastBackSlash != -1)
                 {
                     profileName = model.Registry.ProfileFileName.Remove(0, (lastBackSlash + 1));
@@ -804,6 +804,7 @@ namespace WireScan
                 {
                     lpaset.ProfileName = null;
                 }
+                ShowPopupProfileNames();
             });
             
             if (InvokeRequired)
@@ -1269,6 +1270,11 @@ namespace WireScan
         private bool LoadProfile(string profileFile, bool loadQuietly)
         {
             ILpaProfile profile = LpaDbProfile.Load(profileFile);
+            if (profile == null)
+            {
+                Messages.InvalidProfile();
+                return false;
+            }
 
             ProfileError error = LpaOps.ValidProfile(profile);
             if (error == ProfileError.None)
@@ -1361,6 +1367,7 @@ namespace WireScan
                     {
                         lpa.ProfileName = name_without_extenstion;
                     }
+                    ShowPopupProfileNames();
                 }));                
             }
             else
@@ -1374,6 +1381,21 @@ namespace WireScan
                 {
                     lpa.ProfileName = name_without_extenstion;
                 }                
+                ShowPopupProfileNames();
+            }
+        }
+
+        /// <summary>
+        /// Each open popup of this window shows its set's profile name.
+        /// </summary>
+        private void ShowPopupProfileNames()
+        {
+            foreach (MiniView view in MiniView.Collection)
+            {
+                if (view.LpaSet.LpaModel == _model)
+                {
+                    view.SetProfileName(view.LpaSet.ProfileName);
+                }
             }
         }
 
@@ -1837,6 +1859,7 @@ namespace WireScan
                 MiniView view = new MiniView(_model.Sets[index]);
 
                 _popups[index] = new PopupForm(view, _model.Registry.Sets[index], OnMiniViewExpanded, OnPopupLoadProfile);
+                view.SetProfileName(_model.Sets[index].ProfileName);
 
                 // Point.Empty means no saved position, so Windows places the popup.
                 if (_model.Registry.Sets[index].PopupLocation != Point.Empty)

@@ -705,11 +705,11 @@ namespace Talrenix.Lpa.Library
         }
 
         /// <summary>
-        /// Splits only on backslash, so a path with forward slashes is returned unchanged.
+        /// Splits on backslash and on slash, the separator of Mono's file dialogs.
         /// </summary>
         public static string GetFilename(string fullpath)
         {
-            string[] split = fullpath.Split(new char[] { '\\' });
+            string[] split = fullpath.Split(new char[] { '\\', '/' });
             return split[split.Length - 1];
         }
 
