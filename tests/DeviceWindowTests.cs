@@ -19,13 +19,13 @@ namespace WireScan.Tests
     public class DeviceWindowTests
     {
         /// <summary>A set given an image and trends, as ImageForm gives them.</summary>
-        private static LpaSet Show(LpaSet set)
+        internal static LpaSet Show(LpaSet set)
         {
             set.InitializeImageAndTrends(new ScanImage(), Enumerable.Range(0, 5).Select(i => new TrendGraph()).ToArray());
             return set;
         }
 
-        private static T Wait<T>(Action<Action<T>> subscribe) where T : class
+        internal static T Wait<T>(Action<Action<T>> subscribe) where T : class
         {
             T result = null;
             var done = new ManualResetEvent(false);
