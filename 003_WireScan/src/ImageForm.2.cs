@@ -140,6 +140,7 @@ namespace WireScan
         /// When false, closing skips the question about reconnecting on next start.
         /// </summary>
         internal bool AskReconnect = true;
+        private bool _closed;
 
         public LpaUser CurrentUser
         {
@@ -663,8 +664,16 @@ namespace WireScan
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            // Mono's Application.Exit raises closing twice for an MDI child (through its parent and
+            // on its own); the window is put away only once.
+            if (_closed)
+            {
+                base.OnFormClosing(e);
+                return;
+            }
             if (CurrentUser.AddRemoveDevice)
             {
+                _closed = true;
                 if (AskReconnect)
                 {
                     // The question is asked only when a connection was configured but is not
