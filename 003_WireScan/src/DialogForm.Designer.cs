@@ -81,6 +81,9 @@ namespace WireScan {
             // _imageList
             // 
             this._imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("_imageList.ImageStream")));
+            // The stream is not in the .resx (Mono can't write one), so the two keyed images are
+            // the blank placeholders.
+            this._imageList.Images.AddRange(new System.Drawing.Image[] { global::WireScan.Properties.Resources.brick, global::WireScan.Properties.Resources.brick });
             this._imageList.TransparentColor = System.Drawing.Color.Transparent;
             this._imageList.Images.SetKeyName(0, "");
             this._imageList.Images.SetKeyName(1, "brick.png");

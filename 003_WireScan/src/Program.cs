@@ -489,7 +489,9 @@ namespace WireScan
 
 			f.Disposed += (sender, e) =>
 			{
-				DestroyIcon((sender as Form).Icon.Handle);
+				// Mono has no user32 (and its icon owns the handle): nothing to destroy there.
+				try { DestroyIcon((sender as Form).Icon.Handle); }
+				catch (EntryPointNotFoundException) { }
 			};
 		}
 
