@@ -91,6 +91,10 @@ namespace Talrenix.Lpa.Controller
       // Fills the controller's control fields from the parent before the null checks below, so a
       // panel lacking a button simply skips its wiring.
       ReflectionCache.SetFields(this, parent);
+      // Mono draws a right-aligned NumericUpDown's text under its spin buttons, so there the
+      // panel's boxes show their values from the left.
+      if (Type.GetType("Mono.Runtime") != null)
+        AlignLeft(parent);
       _parent = parent;
       // The controller lives as long as its parent control; this unhooks StatusPoll when the form
       // goes away.
@@ -108,6 +112,18 @@ namespace Talrenix.Lpa.Controller
         _btnDefaults.Visible = showButtons;
       }
       LpaModel.StatusPoll += OnModelStatusPoll;
+    }
+
+    private static void AlignLeft(Control parent)
+    {
+      foreach (Control c in parent.Controls)
+      {
+        NumericUpDown num = c as NumericUpDown;
+        if (num != null)
+          num.TextAlign = HorizontalAlignment.Left;
+        else
+          AlignLeft(c);
+      }
     }
 
     public void Dispose()
