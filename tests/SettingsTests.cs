@@ -299,20 +299,29 @@ namespace WireScan.Tests
         {
             using (var device = new DeviceStandIn(60000))
             using (LpaModel model = device.Connect(218))
-            using (var form = new AutoStepCcdForm(model))
             {
-                int old = model.MemoryPeek.GlobalSettings.Settings.CcdThreshold;
-                Get<NumericUpDown>(form, "_numSeconds").Value = 0;
-                Click(Get<Button>(form, "_btnCover"));
-                Assert.Equal(old, model.MemoryPeek.GlobalSettings.Settings.CcdThreshold);
-                Click(Get<Button>(form, "_btnUncover"));
-                Assert.InRange(model.MemoryPeek.GlobalSettings.Settings.CcdThreshold, 0x28, 0x2F);
-
-                var written = new ManualResetEvent(false);
+                model.QueueWrite(0x20);
+                model.WriteGlobalSettings(false);
+                var written = new AutoResetEvent(false);
                 model.GlobalSettingsWritten += (s, e) => written.Set();
-                Click(Get<Button>(form, "_btnCancel"));
-                Assert.True(written.WaitOne(5000));
-                Assert.Equal(old, RereadGlobal(model).CcdThreshold);
+
+                // Cancelled after the covered step, and after the whole sequence.
+                foreach (bool uncover in new[] { false, true })
+                    using (var form = new AutoStepCcdForm(model))
+                    {
+                        Get<NumericUpDown>(form, "_numSeconds").Value = 0;
+                        Click(Get<Button>(form, "_btnCover"));
+                        Assert.Equal(0x20, model.MemoryPeek.GlobalSettings.Settings.CcdThreshold);
+                        if (uncover)
+                        {
+                            Click(Get<Button>(form, "_btnUncover"));
+                            Assert.InRange(model.MemoryPeek.GlobalSettings.Settings.CcdThreshold, 0x28, 0x2F);
+                        }
+                        written.Reset();
+                        Click(Get<Button>(form, "_btnCancel"));
+                        Assert.True(written.WaitOne(5000));
+                        Assert.Equal(0x20, RereadGlobal(model).CcdThreshold);
+                    }
             }
         }
 

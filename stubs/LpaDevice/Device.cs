@@ -184,7 +184,8 @@ namespace LpaDevice
 
             // CcdMode says what to do with the threshold field. The automatic calibration
             // (AutoStepCcdController) sends step codes: 2 sensor covered, 1 uncovered (the
-            // threshold found is then reported back), 0 back to the default.
+            // threshold found is then reported back), 0 calibration cancelled (the threshold
+            // stays, as the controller's Cancel restores the old value).
             switch (gs.CcdMode)
             {
                 case CcdMode.DontChange:
@@ -193,7 +194,6 @@ namespace LpaDevice
                 case CcdMode.SetAutomatically:
                     int step = gs.CcdThreshold;
                     gs.CcdThreshold = step == 1 ? 0x28 + _random.Next(8)
-                                    : step == 0 ? LpaDefaults.Ccd.CcdThreshold
                                     : oldThreshold;
                     gs.CcdMode = CcdMode.SetManually;
                     break;
