@@ -489,9 +489,7 @@ namespace WireScan
 
 			f.Disposed += (sender, e) =>
 			{
-				// Mono has no user32 (and its icon owns the handle): nothing to destroy there.
-				try { DestroyIcon((sender as Form).Icon.Handle); }
-				catch (EntryPointNotFoundException) { }
+				DestroyIcon((sender as Form).Icon.Handle);
 			};
 		}
 
