@@ -60,7 +60,7 @@ namespace WireScan
         }
 
         /// <summary>
-        /// All fields are preformatted strings passed to Program.SendEmailProfileAlert.
+        /// All fields are preformatted strings passed to Program.EmailAlerts.SendEmailProfileAlert.
         /// </summary>
         public class EmailData
         {
@@ -411,7 +411,7 @@ namespace WireScan
                 data.ProdFail = total_fail.ToString();
                 data.ProdScrap = string.Format("{0:0.00%}", scrap);
 
-                Program.SendEmailProfileAlert(data);
+                Program.EmailAlerts.SendEmailProfileAlert(data);
             }
         }
 

@@ -22,10 +22,9 @@ namespace WireScan {
         /// </summary>
         public static Boolean SendMailMessage(String subjectLine, String messageBody, Boolean sendAttachment)
         {
+            System.Net.Mail.MailMessage eMessage = new System.Net.Mail.MailMessage();
             try
             {
-                System.Net.Mail.MailMessage eMessage = new System.Net.Mail.MailMessage();
-
                 // Cleared first so a later read reflects only this call.
                 AppHandler.EmailError = "";
 
@@ -61,14 +60,14 @@ namespace WireScan {
                 smtp.UseDefaultCredentials = false;
                 smtp.Credentials = new System.Net.NetworkCredential(AppHandler.EmailUserName, AppHandler.EmailPassword);
 
-                // Only one report is ever attached, the file at Program._profileReportPath.
+                // Only one report is ever attached, the file at Program.EmailAlerts._profileReportPath.
                 if (sendAttachment == true)
                 {   // setup for an attachment.
                     // If the file is absent, the mail is still sent with a notice instead of the
                     // attachment.
-                    if (System.IO.File.Exists(Program._profileReportPath) == true)
+                    if (System.IO.File.Exists(Program.EmailAlerts._profileReportPath) == true)
                     {
-                        System.Net.Mail.Attachment file = new System.Net.Mail.Attachment(Program._profileReportPath);
+                        System.Net.Mail.Attachment file = new System.Net.Mail.Attachment(Program.EmailAlerts._profileReportPath);
                         eMessage.Attachments.Add(file);
 
                         eMessage.Body = "See attached file for " + "Profile load report";
@@ -76,7 +75,7 @@ namespace WireScan {
                     }
                     else
                     {
-                        eMessage.Body = "Profile load report " + Program._profileReportPath + " could not be found.";
+                        eMessage.Body = "Profile load report " + Program.EmailAlerts._profileReportPath + " could not be found.";
                         eMessage.Subject = "Profile Load Report MISSING";
                         // Recorded as an error even though the send that follows can succeed.
                         AppHandler.EmailError = eMessage.Body;
@@ -89,6 +88,12 @@ namespace WireScan {
             catch (Exception ex)
             {
                 AppHandler.EmailError = ex.Message;
+            }
+            finally
+            {
+                // Closes the attached report, which the next profile alert writes again (Mono's
+                // MailMessage.Dispose leaves attachments open).
+                eMessage.Attachments.Dispose();
             }
             return false;
         }
@@ -126,10 +131,14 @@ namespace WireScan {
             set;
         }
 
+        /// <summary>
+        /// Nothing stores an encoding, and Mono's MailMessage can't send with none, so this starts
+        /// as the UTF-8 that MailMessage picks itself.
+        /// </summary>
         public static System.Text.Encoding EmailEncoding {
             get;
             set;
-        }
+        } = System.Text.Encoding.UTF8;
 
         public static String EmailSMTP {
             get;
