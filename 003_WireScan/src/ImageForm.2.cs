@@ -2054,7 +2054,8 @@ namespace WireScan
                     }
                 }
                 _tsDisableLPA.Text = Program.RM.GetString("command_Enable");
-                string imgPath = Application.StartupPath + "\\resources\\tick.png";
+                // GDI+ on Mono reads no backslash paths, so the path takes the platform's separator.
+                string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "tick.png");
                 _tsDisableLPA.Image = Image.FromFile(imgPath);
 
                 // After any disable, a later enable reloads the stored profile.
@@ -2086,7 +2087,7 @@ namespace WireScan
                     }
 
                     _tsDisableLPA.Text = Program.RM.GetString("command_Disable");
-                    string imgPath = Application.StartupPath + "\\resources\\cross.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "cross.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
 
@@ -2106,13 +2107,13 @@ namespace WireScan
                 if (disabled)
                 {
                     _tsDisableLPA.Text = Program.RM.GetString("command_Enable");
-                    string imgPath = Application.StartupPath + "\\resources\\tick.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "tick.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
                 else
                 {
                     _tsDisableLPA.Text = Program.RM.GetString("command_Disable");
-                    string imgPath = Application.StartupPath + "\\resources\\cross.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "cross.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
             }));
