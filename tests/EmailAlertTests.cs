@@ -12,7 +12,7 @@ namespace WireScan.Tests
     /// The e-mail alerts and the end-of-shift report (behind the UPG45292-H.dat check): the code
     /// the check guards, wired as Program.Main wires it, sending to the SMTP stand-in.
     /// </summary>
-    public class EmailAlertTests : IDisposable
+    public class EmailAlertTests : IDisposable, IClassFixture<SettingsFolder>
     {
         private static readonly WireScanSettings Settings = new WireScanSettings();
         private readonly SmtpServer _smtp = new SmtpServer(0);

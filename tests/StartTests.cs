@@ -9,12 +9,14 @@ using Xunit;
 namespace WireScan.Tests
 {
     /// <summary>What the program's start builds: the users database and app.config.</summary>
-    public class StartTests : IDisposable
+    public class StartTests : IDisposable, IClassFixture<SettingsFolder>
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "wirescan-start-" + Guid.NewGuid().ToString("N"));
+        private readonly SettingsFolder _settings;
 
-        public StartTests()
+        public StartTests(SettingsFolder settings)
         {
+            _settings = settings;
             Directory.CreateDirectory(_dir);
         }
 
@@ -41,11 +43,7 @@ namespace WireScan.Tests
         [Fact]
         public void SettingsKeepTheirValuesThroughSaveAndReload()
         {
-            // app.config goes in the settings folder, which WireScanSettings takes when first used.
-            string folder = LpaSettings.DirPath;
-            LpaSettings.DirPath = _dir + Path.DirectorySeparatorChar;
             var settings = new WireScanSettings();
-            LpaSettings.DirPath = folder;
             settings.Language = 7;
             settings.ShowToolbar = false;
             settings.InterfacePort = "COM3";
@@ -60,7 +58,7 @@ namespace WireScan.Tests
             Assert.Equal("COM3", reloaded.InterfacePort);
             Assert.Equal(ToleranceDisplayStyle.FailCounters, reloaded.ToleranceDisplayStyle);
             Assert.Equal("06:30", reloaded.ShiftStartTime);
-            Assert.True(File.Exists(Path.Combine(_dir, "app.config")));
+            Assert.True(File.Exists(_settings.FilePath));
         }
     }
 }
