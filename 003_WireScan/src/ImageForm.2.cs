@@ -60,7 +60,7 @@ namespace WireScan
         }
 
         /// <summary>
-        /// All fields are preformatted strings passed to Program.SendEmailProfileAlert.
+        /// All fields are preformatted strings passed to Program.EmailAlerts.SendEmailProfileAlert.
         /// </summary>
         public class EmailData
         {
@@ -412,7 +412,7 @@ namespace WireScan
                 data.ProdFail = total_fail.ToString();
                 data.ProdScrap = string.Format("{0:0.00%}", scrap);
 
-                Program.SendEmailProfileAlert(data);
+                Program.EmailAlerts.SendEmailProfileAlert(data);
             }
         }
 
@@ -2063,7 +2063,8 @@ namespace WireScan
                     }
                 }
                 _tsDisableLPA.Text = Program.RM.GetString("command_Enable");
-                string imgPath = Application.StartupPath + "\\resources\\tick.png";
+                // GDI+ on Mono reads no backslash paths, so the path takes the platform's separator.
+                string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "tick.png");
                 _tsDisableLPA.Image = Image.FromFile(imgPath);
 
                 // After any disable, a later enable reloads the stored profile.
@@ -2095,7 +2096,7 @@ namespace WireScan
                     }
 
                     _tsDisableLPA.Text = Program.RM.GetString("command_Disable");
-                    string imgPath = Application.StartupPath + "\\resources\\cross.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "cross.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
 
@@ -2115,13 +2116,13 @@ namespace WireScan
                 if (disabled)
                 {
                     _tsDisableLPA.Text = Program.RM.GetString("command_Enable");
-                    string imgPath = Application.StartupPath + "\\resources\\tick.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "tick.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
                 else
                 {
                     _tsDisableLPA.Text = Program.RM.GetString("command_Disable");
-                    string imgPath = Application.StartupPath + "\\resources\\cross.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "cross.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
             }));
