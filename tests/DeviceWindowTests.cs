@@ -81,12 +81,17 @@ namespace WireScan.Tests
         [Fact]
         public void LearnTakesTheLastPartAsTargets()
         {
-            using (var device = new DeviceStandIn(100))
+            using (var device = new DeviceStandIn(1000))
             using (LpaModel model = device.Connect(202))
             {
                 LpaSet set = Show(model.Sets[0]);
-                MeasurementsSettings part = Wait<ParsedEventArgs>(done => set.DoneParsing += (s, e) => done(e)).ScanData.Measurements;
-                Thread.Sleep(300);
+                // The device learns only from a part with its seal, and the next part is a second
+                // away.
+                Wait<ParsedEventArgs>(done => set.DoneParsing += (s, e) =>
+                {
+                    if (!LpaOps.Contains(OtherFail.SealPresence, e.ScanData.Measurements.OtherFail))
+                        done(e);
+                });
 
                 var learned = new ManualResetEvent(false);
                 set.Learned += (s, e) => learned.Set();
