@@ -1011,8 +1011,9 @@ namespace WireScan
 			{
 				if(this._checkupdates == null)
 				{
-					this._checkupdates = new CheckUpdatesForm(this, "203.0.113.10",
-						"http://203.0.113.10/downloads/WireScan/", "WireScan", "<update-password>");
+					var updates = new Uri(Program.Settings.UpdateUrl);
+					this._checkupdates = new CheckUpdatesForm(this, updates.Host,
+						updates.AbsoluteUri, "WireScan", "<update-password>");
 					this._checkupdates.InstallerDownloaded += new Action<string>(OnInstallerDownloaded);
 					this._checkupdates.ShowMessages = true;
 				}

@@ -335,6 +335,11 @@ namespace WireScan
         }
 
         /// <summary>
+        /// The update server's folder that Check for Updates asks.
+        /// </summary>
+        public string UpdateUrl { get; set; } = "http://203.0.113.10/downloads/WireScan/";
+
+        /// <summary>
         /// Used to set full path of profiles folder.
         /// </summary>
         private string _dirpathprofiles;
