@@ -50,7 +50,7 @@ namespace WireScan
             // Each flag is tested on its own, so any mix of the three boxes can come from the
             // stored style, including none of them.
             this._chkActualValues.Checked =
-                CommOps.Contains(ToleranceDisplayStyle.Actual, style);
+                CommOps.Contains(ToleranceDisplayStyle.ActualValues, style);
 
             this._chkFailCounters.Checked =
                 CommOps.Contains(ToleranceDisplayStyle.FailCounters, style);
@@ -72,7 +72,7 @@ namespace WireScan
 
             // Fail message options
             this._chkShowFailMessage.Checked =
-                Program.ShowFailMessage;
+                Program.Settings.ShowFailMessage;
 
             // Translate the form
             this.Translate(Program.RM, ResourceManager.CultureInfo);
@@ -116,7 +116,7 @@ namespace WireScan
             // The style starts at None, so clearing every box saves None rather than keeping the
             // earlier flags. For example, Actual and FailCount checked gives Actual | FailCount.
             if (this._chkActualValues.Checked)
-                style |= ToleranceDisplayStyle.Actual;
+                style |= ToleranceDisplayStyle.ActualValues;
 
             if (this._chkFailCounters.Checked)
                 style |= ToleranceDisplayStyle.FailCounters;
@@ -125,7 +125,7 @@ namespace WireScan
                 style |= ToleranceDisplayStyle.ProductionCounters;
 
             // The fail-message choice is written to three places: the running program, the saved
-            // settings and LpaSet. The constructor reads it back from Program.ShowFailMessage, so
+            // settings and LpaSet. The constructor reads it back from the saved settings, so
             // all three must stay in step.
             Program.ShowFailMessage = this._chkShowFailMessage.Checked;
             Program.Settings.ShowFailMessage = this._chkShowFailMessage.Checked;
