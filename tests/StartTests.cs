@@ -50,6 +50,9 @@ namespace WireScan.Tests
             settings.ShowToolbar = false;
             settings.InterfacePort = "COM3";
             settings.ToleranceDisplayStyle = ToleranceDisplayStyle.FailCounters;
+            settings.TrendGraphType = Talrenix.Imaging.TrendGraphType.Line;
+            settings.UseStartData = false;
+            settings.ShowFailMessage = false;
             settings.ShiftStartTime = "06:30";
             settings.Save();
 
@@ -59,6 +62,9 @@ namespace WireScan.Tests
             Assert.False(reloaded.ShowToolbar);
             Assert.Equal("COM3", reloaded.InterfacePort);
             Assert.Equal(ToleranceDisplayStyle.FailCounters, reloaded.ToleranceDisplayStyle);
+            Assert.Equal(Talrenix.Imaging.TrendGraphType.Line, reloaded.TrendGraphType);
+            Assert.False(reloaded.UseStartData);
+            Assert.False(reloaded.ShowFailMessage);
             Assert.Equal("06:30", reloaded.ShiftStartTime);
             Assert.True(File.Exists(Path.Combine(_dir, "app.config")));
         }

@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Talrenix.Lpa.Controller;
+using Talrenix.Lpa.Library;
+using Talrenix.Utilities;
+using Xunit;
+
+namespace WireScan.Tests
+{
+    /// <summary>Sign-in, change password and the user manager, against a users database of their own.</summary>
+    public class UserTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "wirescan-users-" + Guid.NewGuid().ToString("N"));
+        private readonly string _path;
+
+        public UserTests()
+        {
+            Directory.CreateDirectory(_dir);
+            _path = Path.Combine(_dir, "wirescan.net_users.db");
+            if (LpaOps.RM == null)
+                LpaOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        [Fact]
+        public void SignInFindsTheUserWhosePasswordMatchesAndNoOtherName()
+        {
+            // EventHandlers.LoginHandler: GetUser by name, then the password compared ignoring case.
+            using (var db = new LpaUserDatabase(_path))
+            {
+                LpaUser admin = db.GetUser(LpaUser.MasterUsername);
+                Assert.Equal(LpaUser.MasterPassword, admin.Password);
+                Assert.Null(db.GetUser("nobody"));
+                Assert.True(LpaUser.IsAdmin(admin));
+                Assert.True(LpaUser.IsDefault(db.DefaultUser));
+            }
+        }
+
+        [Fact]
+        public void AChangedPasswordIsKeptInTheDatabase()
+        {
+            // EventHandlers.ChangePasswordHandler: QueueUpdate, then Commit.
+            using (var db = new LpaUserDatabase(_path))
+            {
+                LpaUser admin = db.GetUser(LpaUser.MasterUsername);
+                admin.Password = "n3w";
+                Assert.True(db.QueueUpdate(admin));
+                db.Commit();
+            }
+            using (var db = new LpaUserDatabase(_path))
+                Assert.Equal("n3w", db.GetUser(LpaUser.MasterUsername).Password);
+        }
+
+        [Fact]
+        public void TheUserManagerKeepsAddsWithTheirPrivilegesOnSaveAndDropsThemOnCancel()
+        {
+            var dialog = new ManagerDialog(new LpaUserDatabase(_path));
+            var added = new LpaUser("op", "pw") { SecurityString = "101010101010101010" };
+            using (new UserManagerController(dialog, (user, adding) => new Editor(added)))
+            {
+                dialog.Add.PerformClick();
+                dialog.Save.PerformClick();
+                added = new LpaUser("temp", "pw");
+                dialog.Add.PerformClick();
+                dialog.Cancel.PerformClick();
+                dialog.Save.PerformClick();
+            }
+            using (var db = new LpaUserDatabase(_path))
+            {
+                Assert.Equal("101010101010101010", db.GetUser("op").SecurityString);
+                Assert.Null(db.GetUser("temp"));
+
+                // Delete (after UserManagerController.OnDelete's question) queues the removal until Save.
+                Assert.False(db.QueueRemove(db.GetUser(LpaUser.MasterUsername)));
+                Assert.True(db.QueueRemove(db.GetUser("op")));
+                db.Commit();
+            }
+            using (var db = new LpaUserDatabase(_path))
+                Assert.Equal(new[] { "admin", "default" }, db.Users.Select(u => u.Username).OrderBy(n => n));
+        }
+
+        /// <summary>The controls and fields of Users.UserManagerForm that the controller takes by name.</summary>
+        private sealed class ManagerDialog : Control
+        {
+            private readonly ListView _lvUsers = new ListView();
+            private readonly Button _btnAdd = new Button(), _btnEdit = new Button(), _btnDelete = new Button(), _btnSave = new Button(), _btnCancel = new Button();
+            private readonly LpaUserDatabase _db;
+            private readonly UserController _displayUserController = new UserController(new PrivilegeBoxes(), false);
+
+            public ManagerDialog(LpaUserDatabase db)
+            {
+                _db = db;
+            }
+
+            public Button Add { get { return _btnAdd; } }
+            public Button Save { get { return _btnSave; } }
+            public Button Cancel { get { return _btnCancel; } }
+        }
+
+        /// <summary>The check boxes of Users.UserPrivilegesControl that UserController binds.</summary>
+        private sealed class PrivilegeBoxes : Control
+        {
+            private readonly CheckBox _chkLearn = new CheckBox(), _chkLearnSettings = new CheckBox(), _chkTolerances = new CheckBox(),
+                _chkCcdSettings = new CheckBox(), _chkInterfaceSettings = new CheckBox(), _chkMachineCapacity = new CheckBox(),
+                _chkClearCountersTrends = new CheckBox(), _chkAddRemoveDevice = new CheckBox(), _chkChangeConnection = new CheckBox(),
+                _chkProfileLoad = new CheckBox(), _chkProfileCreate = new CheckBox(), _chkLogCreate = new CheckBox(),
+                _chkLogAppend = new CheckBox(), _chkColorEditor = new CheckBox(), _chkPopups = new CheckBox(),
+                _chkLogCfg = new CheckBox(), _chkEnableLPA = new CheckBox(), _chkConfigEmail = new CheckBox();
+        }
+
+        /// <summary>The add/edit dialog, confirmed with the given user.</summary>
+        private sealed class Editor : UserManagerController.IUserEditor
+        {
+            public Editor(LpaUser user)
+            {
+                User = user;
+            }
+
+            public LpaUser User { get; private set; }
+
+            public bool ShowDialog()
+            {
+                return true;
+            }
+
+            public void Dispose()
+            {
+            }
+        }
+    }
+}
