@@ -9,6 +9,7 @@ namespace WireScan
 	public class DataTracker : UserControl
 	{
 		private Queue<string> _mem;
+		private int _shown;
 		private IContainer components;
 		private TextBox _textBox;
 
@@ -46,10 +47,20 @@ namespace WireScan
 			}
 
 			// Events may arrive on a connection thread, so the text box is updated on the UI
-			// thread. BeginInvoke throws if the handle does not exist yet.
+			// thread. BeginInvoke throws if the handle does not exist yet. Mono's text box measures
+			// every character again when its whole text is set, seconds for 200 lines, so the line
+			// is appended and the text is cut back to the last 200 lines only when it holds 400.
 			BeginInvoke(new EventHandler(delegate
 			{
-				_textBox.Lines = _mem.ToArray();
+				if (++_shown <= 400)
+				{
+					_textBox.AppendText(s + Environment.NewLine);
+				}
+				else
+				{
+					_textBox.Lines = _mem.ToArray();
+					_shown = _mem.Count;
+				}
 				_textBox.SelectionStart = _textBox.Text.Length;
 				_textBox.ScrollToCaret();
 			}));
