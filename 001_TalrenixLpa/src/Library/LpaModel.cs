@@ -184,8 +184,13 @@ namespace Talrenix.Lpa.Library
 
         protected override bool ReadId(out Object response)
         {
-            ErrorCode error = ReadId();
             response = null;
+            // With ID polling switched off (option noid, hidden menu "ID Connection Polling") the
+            // poll asks the device nothing and keeps the connection as it is.
+            if (LpaOptions.NoIdPoll)
+                return true;
+
+            ErrorCode error = ReadId();
             if (error == ErrorCode.None)
             {
                 response = _memPeek.IdRequest;
