@@ -51,7 +51,7 @@ namespace WireScan.Tests
         {
             string path = Path.Combine(_dir, "bg.csv");
             using (var device = new DeviceStandIn(20))
-            using (LpaModel model = device.Connect(230))
+            using (LpaModel model = device.Connect(244))
             {
                 File.WriteAllText(_partNumber, "PN-1\n");
                 Collect(new BackgroundLogger(path) { Split = 2 }, model, 2);
@@ -75,7 +75,7 @@ namespace WireScan.Tests
         {
             string path = Path.Combine(_dir, "bg.csv");
             using (var device = new DeviceStandIn(20))
-            using (LpaModel model = device.Connect(231))
+            using (LpaModel model = device.Connect(245))
             {
                 File.WriteAllText(_partNumber, "PN-1\n");
                 Collect(new BackgroundLogger(path) { Split = 3, Cycle = true }, model, 1);
@@ -94,7 +94,7 @@ namespace WireScan.Tests
             string path = Path.Combine(_dir, "bg.csv");
             File.WriteAllText(path, "in use\n");
             using (var device = new DeviceStandIn(20))
-            using (LpaModel model = device.Connect(232))
+            using (LpaModel model = device.Connect(246))
             using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
                 var logger = new BackgroundLogger(path);

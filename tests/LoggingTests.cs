@@ -96,7 +96,7 @@ namespace WireScan.Tests
             var global = new StringBuilder();
             new GlobalSettings(global).ResetDefaults();
             global[0] = 'R';
-            using (var model = new LpaModel(new LpaSettings(220)))
+            using (var model = new LpaModel(new LpaSettings(242)))
             {
                 var logger = new LpaDbLogger(path, model);
                 model.LogStart(logger);
@@ -122,7 +122,7 @@ namespace WireScan.Tests
         {
             string path = Path.Combine(_dir, "a.lpadb");
             using (var device = new DeviceStandIn(50))
-            using (LpaModel model = device.Connect(210))
+            using (LpaModel model = device.Connect(240))
             {
                 var changed = new ManualResetEvent(false);
                 model.DoubleInspectionChanged += (s, e) => changed.Set();
@@ -171,7 +171,7 @@ namespace WireScan.Tests
             string path = Path.Combine(_dir, "b.lpadb");
             string older = KnownLog(Talrenix.Lpa.Protocol.Version._29Jan07);
             using (var device = new DeviceStandIn(50))
-            using (LpaModel model = device.Connect(211))
+            using (LpaModel model = device.Connect(241))
             {
                 LpaSet set = model.Sets[0];
                 model.LogStart(new LpaDbLogger(path, model));
@@ -248,7 +248,7 @@ namespace WireScan.Tests
         public void EmptyAndInvalidLogsAreToldApart()
         {
             string settingsOnly = Path.Combine(_dir, "settings.lpadb");
-            using (var model = new LpaModel(new LpaSettings(221)))
+            using (var model = new LpaModel(new LpaSettings(243)))
             {
                 var logger = new LpaDbLogger(settingsOnly, model);
                 model.LogStart(logger);

@@ -501,9 +501,7 @@ namespace WireScan
 
 			f.Disposed += (sender, e) =>
 			{
-				// user32 is Windows only; elsewhere the runtime owns the handle.
-				if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-					DestroyIcon((sender as Form).Icon.Handle);
+				DestroyIcon((sender as Form).Icon.Handle);
 			};
 		}
 
