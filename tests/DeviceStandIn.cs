@@ -27,10 +27,10 @@ namespace WireScan.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             });
-            // Its log is drained on threads of their own: Mono's async reads would hold two pool
-            // threads for the stand-in's lifetime, and the code under test needs the pool.
-            foreach (Stream log in new[] { _process.StandardOutput.BaseStream, _process.StandardError.BaseStream })
-                new Thread(() => log.CopyTo(Stream.Null)) { IsBackground = true }.Start();
+            // Drained on threads of their own: asynchronous reads would each hold a pool thread
+            // while the stand-in runs, and on Mono that can starve work queued to the pool.
+            new Thread(() => _process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            new Thread(() => _process.StandardError.ReadToEnd()) { IsBackground = true }.Start();
             for (int i = 0; i < 100 && !Listening(); i++)
                 Thread.Sleep(100);
         }

@@ -60,7 +60,7 @@ namespace WireScan
         }
 
         /// <summary>
-        /// All fields are preformatted strings passed to Program.SendEmailProfileAlert.
+        /// All fields are preformatted strings passed to Program.EmailAlerts.SendEmailProfileAlert.
         /// </summary>
         public class EmailData
         {
@@ -140,6 +140,7 @@ namespace WireScan
         /// When false, closing skips the question about reconnecting on next start.
         /// </summary>
         internal bool AskReconnect = true;
+        private bool _closed;
 
         public LpaUser CurrentUser
         {
@@ -266,8 +267,8 @@ namespace WireScan
             string profileName = "";
             if (!string.IsNullOrEmpty(model.Registry.ProfileFileName))
             {
-                // Without a backslash, profileName stays empty and no profile status is shown.
-                int lastBackSlash = model.Registry.ProfileFileName.LastIndexOf("\\");
+                // Without a backslash or slash, profileName stays empty and no profile status is shown.
+                int lastBackSlash = model.Registry.ProfileFileName.LastIndexOfAny(new char[] { '\\', '/' });
                 if (lastBackSlash != -1)
                 {
                     profileName = model.Registry.ProfileFileName.Remove(0, (lastBackSlash + 1));
@@ -411,7 +412,7 @@ namespace WireScan
                 data.ProdFail = total_fail.ToString();
                 data.ProdScrap = string.Format("{0:0.00%}", scrap);
 
-                Program.SendEmailProfileAlert(data);
+                Program.EmailAlerts.SendEmailProfileAlert(data);
             }
         }
 
@@ -550,7 +551,7 @@ namespace WireScan
                     // Build filename using: Line_MDS_yyyyMMdd.lpadb
                     System.Text.StringBuilder filename = new System.Text.StringBuilder();
                     filename.Append(_model.Registry.DefaultPath);
-                    filename.Append("\\");
+                    filename.Append(System.IO.Path.DirectorySeparatorChar);
                     filename.Append(_model.Registry.MachineName);
                     filename.Append("_");
                     filename.Append(_model.Registry.MachineSideID);
@@ -663,8 +664,16 @@ namespace WireScan
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            // Mono's Application.Exit raises closing twice for an MDI child (through its parent and
+            // on its own); the window is put away only once.
+            if (_closed)
+            {
+                base.OnFormClosing(e);
+                return;
+            }
             if (CurrentUser.AddRemoveDevice)
             {
+                _closed = true;
                 if (AskReconnect)
                 {
                     // The question is asked only when a connection was configured but is not
@@ -804,6 +813,7 @@ namespace WireScan
                 {
                     lpaset.ProfileName = null;
                 }
+                ShowPopupProfileNames();
             });
             
             if (InvokeRequired)
@@ -1269,6 +1279,11 @@ namespace WireScan
         private bool LoadProfile(string profileFile, bool loadQuietly)
         {
             ILpaProfile profile = LpaDbProfile.Load(profileFile);
+            if (profile == null)
+            {
+                Messages.InvalidProfile();
+                return false;
+            }
 
             ProfileError error = LpaOps.ValidProfile(profile);
             if (error == ProfileError.None)
@@ -1361,6 +1376,7 @@ namespace WireScan
                     {
                         lpa.ProfileName = name_without_extenstion;
                     }
+                    ShowPopupProfileNames();
                 }));                
             }
             else
@@ -1374,6 +1390,21 @@ namespace WireScan
                 {
                     lpa.ProfileName = name_without_extenstion;
                 }                
+                ShowPopupProfileNames();
+            }
+        }
+
+        /// <summary>
+        /// Each open popup of this window shows its set's profile name.
+        /// </summary>
+        private void ShowPopupProfileNames()
+        {
+            foreach (MiniView view in MiniView.Collection)
+            {
+                if (view.LpaSet.LpaModel == _model)
+                {
+                    view.SetProfileName(view.LpaSet.ProfileName);
+                }
             }
         }
 
@@ -1837,6 +1868,7 @@ namespace WireScan
                 MiniView view = new MiniView(_model.Sets[index]);
 
                 _popups[index] = new PopupForm(view, _model.Registry.Sets[index], OnMiniViewExpanded, OnPopupLoadProfile);
+                view.SetProfileName(_model.Sets[index].ProfileName);
 
                 // Point.Empty means no saved position, so Windows places the popup.
                 if (_model.Registry.Sets[index].PopupLocation != Point.Empty)
@@ -2031,7 +2063,8 @@ namespace WireScan
                     }
                 }
                 _tsDisableLPA.Text = Program.RM.GetString("command_Enable");
-                string imgPath = Application.StartupPath + "\\resources\\tick.png";
+                // GDI+ on Mono reads no backslash paths, so the path takes the platform's separator.
+                string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "tick.png");
                 _tsDisableLPA.Image = Image.FromFile(imgPath);
 
                 // After any disable, a later enable reloads the stored profile.
@@ -2063,7 +2096,7 @@ namespace WireScan
                     }
 
                     _tsDisableLPA.Text = Program.RM.GetString("command_Disable");
-                    string imgPath = Application.StartupPath + "\\resources\\cross.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "cross.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
 
@@ -2083,13 +2116,13 @@ namespace WireScan
                 if (disabled)
                 {
                     _tsDisableLPA.Text = Program.RM.GetString("command_Enable");
-                    string imgPath = Application.StartupPath + "\\resources\\tick.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "tick.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
                 else
                 {
                     _tsDisableLPA.Text = Program.RM.GetString("command_Disable");
-                    string imgPath = Application.StartupPath + "\\resources\\cross.png";
+                    string imgPath = System.IO.Path.Combine(Application.StartupPath, "resources", "cross.png");
                     _tsDisableLPA.Image = Image.FromFile(imgPath);
                 }
             }));

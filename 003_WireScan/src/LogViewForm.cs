@@ -338,15 +338,16 @@ namespace WireScan
 
         protected override void Dispose(bool disposing)
         {
-            // The model and reader are disposed on every call, not just when disposing is true.
+            // The model and reader are disposed on every call, not just when disposing is true;
+            // the reader after the image controls, which save their comment edits through it.
             _model.Dispose();
-            _reader.Dispose();
             Program.Paths.Remove(_path);
 
             if (disposing && (components != null))
                 components.Dispose();
 
             base.Dispose(disposing);
+            _reader.Dispose();
         }
 
         private void InitializeComponent()
@@ -442,6 +443,9 @@ namespace WireScan
             this._tabcontrol.Size = new System.Drawing.Size(632, 393);
             this._tabcontrol.TabIndex = 0;
 
+            // Kept at its size: Mono shrinks an auto-sized strip without items to nothing, and
+            // its double-click opens the hidden options.
+            _statusStrip.AutoSize = false;
             _statusStrip.Location = new System.Drawing.Point(0, 424);
             _statusStrip.Name = "_statusStrip";
             _statusStrip.Size = new System.Drawing.Size(632, 22);
