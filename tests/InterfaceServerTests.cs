@@ -96,7 +96,7 @@ namespace WireScan.Tests
             Assert.Null(_link.Ask("ID", CommandType.Read, ServerLink.Id, "", "ID", 1000));
             Server.SendCreateDevice(0x21);
             Server.SendCreateDevice(0x22);
-            Assert.Empty(_host.TakeAll());
+            Assert.Null(_host.Take("DA", 500));
 
             _link.Enable();
             Assert.Equal(Frame("DA", CommandType.Write, 0x22, "00"), _host.Take("DAW", 2000));
@@ -261,8 +261,13 @@ namespace WireScan.Tests
                     string at = "00" + com.ToString("X2");
                     Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Write, 8, "01" + at, "CNA0008", 20000));
                     Assert.True(model.Connected);
+                    // That ack came from the model's thread; a reply sent while it is still being
+                    // written would be dropped.
+                    Thread.Sleep(200);
                     Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "01" + at), _link.Ask("CN", CommandType.Read, 8, "", "CNA0008"));
                     Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "000000"), _link.Ask("CN", CommandType.Write, 8, "000000", "CNA0008"));
+                    // The state change and the disconnect each answer it.
+                    Assert.Equal(Frame("CN", CommandType.Acknowledge, 8, "000000"), _host.Take("CNA0008", 3000));
                     Assert.False(model.Connected);
                 }
                 finally
@@ -302,6 +307,7 @@ namespace WireScan.Tests
         public void WireScanWritesWhatChangesOnItsSide()
         {
             _link.Enable();
+            Thread.Sleep(200);
             LpaModel model = _link.Model;
             LpaSet set = model.Sets[0];
 
@@ -335,7 +341,8 @@ namespace WireScan.Tests
 
         /// <summary>
         /// A write the server sent; the host acknowledges it at once, and the next change waits
-        /// until the server has taken the ack (it re-attaches its model events after each frame).
+        /// until the server has taken the ack: after each frame it answers, the server detaches
+        /// and re-attaches its model events, and a change in between is not sent.
         /// </summary>
         private string Written(string prefix)
         {
