@@ -14,17 +14,6 @@ namespace WireScan.Tests
     /// <summary>The hidden memory readers and the data tracker on a device stand-in's connection.</summary>
     public class DebugToolsTests
     {
-        private static bool Pump(Func<bool> done, int ms)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
-            {
-                Application.DoEvents();
-                if (done())
-                    return true;
-            }
-            return false;
-        }
-
         private static string Value(TabPage page, string parameter)
         {
             return ((ListView)page.Controls[0]).Items.Cast<ListViewItem>()
@@ -38,7 +27,7 @@ namespace WireScan.Tests
             using (var model = d.Connect(204))
             {
                 // The device's id is first read by the poll after the connect.
-                Assert.True(Pump(() => model.MemoryPeek.IdRequest != null, 5000));
+                Assert.True(TestSupport.Pump(() => model.MemoryPeek.IdRequest != null, 5000));
                 var form = new MemoryViewerForm(model);
                 form.Show();
                 var reader = form.Controls.OfType<DebugControl>().Single();
@@ -58,7 +47,7 @@ namespace WireScan.Tests
                 {
                     reader.Controls.OfType<CheckBox>().Single(c => c.Text == "Update").Checked = true;
                     model.Sets[0].DoneParsing += (s, e) => latest = e;
-                    Assert.True(Pump(() => latest != null, 5000), "no part");
+                    Assert.True(TestSupport.Pump(() => latest != null, 5000), "no part");
                 }
                 finally
                 {
@@ -87,7 +76,7 @@ namespace WireScan.Tests
                 for (int i = 0; i < 120; i++)
                     Assert.Equal(ProcessError.None, model.Connection.Process(InstructionGenerator.CreateReadId()));
                 string[] lines = null;
-                Assert.True(Pump(() => (lines = list.Items.Cast<string>().ToArray()).Length == 200 && lines[199].StartsWith("R  >ID"), 5000));
+                Assert.True(TestSupport.Pump(() => (lines = list.Items.Cast<string>().ToArray()).Length == 200 && lines[199].StartsWith("R  >ID"), 5000));
                 Assert.Equal(100, lines.Count(l => l.StartsWith("S  :ID")));
                 Assert.Equal(100, lines.Count(l => l.StartsWith("R  >IDLPA STAND-IN 2.25")));
                 Assert.DoesNotContain(lines, l => l.Contains('\r'));

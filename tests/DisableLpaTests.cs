@@ -18,8 +18,7 @@ namespace WireScan.Tests
         static DisableLpaTests()
         {
             // The controls' texts, which Program gives the library at start.
-            if (LpaOps.RM == null)
-                LpaOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            TestSupport.LoadStrings();
         }
 
         private static MeasurementsSettings DeviceSettings(LpaSet set)

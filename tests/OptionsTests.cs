@@ -14,8 +14,7 @@ namespace WireScan.Tests
         [Fact]
         public void TheFailMessageListsEachFailedPartNewestFirst()
         {
-            if (LpaOps.RM == null)
-                LpaOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            TestSupport.LoadStrings();
 
             // LpaSet shows this box for a failed part while "Display Fail Message" is on.
             using (var box = new FormFailMsgbox())

@@ -24,8 +24,7 @@ namespace WireScan.Tests
     {
         static RealtimeTests()
         {
-            if (LpaOps.RM == null)
-                LpaOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            TestSupport.LoadStrings();
         }
 
         private sealed class RealtimeHost : Form
@@ -94,20 +93,9 @@ namespace WireScan.Tests
             return sent;
         }
 
-        private static bool Pump(Func<bool> done, int ms)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
-            {
-                Application.DoEvents();
-                if (done())
-                    return true;
-            }
-            return false;
-        }
-
         private static bool Has(List<string> sent, string frame)
         {
-            return Pump(() => { lock (sent) return sent.Contains(frame); }, 3000);
+            return TestSupport.Pump(() => { lock (sent) return sent.Contains(frame); }, 3000);
         }
 
         [Fact]
@@ -127,7 +115,7 @@ namespace WireScan.Tests
                 host._btnStart.PerformClick();
                 Assert.True(Has(sent, ":RTF 04B00164"));
                 Assert.True(Has(sent, ":RCB"));
-                Assert.True(Pump(() => host._btnStart.Enabled, 10000), "the capture was not retrieved");
+                Assert.True(TestSupport.Pump(() => host._btnStart.Enabled, 10000), "the capture was not retrieved");
                 Assert.Equal(1200, ((RealtimeViewState)host._view.State).SampleCount);
                 Assert.Equal(1200, blocks.Sum(b => b.SampleCount));
 
@@ -166,7 +154,7 @@ namespace WireScan.Tests
 
                 var image = (ScanImage)host._panelImage.Controls[0];
                 var state = (ScanImageState)image.State;
-                Assert.True(Pump(() => state.ScanData != null && state.ScanData.WidthData != null, 5000), "no live scan");
+                Assert.True(TestSupport.Pump(() => state.ScanData != null && state.ScanData.WidthData != null, 5000), "no live scan");
                 // The wire ends near 14 mm, outside the 2 to 4.5 mm lines drawn over the scan.
                 ScanData drawn;
                 using (var bitmap = new System.Drawing.Bitmap(image.Width, image.Height))
@@ -199,7 +187,7 @@ namespace WireScan.Tests
                 host._btnCollect.PerformClick();
                 Assert.True(scope.IsCollecting);
                 Assert.True(Has(sent, ":RTR 00000000"));
-                Assert.True(Pump(() => frames >= 3, 5000), "no CCD frames");
+                Assert.True(TestSupport.Pump(() => frames >= 3, 5000), "no CCD frames");
                 // Held while frames still come in: the scroll bar replays the frames kept.
                 host._chkHold.Checked = true;
                 List<RealtimePlotResponse[]> held = host._ccd.GenerateMemory();

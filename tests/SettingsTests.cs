@@ -26,8 +26,7 @@ namespace WireScan.Tests
         public SettingsTests()
         {
             // What Program's start gives the library: its strings and its error reporter.
-            if (LpaOps.RM == null)
-                LpaOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            TestSupport.LoadStrings();
             if (LpaOps.AnalyzeErrorCode == null)
                 LpaOps.AnalyzeErrorCode = ec => ec;
         }

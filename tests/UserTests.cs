@@ -19,8 +19,7 @@ namespace WireScan.Tests
         {
             Directory.CreateDirectory(_dir);
             _path = Path.Combine(_dir, "wirescan.net_users.db");
-            if (LpaOps.RM == null)
-                LpaOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            TestSupport.LoadStrings();
         }
 
         public void Dispose()
