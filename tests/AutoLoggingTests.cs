@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -27,28 +26,10 @@ namespace WireScan.Tests
             Directory.Delete(_dir, true);
         }
 
-        /// <summary>
-        /// Runs Probe in a new process (the C# shell over this assembly) with its own folder and
-        /// temp folder; returns what the probe printed.
-        /// </summary>
+        /// <summary>Runs Probe in a process of its own; returns what the probe printed.</summary>
         private string RunProbe(string folder, params string[] shifts)
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string call = string.Format("WireScan.Tests.AutoLoggingTests.Probe(\"{0}\", \"{1}\");", folder, string.Join(";", shifts));
-            var info = new ProcessStartInfo("csharp", "-r:\"" + Path.Combine(bin, "WireScan.Tests.dll") + "\" -e '" + call + "'")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = _dir
-            };
-            info.EnvironmentVariables["MONO_PATH"] = bin;
-            info.EnvironmentVariables["TMPDIR"] = _dir;
-            using (Process p = Process.Start(info))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(60000));
-                return output;
-            }
+            return TestSupport.RunProbe(string.Format("WireScan.Tests.AutoLoggingTests.Probe(\"{0}\", \"{1}\");", folder, string.Join(";", shifts)), _dir);
         }
 
         private static string Shift(int fromHours, int toHours)

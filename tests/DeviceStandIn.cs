@@ -45,10 +45,16 @@ namespace WireScan.Tests
         /// <summary>A model for the settings id, connected and verified.</summary>
         public LpaModel Connect(int id)
         {
+            return Connect(Port, id);
+        }
+
+        /// <summary>The same for a stand-in on port that another process started.</summary>
+        public static LpaModel Connect(int port, int id)
+        {
             var model = new LpaModel(new LpaSettings(id));
             var online = new ManualResetEvent(false);
             model.ConnectionStateChanged += (s, e) => { if (e.ConnectionState == Talrenix.Utilities.ConnectionState.Online) online.Set(); };
-            model.ConnectionArgs = Args;
+            model.ConnectionArgs = new ConnectEventArgs(ConnectionType.Tcp, new ConnectionInfo(IPAddress.Loopback, port), false);
             if (!online.WaitOne(15000))
                 throw new TimeoutException("The model did not connect to the device stand-in.");
             return model;

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Talrenix.Communications;
 using Talrenix.Imaging;
 using Talrenix.Lpa.Imaging;
@@ -41,15 +44,20 @@ namespace WireScan.Tests
             LpaSettings.DirPath = Path.Combine(Path.GetTempPath(), "wirescan-ids-" + Guid.NewGuid().ToString("N")) + "\\";
             try
             {
-                var settings = new LpaSettings(7) { Name = "Press 7" };
-                settings.AC.Enabled = true;
-                settings.AC.IPAddress = "127.0.0.1";
-                settings.Save();
+                // A window's model keeps where it connected, and saves it when the window is put away.
+                using (var device = new DeviceStandIn())
+                {
+                    using (LpaModel model = device.Connect(7))
+                        model.Registry.Name = "Press 7";
 
-                LpaSettings found = Assert.Single(LpaSettings.GetDeviceIds());
-                Assert.Equal(7, found.Id);
-                Assert.Equal("Press 7", found.Name);
-                Assert.True(found.AC.Enabled);
+                    LpaSettings found = Assert.Single(LpaSettings.GetDeviceIds());
+                    Assert.Equal(7, found.Id);
+                    Assert.Equal("Press 7", found.Name);
+                    Assert.True(found.AC.Enabled);
+                    Assert.Equal((int)ConnectionType.Tcp, found.AC.ConnectionType);
+                    Assert.Equal("127.0.0.1", found.AC.IPAddress);
+                    Assert.Equal(device.Port, found.AC.TcpPort);
+                }
             }
             finally
             {
@@ -61,7 +69,7 @@ namespace WireScan.Tests
         [Fact]
         public void PartsAreShownAndCounted()
         {
-            using (var device = new DeviceStandIn(100))
+            using (var device = new DeviceStandIn(1000))
             using (LpaModel model = device.Connect(201))
             {
                 LpaSet set = Show(model.Sets[0]);
@@ -71,8 +79,12 @@ namespace WireScan.Tests
                 Assert.Same(parsed.ScanData, ((ScanImageState)set.ScanImage.State).ScanData);
                 Assert.True(set.Counters.TotalPass + set.Counters.TotalFail > 0);
 
+                // This firmware's counters are the device's: cleared there, they count the next part as the first.
                 set.ClearCounts();
                 Assert.Equal(0, set.Counters.TotalPass + set.Counters.TotalFail);
+                Wait<ParsedEventArgs>(done => set.DoneParsing += (s, e) => done(e));
+                ILpaCounters counters = LpaOps.GetCounters(set);
+                Assert.Equal(1, counters.TotalPass + counters.TotalFail);
                 set.State.CurrentUser.ClearCountersAndTrends = false;
                 Assert.False(set.ClearTrends());
             }
@@ -110,20 +122,77 @@ namespace WireScan.Tests
             }
         }
 
+        /// <summary>
+        /// The window's Learn items write a learn to the chosen wires only. With no part seen every
+        /// learn fails, the window asks to try again, and Yes learns that wire once more.
+        /// </summary>
         [Fact]
-        public void LearnWithoutAPartIsRefusedByTheDevice()
+        public void TheWindowLearnsTheChosenWires()
         {
-            using (var device = new DeviceStandIn(60000))
-            using (LpaModel model = device.Connect(203))
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wirescan-learn-" + Guid.NewGuid().ToString("N"))).FullName;
+            try
             {
-                var message = Wait<SystemMessageResponse>(done =>
-                {
-                    model.SystemMessageReceived += (s, e) => done((SystemMessageResponse)e.Response);
-                    model.Sets[0].QueueWrite(ModeFlags.Learning);
-                    model.Sets[0].ExecuteQueue(false);
-                });
-                Assert.Equal(MessageNumber.FailedToLearn, message.MessageNumber);
+                string output;
+                using (var device = new DeviceStandIn(60000))
+                    output = TestSupport.RunProbe("WireScan.Tests.DeviceWindowTests.LearnProbe(" + device.Port + ");", dir);
+                Assert.Contains("Image1: 1 1, asked 2\n", output);
+                Assert.Contains("Image2: 2, asked 1\n", output);
+                Assert.Contains("Both: 1 2, asked 2\n", output);
             }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// In a process of its own: a window, opened as the program opens one, on a model connected
+        /// to the stand-in on port and switched to double inspection. Each Learn item is clicked in
+        /// turn; the wires whose learn write went out and the questions asked are printed. The first
+        /// question is answered Yes, the others No.
+        /// </summary>
+        public static void LearnProbe(int port)
+        {
+            LpaModel model = DeviceStandIn.Connect(port, 206);
+            ImageForm form = Program.InitializeNewImageForm(model);
+            Program.Container.Show();
+            form.MdiParent = Program.Container;
+            form.Show();
+            model.QueueWrite(true);
+            model.WriteGlobalSettings(false);
+            var wires = new List<int>();
+            foreach (LpaSet set in model.Sets)
+                set.Learning += (s, e) => { lock (wires) wires.Add(((LpaSet)s).WireNumber); };
+            // Other boxes (the version check, which reads this shell's version) are closed unasked.
+            int asked = 0, questions = 0;
+            var answered = new List<Form>();
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToArray())
+                {
+                    answered.Add(box);
+                    if (!box.Controls.Cast<Control>().Any(c => c.Text == "Yes"))
+                        box.DialogResult = DialogResult.OK;
+                    else
+                    {
+                        asked++;
+                        box.DialogResult = questions++ == 0 ? DialogResult.Yes : DialogResult.No;
+                    }
+                }
+            };
+            answer.Start();
+            foreach (string item in new[] { "Image1", "Image2", "Both" })
+            {
+                lock (wires)
+                    wires.Clear();
+                asked = 0;
+                ((ToolStripItem)typeof(ImageForm).GetField("_tsLearn" + item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                TestSupport.Pump(() => false, 2500);
+                lock (wires)
+                    Console.WriteLine(item + ": " + string.Join(" ", wires) + ", asked " + asked);
+            }
+            model.Dispose();
         }
 
         [Fact]

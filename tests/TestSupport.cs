@@ -1,9 +1,11 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Talrenix.Lpa.Library;
 using Talrenix.Utilities;
+using Xunit;
 
 namespace WireScan.Tests
 {
@@ -15,6 +17,30 @@ namespace WireScan.Tests
         {
             if (LpaOps.RM == null)
                 LpaOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+        }
+
+        /// <summary>
+        /// Runs call, C# text that calls into this assembly, in a process of its own (the C# shell),
+        /// for code that needs the program's start (Program), with dir as its working and temp
+        /// folder; returns what it printed.
+        /// </summary>
+        public static string RunProbe(string call, string dir)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            var info = new ProcessStartInfo("csharp", "-r:\"" + Path.Combine(bin, "WireScan.Tests.dll") + "\" -e '" + call + "'")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = dir
+            };
+            info.EnvironmentVariables["MONO_PATH"] = bin;
+            info.EnvironmentVariables["TMPDIR"] = dir;
+            using (Process p = Process.Start(info))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(60000));
+                return output;
+            }
         }
 
         /// <summary>Runs the window messages until done is true (then true) or ms have passed (then false).</summary>

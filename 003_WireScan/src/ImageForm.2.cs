@@ -1501,7 +1501,7 @@ namespace WireScan
                     {
                         ErrorCode errorCode = ErrorCode.None;
 
-                        foreach (LpaSet lpaset in _model.Sets)
+                        foreach (LpaSet lpaset in sets)
                         {
                             errorCode |=  lpaset.QueueWrite(ModeFlags.Learning);
                         }
@@ -1510,7 +1510,7 @@ namespace WireScan
                         // error.
                         if (Program.AnalyzeErrorCode(errorCode) == ErrorCode.None)
                         {
-                            foreach (LpaSet lpaset in _model.Sets)
+                            foreach (LpaSet lpaset in sets)
                             {
                                 lpaset.ExecuteQueue(false);
                             }    
@@ -1577,8 +1577,7 @@ namespace WireScan
                     case MessageNumber.FailedToLearn:
                         if (Messages.FailedToLearn() == DialogResult.Yes)
                         {
-                            // The device's set index picks which set to relearn, but QueueThread
-                            // queues learn for every set.
+                            // The device's set index picks which set to relearn.
                             QueueThread(Comm.Learn, _model.Sets[setIndex]);
                         }
                         break;

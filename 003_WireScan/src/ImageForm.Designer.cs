@@ -991,6 +991,7 @@ namespace WireScan
             _tsComm.Text = Program.RM.GetString("status_Connection");
             _tsComm.Image = Properties.Resources.disconnect;
 
+            _tsComm.DropDownItems.Remove(_tsCommClose);
             while (_tsComm.DropDownItems.Count > 0)
             {
                 _tsComm.DropDownItems[0].Dispose();

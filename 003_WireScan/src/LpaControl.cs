@@ -481,7 +481,7 @@ namespace WireScan {
             // clear trending performed in trend graph state
             if (_model.State.CurrentUser.ClearCountersAndTrends) { 
                 foreach (BaseAbstractCounterControl cd in _panelCounters.Controls) cd.ClearCountsGui();
-                foreach (LpaSet set in _model.Sets) set.ClearCounts();
+                _set.ClearCounts();
             } else return false;
 
             return true;

@@ -686,8 +686,8 @@ namespace WireScan
 				{
 					if (Messages.SurePurgeDevice() == DialogResult.Yes)
 					{
+						frm.Close();
 						frm.LpaModel.Registry.Delete();
-						frm.Dispose();
 					}
 				}
 			}

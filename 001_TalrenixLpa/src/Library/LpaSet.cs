@@ -677,9 +677,21 @@ namespace Talrenix.Lpa.Library
             return true;
         }
 
+        /// <summary>
+        /// Clears the counts here and, where the device keeps the counters shown (LpaOps.GetCounters),
+        /// on the device with a ForceClearAccumulators write, which is not reported as written tolerances.
+        /// </summary>
         public void ClearCounts()
         {
             _counters.Clear();
+            MeasurementsResponse mr = _memPeek.Measurements;
+            if (mr != null && Connected && LpaOps.IsCountersIncluded(mr.Settings))
+            {
+                MeasurementsSettings ms = mr.Settings.Duplicate();
+                ms.ModeFlag = ModeFlags.ForceClearAccumulators;
+                TempIgnore = true;
+                OverrideWriteMeasurements(ms, true);
+            }
         }
 
         /// <summary>

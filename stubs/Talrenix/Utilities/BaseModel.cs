@@ -203,6 +203,8 @@ namespace Talrenix.Utilities
                 RaiseState(ConnectionState.Offline, ConnectError.CommFailure);
                 return;
             }
+            // The settings keep where the device answered, for the next start.
+            XmlSettings.SetRegistry(Settings, args);
             RaiseState(ConnectionState.Online, ConnectError.None);
             // The model is set up once it has been reported online.
             RaisePoll(PollStatus.Initializing);
