@@ -75,7 +75,7 @@ namespace WireScan.Tests
 
             string log = Path.Combine(_dir, "Press_L_" + DateTime.Now.ToString("yyyyMMdd") + ".lpadb");
             string[] lines = output.Trim().Split('\n');
-            Assert.StartsWith("logging: True, log: " + log, lines[lines.Length - 2]);
+            Assert.Equal("logging: True, log: " + log + ", status: Logging: " + Path.GetFileName(log), lines[lines.Length - 2]);
             Assert.StartsWith("logging: False, log: ,", lines[lines.Length - 1]);
             Assert.True(File.Exists(log));
         }

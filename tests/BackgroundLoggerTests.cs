@@ -55,10 +55,14 @@ namespace WireScan.Tests
             {
                 File.WriteAllText(_partNumber, "PN-1\n");
                 Collect(new BackgroundLogger(path) { Split = 2 }, model, 2);
-                Assert.StartsWith("\"Date\",\"Time\",\"Device\",\"WireNumber\",\"Faults\"", File.ReadLines(path).First());
+                string header = File.ReadLines(path).First();
+                Assert.StartsWith("\"Date\",\"Time\",\"Device\",\"WireNumber\",\"Faults\"", header);
+                Assert.EndsWith(",\"Part Number\"", header);
                 Assert.True(Parts(path).Length >= 2);
                 Assert.All(Parts(path), line => Assert.Contains(",\"1\",", line));
-                Assert.All(Parts(path), line => Assert.EndsWith(",\"PN-1\",\"\"", line));
+                // Each value stands under its own name.
+                Assert.All(Parts(path), line => Assert.Equal(header.Split(',').Length, line.Split(new[] { "\",\"" }, StringSplitOptions.None).Length));
+                Assert.All(Parts(path), line => Assert.EndsWith(",\"PN-1\"", line));
 
                 File.WriteAllText(_partNumber, "PN-2\n");
                 string[] full = Parts(path);
@@ -66,7 +70,7 @@ namespace WireScan.Tests
                 Assert.Equal(full, Parts(path));
                 string next = Path.Combine(_dir, "bg(1).csv");
                 Assert.NotEmpty(Parts(next));
-                Assert.All(Parts(next), line => Assert.EndsWith(",\"PN-2\",\"\"", line));
+                Assert.All(Parts(next), line => Assert.EndsWith(",\"PN-2\"", line));
             }
         }
 
@@ -83,7 +87,7 @@ namespace WireScan.Tests
                 Collect(new BackgroundLogger(path) { Split = 3, Cycle = true }, model, 3);
 
                 Assert.Equal(3, Parts(path).Length);
-                Assert.All(Parts(path), line => Assert.EndsWith(",\"PN-2\",\"\"", line));
+                Assert.All(Parts(path), line => Assert.EndsWith(",\"PN-2\"", line));
                 Assert.False(File.Exists(Path.Combine(_dir, "bg(1).csv")));
             }
         }

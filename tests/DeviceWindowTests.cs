@@ -129,20 +129,12 @@ namespace WireScan.Tests
         [Fact]
         public void TheWindowLearnsTheChosenWires()
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wirescan-learn-" + Guid.NewGuid().ToString("N"))).FullName;
-            try
-            {
-                string output;
-                using (var device = new DeviceStandIn(60000))
-                    output = TestSupport.RunProbe("WireScan.Tests.DeviceWindowTests.LearnProbe(" + device.Port + ");", dir);
-                Assert.Contains("Image1: 1 1, asked 2\n", output);
-                Assert.Contains("Image2: 2, asked 1\n", output);
-                Assert.Contains("Both: 1 2, asked 2\n", output);
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
+            string output;
+            using (var device = new DeviceStandIn(60000))
+                output = TestSupport.RunProbe("WireScan.Tests.DeviceWindowTests.LearnProbe(" + device.Port + ");");
+            Assert.Contains("Image1: 1 1, asked 2\n", output);
+            Assert.Contains("Image2: 2, asked 1\n", output);
+            Assert.Contains("Both: 1 2, asked 2\n", output);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Talrenix.Lpa.Library;
 using Talrenix.Lpa.Protocol;
 using Talrenix.Utilities;
@@ -15,12 +16,6 @@ namespace WireScan.Tests
     /// </summary>
     public class DisableLpaTests
     {
-        static DisableLpaTests()
-        {
-            // The controls' texts, which Program gives the library at start.
-            TestSupport.LoadStrings();
-        }
-
         private static MeasurementsSettings DeviceSettings(LpaSet set)
         {
             Assert.Equal(ErrorCode.None, set.ReadMeasurements());
@@ -30,6 +25,8 @@ namespace WireScan.Tests
         [Fact]
         public void DisableClearsTheEnableBitsAndEnableRestoresThem()
         {
+            // The controls' texts, which Program gives the library at start.
+            TestSupport.LoadStrings();
             string profile = Path.Combine(Path.GetTempPath(), "wirescan-" + Guid.NewGuid().ToString("N") + ".lpaprof");
             using (var device = new DeviceStandIn())
             using (LpaModel model = device.Connect(211))
@@ -65,6 +62,18 @@ namespace WireScan.Tests
                 Assert.Equal(stored, DeviceSettings(set).EnabledBits.ToString());
             }
             File.Delete(profile);
+
+            // At start a window applies its stored state: one never disabled, with no profile,
+            // is enabled as it is.
+            Assert.Contains("enabled: True", TestSupport.RunProbe("WireScan.Tests.DisableLpaTests.Probe();"));
+        }
+
+        /// <summary>In a process of its own (the window needs Program): DisableLPA(false) on a new window.</summary>
+        public static void Probe()
+        {
+            var form = new ImageForm(new LpaModel(new LpaSettings(1)));
+            MethodInfo disable = typeof(ImageForm).GetMethod("DisableLPA", BindingFlags.Instance | BindingFlags.NonPublic);
+            Console.WriteLine("enabled: " + disable.Invoke(form, new object[] { false }));
         }
     }
 }

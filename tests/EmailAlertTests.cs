@@ -32,6 +32,7 @@ namespace WireScan.Tests
 
             // As the e-mail setup leaves them: in AppHandler and in app.config's settings.
             AppHandler.EmailRecipient = Settings.EmailRecipient = "qa@example.com lead@example.com";
+            AppHandler.EmailCopy = "boss@example.com";
             AppHandler.EmailSender = "press4@example.com";
             AppHandler.EmailDisplayName = "Crimp Press 4";
             AppHandler.EmailSMTP = "127.0.0.1";
@@ -93,7 +94,7 @@ namespace WireScan.Tests
             Assert.EndsWith(" on " + DateTime.Today.ToString("yyyy/MM/dd"), Body(sent[0]).TrimEnd());
             Assert.Equal("Press4 Left was DISABLED", sent[1].Header("Subject"));
             Assert.Equal("\"Crimp Press 4\" <press4@example.com>", sent[0].Header("From"));
-            Assert.Equal(new[] { "qa@example.com", "lead@example.com" }, sent[0].To);
+            Assert.Equal(new[] { "qa@example.com", "lead@example.com", "boss@example.com" }, sent[0].To);
             Assert.Equal("press4", sent[0].User);
             Assert.Equal("s3cret", sent[0].Password);
 
@@ -132,6 +133,7 @@ namespace WireScan.Tests
             SmtpMessage[] sent = _smtp.Messages;
             Assert.Equal(2, sent.Length);
             Assert.Equal("Profile Load Report", sent[1].Header("Subject"));
+            Assert.Contains("boss@example.com", sent[1].To);
             Assert.Contains("name=ProfileReport.csv", sent[1].Data);
             Assert.True(Settings.IsShiftReportSent);
             // The next report is due at the end of the next shift.

@@ -124,6 +124,9 @@ namespace WireScan.Tests
                 Thread.Sleep(100);
             Assert.Equal(Frame("ID", CommandType.Acknowledge, ServerLink.Id, "LPA STAND-IN 2.25"),
                 _link.Ask("ID", CommandType.Read, ServerLink.Id, "", "ID"));
+            // Asked of every device (00), each answers under its own id.
+            Assert.Equal(Frame("ID", CommandType.Acknowledge, ServerLink.Id, "LPA STAND-IN 2.25"),
+                _link.Ask("ID", CommandType.Read, 0, "", "ID"));
         }
 
         [Fact]
@@ -200,6 +203,12 @@ namespace WireScan.Tests
             {
                 Server.ProfileReceived -= received;
             }
+            set.ReadMeasurements();
+            Assert.Equal(pm.SealPositionLower, set.MemoryPeek.Measurements.Settings.SealPositionLower);
+
+            // A learn afterwards keeps the host's limits.
+            Assert.Equal(ErrorCode.None, set.QueueWrite(ModeFlags.Learning));
+            set.ExecuteQueue(false);
             set.ReadMeasurements();
             Assert.Equal(pm.SealPositionLower, set.MemoryPeek.Measurements.Settings.SealPositionLower);
         }

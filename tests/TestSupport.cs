@@ -21,25 +21,34 @@ namespace WireScan.Tests
 
         /// <summary>
         /// Runs call, C# text that calls into this assembly, in a process of its own (the C# shell),
-        /// for code that needs the program's start (Program), with dir as its working and temp
-        /// folder; returns what it printed.
+        /// for code that needs the program's start (Program), with dir (else a new folder, deleted
+        /// afterwards) as its working and temp folder; returns what it printed.
         /// </summary>
-        public static string RunProbe(string call, string dir)
+        public static string RunProbe(string call, string dir = null)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string own = dir == null ? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wirescan-probe-" + Guid.NewGuid().ToString("N"))).FullName : null;
             var info = new ProcessStartInfo("csharp", "-r:\"" + Path.Combine(bin, "WireScan.Tests.dll") + "\" -e '" + call + "'")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
-                WorkingDirectory = dir
+                WorkingDirectory = dir ?? own
             };
             info.EnvironmentVariables["MONO_PATH"] = bin;
-            info.EnvironmentVariables["TMPDIR"] = dir;
-            using (Process p = Process.Start(info))
+            info.EnvironmentVariables["TMPDIR"] = dir ?? own;
+            try
             {
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(60000));
-                return output;
+                using (Process p = Process.Start(info))
+                {
+                    string output = p.StandardOutput.ReadToEnd();
+                    Assert.True(p.WaitForExit(60000));
+                    return output;
+                }
+            }
+            finally
+            {
+                if (own != null)
+                    Directory.Delete(own, true);
             }
         }
 

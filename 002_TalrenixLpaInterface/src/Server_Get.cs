@@ -90,7 +90,7 @@ namespace Talrenix.Lpa.Interface
                 // Handlers are detached so this server's own reads and writes do not echo back to
                 // the host as unsolicited writes; ParseMessage attaches them again afterwards.
                 RemoveEvents(set);
-                ProfileMessage pm = Convert.Profile(msg.DeviceId, set.MemoryPeek.Measurements.Settings, CommandType.Acknowledge, set.ProfileName);
+                ProfileMessage pm = Convert.Profile(set.LpaModel.Id, set.MemoryPeek.Measurements.Settings, CommandType.Acknowledge, set.ProfileName);
                 Send(pm);
             }
         }
@@ -111,7 +111,7 @@ namespace Talrenix.Lpa.Interface
                 if (set.OverrideWriteMeasurements(mc, false) == ErrorCode.None)
                 {
                     ThrowProfileReceivedEvent(set, msg.ShortName);
-                    ProfileMessage pm = Convert.Profile(msg.DeviceId, set.MemoryPeek.Measurements.Settings,
+                    ProfileMessage pm = Convert.Profile(set.LpaModel.Id, set.MemoryPeek.Measurements.Settings,
                         CommandType.Acknowledge, msg.ShortName);
                     Send(pm);
                 }
@@ -125,7 +125,7 @@ namespace Talrenix.Lpa.Interface
             foreach (LpaModel m in GetModel(msg))
             {
                 if (!m.Connected) throw new RequestException(msg, RequestError.InvalidDeviceId); // Disconnected
-                resr = Convert.Id(msg.DeviceId, m.MemoryPeek.IdRequest);
+                resr = Convert.Id(m.Id, m.MemoryPeek.IdRequest);
                 Send(resr);
             }
         }
@@ -137,7 +137,7 @@ namespace Talrenix.Lpa.Interface
             foreach (LpaModel m in GetModel(msg))
             {
                 if (!m.Connected) throw new RequestException(msg, RequestError.InvalidDeviceId); // Disconnected
-                resr = Convert.DoubleMode(msg.DeviceId, m.MemoryPeek.GlobalSettings, CommandType.Acknowledge);
+                resr = Convert.DoubleMode(m.Id, m.MemoryPeek.GlobalSettings, CommandType.Acknowledge);
                 Send(resr);
             }
 
@@ -161,7 +161,7 @@ namespace Talrenix.Lpa.Interface
                 gs.DoubleInspection = msg.Enabled;
                 if (m.OverrideWriteGlobalSettings(gs, false) == ErrorCode.None)
                 {
-                    resm = Convert.DoubleMode(msg.DeviceId, m.MemoryPeek.GlobalSettings, CommandType.Acknowledge);
+                    resm = Convert.DoubleMode(m.Id, m.MemoryPeek.GlobalSettings, CommandType.Acknowledge);
                     Send(resm);
                 }
                 m.DoubleInspectionChanged += _delDoubleInspectionChanged;
@@ -176,7 +176,7 @@ namespace Talrenix.Lpa.Interface
             foreach (LpaSet set in lpasets)
             {
                 RemoveEvents(set);
-                resr = Convert.Learn(msg.DeviceId, set.MemoryPeek.Measurements.Settings, CommandType.Acknowledge);
+                resr = Convert.Learn(set.LpaModel.Id, set.MemoryPeek.Measurements.Settings, CommandType.Acknowledge);
                 Send(resr);
             }
         }
@@ -195,7 +195,7 @@ namespace Talrenix.Lpa.Interface
                 mc.ModeFlag = msg.LearnStatus;
                 if (set.OverrideWriteMeasurements(mc, false) == ErrorCode.None)
                 {
-                    resm = Convert.Learn(msg.DeviceId, set.MemoryPeek.Measurements.Settings, CommandType.Acknowledge);
+                    resm = Convert.Learn(set.LpaModel.Id, set.MemoryPeek.Measurements.Settings, CommandType.Acknowledge);
                     Send(resm);
                 }
             }
@@ -223,7 +223,7 @@ namespace Talrenix.Lpa.Interface
             FailResultMessage resf;
             foreach (LpaSet set in lpasets)
             {
-                resf = Convert.Fails(msg.DeviceId, set.MemoryPeek.Measurements.Settings);
+                resf = Convert.Fails(set.LpaModel.Id, set.MemoryPeek.Measurements.Settings);
                 Send(resf);
             }
         }

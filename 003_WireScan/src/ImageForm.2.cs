@@ -573,7 +573,7 @@ namespace WireScan
                 if (_model.State.Logging)
                 {
                     // Check to see if valid path
-                    string path = LogFilePath;
+                    string path = _model.Registry.LogPath;
                     bool isFileValid = _model.State.IsPathValid;
 
                     UpdateLogStatus(isFileValid, path);
@@ -2074,7 +2074,8 @@ namespace WireScan
             string path = _model.Registry.ProfileFileName;
 
             // Enabling with initLoad still false, as on first startup with inspection enabled,
-            // only sets initLoad without reloading the profile.
+            // only sets initLoad without reloading the profile. Without a profile there is
+            // nothing to reload, and the window stays enabled.
             if (!string.IsNullOrEmpty(path))
             {
                 if (this.initLoad)
@@ -2100,9 +2101,8 @@ namespace WireScan
                 }
 
                 this.initLoad = true;
-                return true;
             }
-            return false;
+            return true;
         }
 
         /// <summary>

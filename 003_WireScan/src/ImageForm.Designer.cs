@@ -826,7 +826,8 @@ namespace WireScan
             if (Program.OpenFileDialog.ShowDialog() == DialogResult.OK)
             {
                 AppendLog(Program.OpenFileDialog.FileName);
-                UpdateLogStatus(true, Program.OpenFileDialog.FileName);
+                if (_model.State.Logging)
+                    UpdateLogStatus(true, Program.OpenFileDialog.FileName);
             }
         }
 

@@ -34,6 +34,8 @@ namespace WireScan {
                 {
                     eMessage.To.Add(new System.Net.Mail.MailAddress(result[i]));
                 }
+                foreach (String copy in (AppHandler.EmailCopy ?? "").Split(charSeparators, StringSplitOptions.RemoveEmptyEntries))
+                    eMessage.CC.Add(new System.Net.Mail.MailAddress(copy));
 
                 // A recipient string that is empty or only whitespace yields no addresses; stop
                 // before building the client.

@@ -282,8 +282,7 @@ namespace Talrenix.Lpa.Library
         }
 
         /// <summary>
-        /// Builds one CSV line in Header column order, every value quoted, ending with an extra
-        /// empty notes column that the header does not name.
+        /// Builds one CSV line in Header column order, every value quoted.
         /// </summary>
         static String GenerateEntry(Connection c, MeasurementsSettings ms, String partNumber)
         {
@@ -380,17 +379,12 @@ namespace Talrenix.Lpa.Library
 
             //5
             sb.Append('\"');
-            // Writes lower and target too, although the header gives splay only upper and actual
-            // columns.
+            // The header gives splay only upper and actual columns.
             sb.Append(ms.EnabledBits.WireSplay.ToString());
             sb.Append("\",\"");
-            sb.Append(ms.WireSplayLower.ToString());
-            sb.Append("\",\"");
-            sb.Append(ms.WireSplayTarget.ToString());
+            sb.Append(ms.WireSplayUpper.ToString());
             sb.Append("\",\"");
             sb.Append(ms.WireSplayActual.ToString());
-            sb.Append("\",\"");
-            sb.Append(ms.WireSplayUpper.ToString());
             sb.Append("\",");
 
             //6
@@ -408,9 +402,7 @@ namespace Talrenix.Lpa.Library
 
             sb.Append('\"');
             sb.Append(partNumber);
-            sb.Append("\",");
-
-            sb.Append("\"\"");  // notes
+            sb.Append('\"');
 
             return sb.ToString();
         }

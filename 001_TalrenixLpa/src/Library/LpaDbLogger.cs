@@ -41,6 +41,7 @@ namespace Talrenix.Lpa.Library
 		LpaModel _model;
 		bool _isPathLost;
 		bool _isPathLostAlert;
+		bool _disposed;
 
 		#endregion
 
@@ -245,6 +246,9 @@ namespace Talrenix.Lpa.Library
 					else
 						throw new NotSupportedException("Invalid database type.");
 					_c.Open();
+					// The log's file is there, so its path is good until a flush finds it gone.
+					if (_model != null)
+						_model.State.IsPathValid = true;
 
 					using (var cmd = _c.CreateCommand())
 					{
@@ -323,12 +327,18 @@ namespace Talrenix.Lpa.Library
 					// time as closing the connection.
 					_timer.Change(Timeout.Infinite, Timeout.Infinite);
 					// The last flush and the close run on a pool thread, so the caller returns
-					// before the write finishes.
+					// before the write finishes. They hold the lock that Dispose takes, so a
+					// logger disposed meanwhile is closed once, by Dispose.
 					ThreadPool.QueueUserWorkItem(_ =>
 					{
-						DumpToDatabase();
-						_c.Close();
-						_c.Dispose();
+						lock (_timer)
+						{
+							if (_disposed)
+								return;
+							DumpToDatabase();
+							_c.Close();
+							_c.Dispose();
+						}
 					});
 					break;
 			}
@@ -347,6 +357,7 @@ namespace Talrenix.Lpa.Library
 			StateChanged -= OnStateChanged;
 			lock (_timer)
 			{
+				_disposed = true;
 				if (_c != null) _c.Dispose();
 				if (_cmdInsert != null) _cmdInsert.Dispose();
 				if (_model != null)

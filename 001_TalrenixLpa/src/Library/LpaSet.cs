@@ -258,7 +258,9 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         public bool VerifyResponses()
         {
-            return CheckMeasurements() == ErrorCode.None;
+            if (_memPeek.Measurements == null)
+                ReadMeasurements();
+            return _memPeek.Measurements != null;
         }
 
         #endregion
