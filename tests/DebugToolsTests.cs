@@ -28,9 +28,10 @@ namespace WireScan.Tests
             {
                 // The device's id is first read by the poll after the connect.
                 Assert.True(TestSupport.Pump(() => model.MemoryPeek.IdRequest != null, 5000));
-                var form = new MemoryViewerForm(model);
+                // Hosted as the window's memory readers host it.
+                var form = new Form();
+                var reader = new DebugControl(model) { Dock = DockStyle.Fill, Parent = form };
                 form.Show();
-                var reader = form.Controls.OfType<DebugControl>().Single();
                 TabPage[] pages = reader.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().ToArray();
                 Assert.Equal(new[] { "ID", "GN", "CO", "CO", "RD" }, pages.Take(5).Select(p => p.Text));
                 Assert.Equal("LPA STAND-IN 2.25", Value(pages[0], "ProgramId"));
@@ -57,9 +58,10 @@ namespace WireScan.Tests
                 Assert.Equal(latest.ScanData.WidthData.Widths.Select(w => w.ToString()),
                     Enumerable.Range(1, 128).Select(i => Value(pages[5], i.ToString())));
 
-                // Its Close button closes the reader's window.
+                // Its Close button puts the reader away.
                 reader.Controls.OfType<Button>().Single(b => b.Text == "Close").PerformClick();
-                Assert.True(form.IsDisposed);
+                Assert.True(reader.IsDisposed);
+                form.Dispose();
             }
         }
 

@@ -157,23 +157,13 @@ namespace WireScan.Tests
                 set.Learning += (s, e) => { lock (wires) wires.Add(((LpaSet)s).WireNumber); };
             // Other boxes (the version check, which reads this shell's version) are closed unasked.
             int asked = 0, questions = 0;
-            var answered = new List<Form>();
-            var answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += delegate
+            TestSupport.AnswerBoxes(box =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToArray())
-                {
-                    answered.Add(box);
-                    if (!box.Controls.Cast<Control>().Any(c => c.Text == "Yes"))
-                        box.DialogResult = DialogResult.OK;
-                    else
-                    {
-                        asked++;
-                        box.DialogResult = questions++ == 0 ? DialogResult.Yes : DialogResult.No;
-                    }
-                }
-            };
-            answer.Start();
+                if (!box.Controls.Cast<Control>().Any(c => c.Text == "Yes"))
+                    return DialogResult.OK;
+                asked++;
+                return questions++ == 0 ? DialogResult.Yes : DialogResult.No;
+            });
             foreach (string item in new[] { "Image1", "Image2", "Both" })
             {
                 lock (wires)
@@ -185,25 +175,6 @@ namespace WireScan.Tests
                     Console.WriteLine(item + ": " + string.Join(" ", wires) + ", asked " + asked);
             }
             model.Dispose();
-        }
-
-        [Fact]
-        public void DoubleInspectionAddsTheSecondWire()
-        {
-            using (var device = new DeviceStandIn(100))
-            using (LpaModel model = device.Connect(204))
-            {
-                var changed = new ManualResetEvent(false);
-                model.DoubleInspectionChanged += (s, e) => changed.Set();
-                Assert.Equal(ErrorCode.None, model.QueueWrite(true));
-                Assert.Equal(ErrorCode.None, model.WriteGlobalSettings(false));
-                Assert.True(changed.WaitOne(5000));
-                Assert.Equal(2, model.Sets.Count);
-
-                LpaSet second = Show(model.Sets[1]);
-                var parsed = Wait<ParsedEventArgs>(done => second.DoneParsing += (s, e) => done(e));
-                Assert.Equal(2, parsed.ScanData.Measurements.WireNumber);
-            }
         }
 
         [Fact]

@@ -1,54 +1,76 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
-using System.Threading.Tasks;
 using SmtpStandIn;
+using Talrenix.Lpa.Library;
 using Xunit;
 
 namespace WireScan.Tests
 {
     /// <summary>
-    /// The e-mail alerts and the end-of-shift report (behind the UPG45292-H.dat check): the code
-    /// the check guards, wired as Program.Main wires it, sending to the SMTP stand-in.
+    /// The e-mail alerts and the end-of-shift report (behind the UPG45292-H.dat check): Program's
+    /// code that the check guards, wired as Program.Main wires it, sending to the SMTP stand-in.
+    /// Program needs its start, so each case runs in a process of its own (a probe below).
     /// </summary>
-    public class EmailAlertTests : IDisposable, IClassFixture<SettingsFolder>
+    public class EmailAlertTests : IDisposable
     {
-        private static readonly WireScanSettings Settings = new WireScanSettings();
         private readonly SmtpServer _smtp = new SmtpServer(0);
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "wirescan-mail-" + Guid.NewGuid().ToString("N"));
-
-        static EmailAlertTests()
-        {
-            Program.EmailAlerts.Settings = Settings;
-            Program.EmailAlerts.RaiseEvent_EmailProfileAlert += Program.EmailAlerts.Program_RaiseEvent_EmailProfileAlert;
-        }
 
         public EmailAlertTests()
         {
             _smtp.Start();
             Directory.CreateDirectory(_dir);
-            Program.EmailAlerts._profileReportPath = Path.Combine(_dir, "ProfileReport.csv");
-
-            // As the e-mail setup leaves them: in AppHandler and in app.config's settings.
-            AppHandler.EmailRecipient = Settings.EmailRecipient = "qa@example.com lead@example.com";
-            AppHandler.EmailCopy = "boss@example.com";
-            AppHandler.EmailSender = "press4@example.com";
-            AppHandler.EmailDisplayName = "Crimp Press 4";
-            AppHandler.EmailSMTP = "127.0.0.1";
-            AppHandler.EmailSMTPport = _smtp.Port;
-            AppHandler.EmailUserName = "press4";
-            AppHandler.EmailPassword = "s3cret";
-            AppHandler.EmailDisable = Settings.EmailDisable = false;
-            Settings.IsReportInitialised = false;
-            Settings.IsShiftReportSent = false;
-            Settings.LogEndDate = DateTime.MinValue;
         }
 
         public void Dispose()
         {
             _smtp.Dispose();
             Directory.Delete(_dir, true);
+        }
+
+        private string Report
+        {
+            get { return Path.Combine(_dir, "ProfileReport.csv"); }
+        }
+
+        /// <summary>Runs the probe of that name in a process of its own; returns what it printed.</summary>
+        private string Run(string probe)
+        {
+            return TestSupport.RunProbe(string.Format("WireScan.Tests.EmailAlertTests.{0}(\"{1}\", {2});", probe, _dir, _smtp.Port), _dir);
+        }
+
+        /// <summary>
+        /// In a probe's process: Program started with its settings and report in dir, the alert
+        /// wired as Main wires it, and the e-mail setup as the setup form leaves it.
+        /// </summary>
+        private static WireScanSettings Start(string dir, int port)
+        {
+            LpaSettings.DirPath = dir + Path.DirectorySeparatorChar;
+            Program._profileReportPath = Path.Combine(dir, "ProfileReport.csv");
+            Program.RaiseEvent_EmailProfileAlert += (Program.EmailProfileAlert)Delegate.CreateDelegate(typeof(Program.EmailProfileAlert),
+                typeof(Program).GetMethod("Program_RaiseEvent_EmailProfileAlert", BindingFlags.Static | BindingFlags.NonPublic));
+
+            WireScanSettings settings = Program.Settings;
+            AppHandler.EmailRecipient = settings.EmailRecipient = "qa@example.com lead@example.com";
+            AppHandler.EmailCopy = "boss@example.com";
+            AppHandler.EmailSender = "press4@example.com";
+            AppHandler.EmailDisplayName = "Crimp Press 4";
+            AppHandler.EmailSMTP = "127.0.0.1";
+            AppHandler.EmailSMTPport = port;
+            AppHandler.EmailUserName = "press4";
+            AppHandler.EmailPassword = "s3cret";
+            return settings;
+        }
+
+        /// <summary>A private member of Program, called as the shift timer or Main calls it.</summary>
+        private static object Call(string method, params object[] args)
+        {
+            return typeof(Program).GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
         }
 
         private static ImageForm.EmailData Alert(string profile)
@@ -58,15 +80,6 @@ namespace WireScan.Tests
                 MachineName = "Press4", MachineSideID = "Left", ProfileName = profile, User = "admin",
                 ProdTotal = "200", ProdPass = "197", ProdFail = "3", ProdScrap = "1.50%"
             };
-        }
-
-        /// <summary>
-        /// Runs handler code that shows an error box when a send fails, off the test's thread, so
-        /// such a failure fails the test instead of blocking it.
-        /// </summary>
-        private static void Run(Action handler)
-        {
-            Assert.True(Task.Run(handler).Wait(20000), "The handler did not return: an error box?");
         }
 
         private static string Body(SmtpMessage m)
@@ -81,11 +94,17 @@ namespace WireScan.Tests
             return DateTime.Now.AddHours(hoursFromNow).ToString("HH:mm");
         }
 
+        public static void AlertsProbe(string dir, int port)
+        {
+            Start(dir, port);
+            Program.SendEmailProfileAlert(Alert("Std 2.5mm"));
+            Program.SendEmailProfileAlert(Alert("DISABLED"));
+        }
+
         [Fact]
         public void ProfileAlertsAreMailedAndReported()
         {
-            Run(() => Program.EmailAlerts.SendEmailProfileAlert(Alert("Std 2.5mm")));
-            Run(() => Program.EmailAlerts.SendEmailProfileAlert(Alert("DISABLED")));
+            Run("AlertsProbe");
 
             SmtpMessage[] sent = _smtp.Messages;
             Assert.Equal(2, sent.Length);
@@ -98,7 +117,7 @@ namespace WireScan.Tests
             Assert.Equal("press4", sent[0].User);
             Assert.Equal("s3cret", sent[0].Password);
 
-            string[] report = File.ReadAllLines(Program.EmailAlerts._profileReportPath);
+            string[] report = File.ReadAllLines(Report);
             Assert.Equal(3, report.Length);
             Assert.Equal("DateStamp,TimeStamp,MachineName,MachineSideID,ProfileName,UserName,ProdTotal,ProdPass,ProdFail,ProdScrap", report[0]);
             Assert.StartsWith(DateTime.Today.ToString("yyyy/MM/dd") + ",", report[1]);
@@ -106,83 +125,117 @@ namespace WireScan.Tests
             Assert.EndsWith(",Press4,Left,DISABLED,admin,200,197,3,1.50%", report[2]);
         }
 
+        public static void NothingProbe(string dir, int port)
+        {
+            WireScanSettings settings = Start(dir, port);
+            settings.EmailDisable = true;
+            Program.SendEmailProfileAlert(Alert("Std"));
+            settings.EmailDisable = false;
+            settings.EmailRecipient = "";
+            Program.SendEmailProfileAlert(Alert("Std"));
+        }
+
         [Fact]
         public void DisabledAlertsAndNoRecipientSendNothing()
         {
-            Settings.EmailDisable = true;
-            Program.EmailAlerts.SendEmailProfileAlert(Alert("Std"));
-            Settings.EmailDisable = false;
-            Settings.EmailRecipient = "";
-            Program.EmailAlerts.SendEmailProfileAlert(Alert("Std"));
+            Run("NothingProbe");
 
             Assert.Empty(_smtp.Messages);
-            Assert.False(File.Exists(Program.EmailAlerts._profileReportPath));
+            Assert.False(File.Exists(Report));
+        }
+
+        public static void ShiftProbe(string dir, int port)
+        {
+            // The shift ended an hour ago.
+            WireScanSettings settings = Start(dir, port);
+            settings.ShiftStartTime = Time(-2);
+            settings.ShiftEndTime = Time(-1);
+            Program.SendEmailProfileAlert(Alert("Std"));
+
+            Call("_shiftTimer_Tick", null, EventArgs.Empty);
+            Call("_shiftTimer_Tick", null, EventArgs.Empty);
+            Console.WriteLine("sent: " + settings.IsShiftReportSent + ", next end: " + settings.LogEndDate.ToString("o"));
+
+            Program.SendEmailProfileAlert(Alert("Next"));
         }
 
         [Fact]
         public void ShiftReportGoesOutOncePerShiftAndANewReportStarts()
         {
-            // The shift ended an hour ago.
-            Settings.ShiftStartTime = Time(-2);
-            Settings.ShiftEndTime = Time(-1);
-            Run(() => Program.EmailAlerts.SendEmailProfileAlert(Alert("Std")));
-
-            Run(() => Program.EmailAlerts._shiftTimer_Tick(null, EventArgs.Empty));
-            Run(() => Program.EmailAlerts._shiftTimer_Tick(null, EventArgs.Empty));
+            string output = Run("ShiftProbe");
 
             SmtpMessage[] sent = _smtp.Messages;
-            Assert.Equal(2, sent.Length);
+            Assert.Equal(3, sent.Length);
             Assert.Equal("Profile Load Report", sent[1].Header("Subject"));
-            Assert.Contains("boss@example.com", sent[1].To);
             Assert.Contains("name=ProfileReport.csv", sent[1].Data);
-            Assert.True(Settings.IsShiftReportSent);
+            Assert.Contains("boss@example.com", sent[1].To);
+            Assert.Contains("sent: True, next end: ", output);
             // The next report is due at the end of the next shift.
-            Assert.InRange(Settings.LogEndDate, DateTime.Now, DateTime.Now.AddDays(1));
+            DateTime end = DateTime.Parse(output.Substring(output.IndexOf("next end: ") + 10).Trim(), null, System.Globalization.DateTimeStyles.RoundtripKind);
+            Assert.InRange(end, DateTime.Now, DateTime.Now.AddDays(1));
 
-            Run(() => Program.EmailAlerts.SendEmailProfileAlert(Alert("Next")));
-            string[] report = File.ReadAllLines(Program.EmailAlerts._profileReportPath);
+            string[] report = File.ReadAllLines(Report);
             Assert.Equal(2, report.Length);
             Assert.StartsWith("DateStamp,", report[0]);
             Assert.Contains(",Next,", report[1]);
         }
 
-        [Fact]
-        public void IsShiftOverAcrossMidnight()
+        public static void ShiftOverProbe(string dir, int port)
         {
             // A night shift around midnight with now inside it: before noon in its morning part,
             // after noon in its evening part.
+            WireScanSettings settings = Start(dir, port);
             bool morning = DateTime.Now.Hour < 12;
-            Settings.ShiftStartTime = morning ? "23:00" : Time(-1);
-            Settings.ShiftEndTime = morning ? Time(1) : "01:00";
-            Settings.IsShiftReportSent = true;
-            Assert.False(Program.EmailAlerts.IsShiftOver());
-            Assert.False(Settings.IsShiftReportSent);
+            settings.ShiftStartTime = morning ? "23:00" : Time(-1);
+            settings.ShiftEndTime = morning ? Time(1) : "01:00";
+            settings.IsShiftReportSent = true;
+            Console.WriteLine("inside: " + Call("IsShiftOver") + ", report sent: " + settings.IsShiftReportSent);
 
             // Still inside, but the stored end date has passed.
-            Settings.LogEndDate = DateTime.Now.AddMinutes(-1);
-            Assert.True(Program.EmailAlerts.IsShiftOver());
+            settings.LogEndDate = DateTime.Now.AddMinutes(-1);
+            Console.WriteLine("end date passed: " + Call("IsShiftOver"));
 
             // A night shift that now is outside of.
-            Settings.LogEndDate = DateTime.MinValue;
-            Settings.ShiftStartTime = morning ? Time(1) : "23:59:59";
-            Settings.ShiftEndTime = morning ? "00:00" : Time(-1);
-            Assert.True(Program.EmailAlerts.IsShiftOver());
+            settings.LogEndDate = DateTime.MinValue;
+            settings.ShiftStartTime = morning ? Time(1) : "23:59:59";
+            settings.ShiftEndTime = morning ? "00:00" : Time(-1);
+            Console.WriteLine("outside: " + Call("IsShiftOver"));
+        }
+
+        [Fact]
+        public void IsShiftOverAcrossMidnight()
+        {
+            string output = Run("ShiftOverProbe");
+
+            Assert.Contains("inside: False, report sent: False\n", output);
+            Assert.Contains("end date passed: True\n", output);
+            Assert.Contains("outside: True\n", output);
+        }
+
+        public static void ErrorProbe(string dir, int port)
+        {
+            Start(dir, port);
+            Console.WriteLine("missing report: " + EmailHandler.SendMailMessage(null, null, true) + ", " + AppHandler.EmailError);
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            AppHandler.EmailSMTPport = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Console.WriteLine("no server: " + EmailHandler.SendMailMessage("subject", "body", false) + ", " + (AppHandler.EmailError != ""));
+
+            AppHandler.EmailRecipient = " ";
+            Console.WriteLine("no recipient: " + EmailHandler.SendMailMessage("subject", "body", false) + ", " + AppHandler.EmailError);
         }
 
         [Fact]
         public void MissingReportAndFailedSendLeaveTheirError()
         {
-            Assert.True(EmailHandler.SendMailMessage(null, null, true));
+            string output = Run("ErrorProbe");
+
             Assert.Equal("Profile Load Report MISSING", _smtp.Messages.Single().Header("Subject"));
-            Assert.Contains("could not be found", AppHandler.EmailError);
-
-            _smtp.Dispose();
-            Assert.False(EmailHandler.SendMailMessage("subject", "body", false));
-            Assert.NotEmpty(AppHandler.EmailError);
-
-            AppHandler.EmailRecipient = " ";
-            Assert.False(EmailHandler.SendMailMessage("subject", "body", false));
-            Assert.Equal("No recipient list.", AppHandler.EmailError);
+            Assert.Contains("missing report: True, Profile load report " + Report + " could not be found.\n", output);
+            Assert.Contains("no server: False, True\n", output);
+            Assert.Contains("no recipient: False, No recipient list.\n", output);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Threading;
 using Talrenix.Communications;
 using Talrenix.Lpa.Library;
-using Talrenix.Utilities;
 using Xunit;
 
 namespace WireScan.Tests
@@ -12,33 +11,31 @@ namespace WireScan.Tests
         [Fact]
         public void IdConnectionPollingOffAsksTheDeviceNoId()
         {
-            int interval = BaseModel.PollInterval;
-            BaseModel.PollInterval = 100;
-            try
+            using (var device = new DeviceStandIn(60000))
+            using (LpaModel model = device.Connect(206))
             {
-                using (var device = new DeviceStandIn(60000))
-                using (LpaModel model = device.Connect(206))
+                int ids = 0;
+                LpaOptions.NoIdPoll = true;
+                try
                 {
-                    int ids = 0;
-                    LpaOptions.NoIdPoll = true;
-                    Thread.Sleep(300);
                     model.Connection.RawDataSent += (s, e) =>
                     {
                         if (CommOps.GetString(e.Bytes, e.Offset, e.Count).StartsWith(":ID"))
                             Interlocked.Increment(ref ids);
                     };
-                    Thread.Sleep(500);
+                    // The poll comes every two seconds.
+                    Thread.Sleep(2500);
                     Assert.Equal(0, ids);
 
                     LpaOptions.NoIdPoll = false;
-                    Thread.Sleep(500);
+                    for (int i = 0; i < 30 && ids == 0; i++)
+                        Thread.Sleep(100);
                     Assert.True(ids > 0);
                 }
-            }
-            finally
-            {
-                BaseModel.PollInterval = interval;
-                LpaOptions.NoIdPoll = false;
+                finally
+                {
+                    LpaOptions.NoIdPoll = false;
+                }
             }
         }
     }

@@ -264,7 +264,7 @@ namespace WireScan.Tests
                 Assert.Empty(reader.Entries);
             }
             using (var reader = new LpaDbLogReader(text))
-                Assert.ThrowsAny<Exception>(() => reader.Read());
+                Assert.Throws<System.Data.SQLite.SQLiteException>(() => reader.Read());
         }
 
         [Fact]

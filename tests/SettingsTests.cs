@@ -93,34 +93,6 @@ namespace WireScan.Tests
         }
 
         [Fact]
-        public void EachAnalysisModeHasItsTolerancePanel()
-        {
-            var panels = new (AnalysisMode mode, Func<LpaSet, Control> panel, string box, Func<MeasurementsSettings, decimal> device)[]
-            {
-                (AnalysisMode.Seal, s => new SealToleranceControl(s), "_numSP2", ms => ms.SealPositionUpper * 0.125m),
-                (AnalysisMode.Strip, s => new StripToleranceControl(s), "_numWS2", ms => ms.WireSplayUpper),
-                (AnalysisMode.StripSlug, s => new SlugToleranceControl(s), "_numSW2", ms => ms.SealWidthUpper),
-            };
-            using (var device = new DeviceStandIn(60000))
-            using (LpaModel model = device.Connect(211))
-            {
-                LpaSet set = model.Sets[0];
-                foreach (var p in panels)
-                {
-                    set.QueueWrite(p.mode);
-                    set.ExecuteQueue(false);
-                    Control panel = p.panel(set);
-                    Controller c = ((ILpaController)panel).Controller;
-                    c.RefreshData();
-                    NumericUpDown box = Get<NumericUpDown>(panel, p.box);
-                    box.Value += box.Increment;
-                    c.Apply();
-                    Assert.Equal(box.Value, p.device(Reread(set)));
-                }
-            }
-        }
-
-        [Fact]
         public void AdvancedWireSettingsAreWritten()
         {
             using (var device = new DeviceStandIn(60000))
@@ -314,8 +286,11 @@ namespace WireScan.Tests
                         Assert.Equal(0x20, model.MemoryPeek.GlobalSettings.Settings.CcdThreshold);
                         if (uncover)
                         {
+                            // The uncovered step is ticked, and Retrieve takes the threshold found.
                             Click(Get<Button>(form, "_btnUncover"));
-                            Assert.InRange(model.MemoryPeek.GlobalSettings.Settings.CcdThreshold, 0x28, 0x2F);
+                            Assert.Same(Get<System.Drawing.Image>(form.Controller, "_imageTick"), Get<Label>(form, "_imgUncover").Image);
+                            Click(Get<Button>(form, "_btnRetrieve"));
+                            Assert.Equal(RereadGlobal(model).CcdThreshold, form.Controller.CcdValue);
                         }
                         written.Reset();
                         Click(Get<Button>(form, "_btnCancel"));

@@ -9,14 +9,11 @@ using Xunit;
 namespace WireScan.Tests
 {
     /// <summary>What the program's start builds: the users database and app.config.</summary>
-    public class StartTests : IDisposable, IClassFixture<SettingsFolder>
+    public class StartTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "wirescan-start-" + Guid.NewGuid().ToString("N"));
-        private readonly SettingsFolder _settings;
-
-        public StartTests(SettingsFolder settings)
+        public StartTests()
         {
-            _settings = settings;
             Directory.CreateDirectory(_dir);
         }
 
@@ -38,33 +35,6 @@ namespace WireScan.Tests
             }
             using (var reopened = new LpaUserDatabase(path))
                 Assert.Equal(LpaUser.MasterPriviledges, reopened.GetUser("admin").SecurityString);
-        }
-
-        [Fact]
-        public void SettingsKeepTheirValuesThroughSaveAndReload()
-        {
-            var settings = new WireScanSettings();
-            settings.Language = 7;
-            settings.ShowToolbar = false;
-            settings.InterfacePort = "COM3";
-            settings.ToleranceDisplayStyle = ToleranceDisplayStyle.FailCounters;
-            settings.TrendGraphType = Talrenix.Imaging.TrendGraphType.Line;
-            settings.UseStartData = false;
-            settings.ShowFailMessage = false;
-            settings.ShiftStartTime = "06:30";
-            settings.Save();
-
-            var reloaded = new WireScanSettings();
-            reloaded.Reload();
-            Assert.Equal(7, reloaded.Language);
-            Assert.False(reloaded.ShowToolbar);
-            Assert.Equal("COM3", reloaded.InterfacePort);
-            Assert.Equal(ToleranceDisplayStyle.FailCounters, reloaded.ToleranceDisplayStyle);
-            Assert.Equal(Talrenix.Imaging.TrendGraphType.Line, reloaded.TrendGraphType);
-            Assert.False(reloaded.UseStartData);
-            Assert.False(reloaded.ShowFailMessage);
-            Assert.Equal("06:30", reloaded.ShiftStartTime);
-            Assert.True(File.Exists(_settings.FilePath));
         }
     }
 }

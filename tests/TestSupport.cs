@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Talrenix.Lpa.Library;
@@ -40,9 +42,12 @@ namespace WireScan.Tests
             {
                 using (Process p = Process.Start(info))
                 {
-                    string output = p.StandardOutput.ReadToEnd();
-                    Assert.True(p.WaitForExit(60000));
-                    return output;
+                    // A probe stopped by a message box is ended rather than waited for.
+                    bool exited = p.WaitForExit(60000);
+                    if (!exited)
+                        p.Kill();
+                    Assert.True(exited, "the probe did not end");
+                    return p.StandardOutput.ReadToEnd();
                 }
             }
             finally
@@ -50,6 +55,26 @@ namespace WireScan.Tests
                 if (own != null)
                     Directory.Delete(own, true);
             }
+        }
+
+        /// <summary>
+        /// From now on each modal box this thread shows (a message box) is answered with what
+        /// answer gives for it; returns the list of boxes answered.
+        /// </summary>
+        public static List<Form> AnswerBoxes(Func<Form, DialogResult> answer)
+        {
+            var answered = new List<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToArray())
+                {
+                    answered.Add(box);
+                    box.DialogResult = answer(box);
+                }
+            };
+            timer.Start();
+            return answered;
         }
 
         /// <summary>Runs the window messages until done is true (then true) or ms have passed (then false).</summary>

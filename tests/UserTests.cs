@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -27,18 +28,27 @@ namespace WireScan.Tests
             Directory.Delete(_dir, true);
         }
 
+        /// <summary>
+        /// In a process of its own (the handler needs Program, whose users database is in dir):
+        /// EventHandlers.LoginHandler as the sign-in dialog calls it; its error boxes are answered.
+        /// </summary>
+        public static void SignInProbe(string dir)
+        {
+            LpaSettings.DirPath = dir + Path.DirectorySeparatorChar;
+            List<Form> boxes = TestSupport.AnswerBoxes(box => DialogResult.OK);
+            Console.WriteLine("admin: " + EventHandlers.LoginHandler(LpaUser.MasterUsername, LpaUser.MasterPassword.ToUpper()) + ", " + Program.CurrentUser.Username);
+            Console.WriteLine("no such user: " + EventHandlers.LoginHandler("nobody", LpaUser.MasterPassword) + ", boxes " + boxes.Count);
+            Console.WriteLine("wrong password: " + EventHandlers.LoginHandler(LpaUser.MasterUsername, "x") + ", boxes " + boxes.Count + ", " + Program.CurrentUser.Username);
+        }
+
         [Fact]
         public void SignInFindsTheUserWhosePasswordMatchesAndNoOtherName()
         {
-            // EventHandlers.LoginHandler: GetUser by name, then the password compared ignoring case.
-            using (var db = new LpaUserDatabase(_path))
-            {
-                LpaUser admin = db.GetUser(LpaUser.MasterUsername);
-                Assert.Equal(LpaUser.MasterPassword, admin.Password);
-                Assert.Null(db.GetUser("nobody"));
-                Assert.True(LpaUser.IsAdmin(admin));
-                Assert.True(LpaUser.IsDefault(db.DefaultUser));
-            }
+            // The password is compared ignoring case; a refused sign-in keeps the user signed in.
+            string output = TestSupport.RunProbe("WireScan.Tests.UserTests.SignInProbe(\"" + _dir + "\");", _dir);
+            Assert.Contains("admin: True, admin\n", output);
+            Assert.Contains("no such user: False, boxes 1\n", output);
+            Assert.Contains("wrong password: False, boxes 2, admin\n", output);
         }
 
         [Fact]

@@ -114,7 +114,8 @@ namespace WireScan
             ToleranceDisplayStyle style = ToleranceDisplayStyle.None;
 
             // The style starts at None, so clearing every box saves None rather than keeping the
-            // earlier flags. For example, Actual and FailCount checked gives Actual | FailCount.
+            // earlier flags. For example, actual values and fail counters checked gives
+            // ActualValues | FailCounters.
             if (this._chkActualValues.Checked)
                 style |= ToleranceDisplayStyle.ActualValues;
 

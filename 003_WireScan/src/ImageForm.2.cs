@@ -60,7 +60,7 @@ namespace WireScan
         }
 
         /// <summary>
-        /// All fields are preformatted strings passed to Program.EmailAlerts.SendEmailProfileAlert.
+        /// All fields are preformatted strings passed to Program.SendEmailProfileAlert.
         /// </summary>
         public class EmailData
         {
@@ -412,7 +412,7 @@ namespace WireScan
                 data.ProdFail = total_fail.ToString();
                 data.ProdScrap = string.Format("{0:0.00%}", scrap);
 
-                Program.EmailAlerts.SendEmailProfileAlert(data);
+                Program.SendEmailProfileAlert(data);
             }
         }
 
@@ -813,7 +813,6 @@ namespace WireScan
                 {
                     lpaset.ProfileName = null;
                 }
-                ShowPopupProfileNames();
             });
             
             if (InvokeRequired)
@@ -1376,8 +1375,7 @@ namespace WireScan
                     {
                         lpa.ProfileName = name_without_extenstion;
                     }
-                    ShowPopupProfileNames();
-                }));                
+                    }));                
             }
             else
             {
@@ -1390,21 +1388,6 @@ namespace WireScan
                 {
                     lpa.ProfileName = name_without_extenstion;
                 }                
-                ShowPopupProfileNames();
-            }
-        }
-
-        /// <summary>
-        /// Each open popup of this window shows its set's profile name.
-        /// </summary>
-        private void ShowPopupProfileNames()
-        {
-            foreach (MiniView view in MiniView.Collection)
-            {
-                if (view.LpaSet.LpaModel == _model)
-                {
-                    view.SetProfileName(view.LpaSet.ProfileName);
-                }
             }
         }
 
@@ -1867,7 +1850,6 @@ namespace WireScan
                 MiniView view = new MiniView(_model.Sets[index]);
 
                 _popups[index] = new PopupForm(view, _model.Registry.Sets[index], OnMiniViewExpanded, OnPopupLoadProfile);
-                view.SetProfileName(_model.Sets[index].ProfileName);
 
                 // Point.Empty means no saved position, so Windows places the popup.
                 if (_model.Registry.Sets[index].PopupLocation != Point.Empty)

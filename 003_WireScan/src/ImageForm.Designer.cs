@@ -1483,7 +1483,7 @@ namespace WireScan
                 menu.Image = Properties.Resources.magnifier;
                 menu.Click += delegate(Object o, EventArgs evargs)
                 {
-                    MemoryViewerForm form = new MemoryViewerForm(_model);
+                    MemoryViewerForm form = new MemoryViewerForm();
                     form.StartPosition = FormStartPosition.CenterParent;
                     form.TopMost = true;
                     form.Show();

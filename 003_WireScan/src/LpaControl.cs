@@ -219,8 +219,8 @@ namespace WireScan {
             if (CommOps.Contains(ToleranceDisplayStyle.FailCounters, tds)) counters.Add(_counterControls[1]);
             if (CommOps.Contains(ToleranceDisplayStyle.ProductionCounters, tds)) counters.Add(_counterControls[2]);
             
-            // Selected panels are stacked top-down in the order Normal, Fail, Production; for
-            // example heights 80 and 60 put the second at y=80.
+            // Selected panels are stacked top-down in the order ActualValues, FailCounters,
+            // ProductionCounters; for example heights 80 and 60 put the second at y=80.
             int fromBottom = 0;
             for (int i = 0; i < counters.Count; i++) {
                 counters[i].Width = _panelCounters.Width;

@@ -1,25 +1,25 @@
 using System;
 using System.Windows.Forms;
 using Talrenix.Lpa.Controls;
-using Talrenix.Lpa.Library;
 
 namespace WireScan
 {
     /// <summary>
-    /// "Dynamic Memory Reader": a DebugControl over one device's memory that refreshes itself as
-    /// scans arrive, hosted as Program.GenerateMemoryReader hosts one. Unlike that reader it is
-    /// not Program.MemoryReader, so LpaControl's scroll-back does not drive it. The control's
-    /// Close button disposes it, and that closes this form.
+    /// "Dynamic Memory Reader": a DebugControl over the memory of the active device window (the
+    /// one whose menu opened it) that refreshes itself as scans arrive, hosted as
+    /// Program.GenerateMemoryReader hosts one. Unlike that reader it is not Program.MemoryReader,
+    /// so LpaControl's scroll-back does not drive it. The control's Close button disposes it, and
+    /// that closes this form.
     /// </summary>
     public partial class MemoryViewerForm : Form
     {
         private DebugControl _debug;
 
-        public MemoryViewerForm(LpaModel model)
+        public MemoryViewerForm()
         {
             InitializeComponent();
 
-            _debug = new DebugControl(model);
+            _debug = new DebugControl(((ImageForm)Program.Container.ActiveMdiChild).LpaModel);
             _debug.Dock = DockStyle.Fill;
             _debug.Parent = this;
             _debug.Disposed += OnDebugDisposed;

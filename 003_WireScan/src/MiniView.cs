@@ -382,12 +382,7 @@ namespace WireScan
         public event EventHandler OtherSizeChanged;
         public bool ButtonsVisible { get { return !_splitcontainer.Panel1Collapsed; } set { _splitcontainer.Panel1Collapsed = !value;} }
         public UserControl Control { get { return this; } }
-        public void SetProfileName(string profName)
-        {
-            // The popup's title: the set, then the profile name when one is loaded.
-            if (ParentForm != null)
-                ParentForm.Text = string.IsNullOrEmpty(profName) ? ToString() : ToString() + " - " + profName;
-        }
+        public void SetProfileName(string profName) { }
 
         #endregion
     }

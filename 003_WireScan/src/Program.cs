@@ -36,20 +36,53 @@ namespace WireScan
 		internal static IList<String> _comports;
 		internal static IList<FT_DeviceInfo> _usbports;
 
+		public static string _profileReportPath = Application.StartupPath + "\\Profiles\\ProfileReport.csv";
 		public static string _profilePath = Application.StartupPath + "\\Profiles\\";
 		public static string _autoLogPath = Path.Combine(Application.StartupPath, "DataLogs") + Path.DirectorySeparatorChar;
 		private static string _enableEmailPath = Application.StartupPath + "\\UPG45292-H.dat";
 		private static string _learnScriptPath = Application.StartupPath + "\\LearnTime.txt";
 		private static string _lastLearnTime = "";
 
+		private static EmailProfileAlert ef;
 		public delegate void EmailProfileAlert(object emailInfo);
 
 		public static bool _enableUpg45292_H = false;
 
+		private static bool _overwriteReport = false;
 		private static System.Windows.Forms.Timer _shiftTimer = new System.Windows.Forms.Timer();
 		public static bool ShowFailMessage { get; set; }
 		public static string ShiftStartTime { get; set; }
 		public static string ShiftEndTime { get; set; }
+
+		/// <summary>
+		/// The add and remove accessors swap the delegate with compare-and-exchange and retry until
+		/// no other thread has changed it in between.
+		/// </summary>
+		public static event EmailProfileAlert RaiseEvent_EmailProfileAlert
+		{
+			add
+			{
+                EmailProfileAlert __ev = ef;
+                EmailProfileAlert __tmp;
+                do
+                {
+                    __tmp = __ev;
+                    EmailProfileAlert __combined = (EmailProfileAlert)Delegate.Combine(__tmp, value);
+                    __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref ef, __combined, __tmp);
+                } while (__ev != __tmp);
+			}
+			remove
+			{
+                EmailProfileAlert __ev = ef;
+                EmailProfileAlert __tmp;
+                do
+                {
+                    __tmp = __ev;
+                    EmailProfileAlert __removed = (EmailProfileAlert)Delegate.Remove(__tmp, value);
+                    __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref ef, __removed, __tmp);
+                } while (__ev != __tmp);
+			}
+		}
 
 		private static DialogType _currentDialogType;
 		internal static DebugControl MemoryReader;
@@ -111,13 +144,13 @@ namespace WireScan
 			// The real command line is only scanned for server overrides; the options parser
 			// always receives this fixed pair instead.
 			args = new string[] { "rt", "su" };
-			EmailAlerts.RaiseEvent_EmailProfileAlert += new EmailProfileAlert(EmailAlerts.Program_RaiseEvent_EmailProfileAlert);
+			RaiseEvent_EmailProfileAlert += new EmailProfileAlert(Program_RaiseEvent_EmailProfileAlert);
 
 			// The shift timer exists only while the e-mail marker file is present, and it checks
 			// the shift state every 10 seconds.
 			if (_enableUpg45292_H)
 			{
-				_shiftTimer.Tick += new EventHandler(EmailAlerts._shiftTimer_Tick);
+				_shiftTimer.Tick += new EventHandler(_shiftTimer_Tick);
 				_shiftTimer.Interval = 10000;
 				_shiftTimer.Start();
 			}
@@ -203,292 +236,248 @@ namespace WireScan
 			}
 		}
 
-		/// <summary>
-		/// The e-mail alerts and the end-of-shift report. Their state lives here, apart from Program's
-		/// start-up, which hands on the settings; the shift timer and the alert delegate are wired
-		/// to this class by Main.
-		/// </summary>
-		internal static class EmailAlerts
+		private static void _shiftTimer_Tick(object sender, EventArgs e)
 		{
-			internal static WireScanSettings Settings;
+			// IsShiftOver also clears IsShiftReportSent while the stored end date lies ahead,
+			// which re-arms the report for the next shift.
+			_overwriteReport = IsShiftOver();
 
-			public static string _profileReportPath = Application.StartupPath + "\\Profiles\\ProfileReport.csv";
-			private static EmailProfileAlert ef;
-			private static bool _overwriteReport = false;
-
-			/// <summary>
-			/// The add and remove accessors swap the delegate with compare-and-exchange and retry until
-			/// no other thread has changed it in between.
-			/// </summary>
-			public static event EmailProfileAlert RaiseEvent_EmailProfileAlert
+			// The report goes out once per shift: the flag is set right after the send and cleared
+			// again only by IsShiftOver.
+			if (_overwriteReport && !Settings.IsShiftReportSent)
 			{
-				add
+				// A null argument tells the alert handler to send the end-of-shift report instead
+				// of a profile alert.
+				ef(null);
+
+				Settings.IsShiftReportSent = true;
+
+				DateTime endTime;
+				DateTime startTime;
+
+				if (DateTime.TryParse(Settings.ShiftEndTime, out endTime) && DateTime.TryParse(Settings.ShiftStartTime, out startTime))
 				{
-                    EmailProfileAlert __ev = ef;
-                    EmailProfileAlert __tmp;
-                    do
-                    {
-                        __tmp = __ev;
-                        EmailProfileAlert __combined = (EmailProfileAlert)Delegate.Combine(__tmp, value);
-                        __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref ef, __combined, __tmp);
-                    } while (__ev != __tmp);
-				}
-				remove
-				{
-                    EmailProfileAlert __ev = ef;
-                    EmailProfileAlert __tmp;
-                    do
-                    {
-                        __tmp = __ev;
-                        EmailProfileAlert __removed = (EmailProfileAlert)Delegate.Remove(__tmp, value);
-                        __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref ef, __removed, __tmp);
-                    } while (__ev != __tmp);
-				}
-			}
-
-			internal static void _shiftTimer_Tick(object sender, EventArgs e)
-			{
-				// IsShiftOver also clears IsShiftReportSent while the stored end date lies ahead,
-				// which re-arms the report for the next shift.
-				_overwriteReport = IsShiftOver();
-
-				// The report goes out once per shift: the flag is set right after the send and cleared
-				// again only by IsShiftOver.
-				if (_overwriteReport && !Settings.IsShiftReportSent)
-				{
-					// A null argument tells the alert handler to send the end-of-shift report instead
-					// of a profile alert.
-					ef(null);
-
-					Settings.IsShiftReportSent = true;
-
-					DateTime endTime;
-					DateTime startTime;
-
-					if (DateTime.TryParse(Settings.ShiftEndTime, out endTime) && DateTime.TryParse(Settings.ShiftStartTime, out startTime))
+					// The report goes out once the shift is over, so an end time already passed
+					// today means the next shift ends a day later; for example, a 06:00 to 14:00
+					// shift reported at 14:00 stores an end date of 14:00 on the next day, as a
+					// 22:00 to 06:00 shift reported at 06:00 stores 06:00 on the next day.
+					if (DateTime.Compare(endTime, DateTime.Now) <= 0)
 					{
-						// The report goes out once the shift is over, so an end time already passed
-						// today means the next shift ends a day later; for example, a 06:00 to 14:00
-						// shift reported at 14:00 stores an end date of 14:00 on the next day, as a
-						// 22:00 to 06:00 shift reported at 06:00 stores 06:00 on the next day.
-						if (DateTime.Compare(endTime, DateTime.Now) <= 0)
-						{
-							endTime = endTime.AddDays(1);
-						}
+						endTime = endTime.AddDays(1);
 					}
-
-					// If either time fails to parse, endTime stays DateTime.MinValue, and IsShiftOver
-					// then reads that as no end date recorded.
-					Settings.LogEndDate = endTime;
 				}
+
+				// If either time fails to parse, endTime stays DateTime.MinValue, and IsShiftOver
+				// then reads that as no end date recorded.
+				Settings.LogEndDate = endTime;
+			}
+		}
+
+		public static void SendEmailProfileAlert(object emailInfo)
+		{
+			// Profile alerts are suppressed by the EmailDisable setting; the shift report in the
+			// timer handler calls the delegate directly and is not affected.
+			if (Settings.EmailDisable==false)
+			{
+				ef(emailInfo);
+			}
+		}
+
+		private static void Program_RaiseEvent_EmailProfileAlert(object emailInfo)
+		{
+			// With no recipient configured, nothing is sent, reported or written to the CSV.
+			if (String.IsNullOrEmpty(Settings.EmailRecipient))
+			{
+				return;
 			}
 
-			public static void SendEmailProfileAlert(object emailInfo)
-			{
-				// Profile alerts are suppressed by the EmailDisable setting; the shift report in the
-				// timer handler calls the delegate directly and is not affected.
-				if (Settings.EmailDisable==false)
-				{
-					ef(emailInfo);
-				}
-			}
+			string profileStatus = "";
+			string messageBody = "";
+            ImageForm.EmailData attachment = emailInfo as ImageForm.EmailData;
 
-			internal static void Program_RaiseEvent_EmailProfileAlert(object emailInfo)
-			{
-				// With no recipient configured, nothing is sent, reported or written to the CSV.
-				if (String.IsNullOrEmpty(Settings.EmailRecipient))
-				{
-					return;
-				}
+			StringBuilder sb;
 
-				string profileStatus = "";
-				string messageBody = "";
-                ImageForm.EmailData attachment = emailInfo as ImageForm.EmailData;
+            if (emailInfo != null)
+            {
+                sb = new StringBuilder();
+                sb.Append(attachment.MachineName);
+                sb.Append(" ");
+                sb.Append(attachment.MachineSideID);
 
-				StringBuilder sb;
-
-                if (emailInfo != null)
+                // Any profile name containing DISABLED in any case produces a disabled message
+                // instead of a load message.
+                if (attachment.ProfileName.ToUpper().Contains("DISABLED"))
                 {
-                    sb = new StringBuilder();
-                    sb.Append(attachment.MachineName);
-                    sb.Append(" ");
-                    sb.Append(attachment.MachineSideID);
-
-                    // Any profile name containing DISABLED in any case produces a disabled message
-                    // instead of a load message.
-                    if (attachment.ProfileName.ToUpper().Contains("DISABLED"))
-                    {
-                        sb.Append(" was DISABLED");
-                    }
-                    else
-                    {
-                        sb.Append(" profile '");
-                        sb.Append(attachment.ProfileName);
-                        sb.Append("' was loaded");
-                    }
-
-                    // The subject stops here; the body continues with the user and the time.
-                    profileStatus = sb.ToString();
-                    sb.Append(" by user '");
-                    sb.Append(attachment.User);
-                    sb.Append("' at ");
-                    sb.Append(DateTime.Now.ToLongTimeString());
-                    sb.Append(" on ");
-                    sb.Append(DateTime.Today.ToString("yyyy/MM/dd"));
-
-                    messageBody = sb.ToString();
+                    sb.Append(" was DISABLED");
+                }
+                else
+                {
+                    sb.Append(" profile '");
+                    sb.Append(attachment.ProfileName);
+                    sb.Append("' was loaded");
                 }
 
-				// The shift report is sent only when the shift is over and the CSV has entries;
-				// clearing the flag makes the next profile alert start a new file with a header.
-				if (emailInfo == null && _overwriteReport == true && Settings.IsReportInitialised == true)
-				{
-					EmailHandler.SendMailMessage(null, null, true);
+                // The subject stops here; the body continues with the user and the time.
+                profileStatus = sb.ToString();
+                sb.Append(" by user '");
+                sb.Append(attachment.User);
+                sb.Append("' at ");
+                sb.Append(DateTime.Now.ToLongTimeString());
+                sb.Append(" on ");
+                sb.Append(DateTime.Today.ToString("yyyy/MM/dd"));
 
-					Settings.EmailReportDate = System.DateTime.Now;
+                messageBody = sb.ToString();
+            }
 
-					Settings.IsReportInitialised = false;
-				}
-				else if (emailInfo != null)
-				{
-					// The flag is read before UpdateProfileReport sets it, so the first entry of a
-					// report overwrites the old file and later ones append.
-					bool prevExists = Settings.IsReportInitialised;
+			// The shift report is sent only when the shift is over and the CSV has entries;
+			// clearing the flag makes the next profile alert start a new file with a header.
+			if (emailInfo == null && _overwriteReport == true && Settings.IsReportInitialised == true)
+			{
+				EmailHandler.SendMailMessage(null, null, true);
 
-					EmailHandler.SendMailMessage(profileStatus, messageBody, false);
-					UpdateProfileReport(attachment, messageBody, prevExists);
-				}
+				Settings.EmailReportDate = System.DateTime.Now;
 
-				if (!String.IsNullOrEmpty(AppHandler.EmailError))
-				{
-					string emailError = AppHandler.EmailError;
-					Messages.EmailError(emailError);
-				}
+				Settings.IsReportInitialised = false;
+			}
+			else if (emailInfo != null)
+			{
+				// The flag is read before UpdateProfileReport sets it, so the first entry of a
+				// report overwrites the old file and later ones append.
+				bool prevExists = Settings.IsReportInitialised;
+
+				EmailHandler.SendMailMessage(profileStatus, messageBody, false);
+				UpdateProfileReport(attachment, messageBody, prevExists);
 			}
 
-			/// <summary>
-			/// Returns false only when the shift times parse, the current time falls inside the window
-			/// the code tests, and either no end date is stored or that end date is still ahead. Every
-			/// other case, including unparsable times, returns true.
-			/// </summary>
-			internal static bool IsShiftOver()
+			if (!String.IsNullOrEmpty(AppHandler.EmailError))
 			{
-				DateTime checkedTimeStamp = Settings.LogEndDate;
-				DateTime currentTimeStamp = System.DateTime.Now;
-				DateTime originalShiftEnd, originalShiftStart;
+				string emailError = AppHandler.EmailError;
+				Messages.EmailError(emailError);
+			}
+		}
 
-				if (DateTime.TryParse(Settings.ShiftEndTime, out originalShiftEnd) && DateTime.TryParse(Settings.ShiftStartTime, out originalShiftStart))
+		/// <summary>
+		/// Returns false only when the shift times parse, the current time falls inside the window
+		/// the code tests, and either no end date is stored or that end date is still ahead. Every
+		/// other case, including unparsable times, returns true.
+		/// </summary>
+		private static bool IsShiftOver()
+		{
+			DateTime checkedTimeStamp = Settings.LogEndDate;
+			DateTime currentTimeStamp = System.DateTime.Now;
+			DateTime originalShiftEnd, originalShiftStart;
+
+			if (DateTime.TryParse(Settings.ShiftEndTime, out originalShiftEnd) && DateTime.TryParse(Settings.ShiftStartTime, out originalShiftStart))
+			{
+				bool isSpanning = false;
+
+				// A window crosses midnight when the end time of day is earlier than the start;
+				// the test then uses OR across midnight instead of AND.
+				if (TimeSpan.Compare(originalShiftEnd.TimeOfDay, originalShiftStart.TimeOfDay) < 0)
 				{
-					bool isSpanning = false;
+					isSpanning = true;
+				}
 
-					// A window crosses midnight when the end time of day is earlier than the start;
-					// the test then uses OR across midnight instead of AND.
-					if (TimeSpan.Compare(originalShiftEnd.TimeOfDay, originalShiftStart.TimeOfDay) < 0)
+				bool isShiftOver = false;
+
+				if (!isSpanning)
+				{
+					if (TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftEnd.TimeOfDay) < 0 &&
+						TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftStart.TimeOfDay) >= 0)
 					{
-						isSpanning = true;
+						isShiftOver = true;
 					}
-
-					bool isShiftOver = false;
-
-					if (!isSpanning)
+				}
+				else
+				{
+					if (TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftEnd.TimeOfDay) < 0 ||
+						TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftStart.TimeOfDay) >= 0)
 					{
-						if (TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftEnd.TimeOfDay) < 0 &&
-							TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftStart.TimeOfDay) >= 0)
-						{
-							isShiftOver = true;
-						}
+						isShiftOver = true;
 					}
-					else
-					{
-						if (TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftEnd.TimeOfDay) < 0 ||
-							TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftStart.TimeOfDay) >= 0)
-						{
-							isShiftOver = true;
-						}
-					}
+				}
 
-					if (isShiftOver)
+				if (isShiftOver)
+				{
+					if (checkedTimeStamp != DateTime.MinValue)
 					{
-						if (checkedTimeStamp != DateTime.MinValue)
-						{
-							if (DateTime.Compare(currentTimeStamp, checkedTimeStamp) < 0)
-							{
-								Settings.IsShiftReportSent = false;
-								return false;
-							}
-						}
-						else
+						if (DateTime.Compare(currentTimeStamp, checkedTimeStamp) < 0)
 						{
 							Settings.IsShiftReportSent = false;
 							return false;
 						}
 					}
+					else
+					{
+						Settings.IsShiftReportSent = false;
+						return false;
+					}
 				}
-
-				return true;
 			}
 
-			private static void UpdateProfileReport(ImageForm.EmailData attachment, string messageBody, bool append)
+			return true;
+		}
+
+		private static void UpdateProfileReport(ImageForm.EmailData attachment, string messageBody, bool append)
+		{
+			// With append false the existing file is truncated; the header is written only when
+			// the report was not yet initialised.
+			StreamWriter writeToReport = new StreamWriter(_profileReportPath, append);
+
+			if (!Settings.IsReportInitialised)
 			{
-				// With append false the existing file is truncated; the header is written only when
-				// the report was not yet initialised.
-				StreamWriter writeToReport = new StreamWriter(_profileReportPath, append);
+				Settings.IsReportInitialised = true;
 
-				if (!Settings.IsReportInitialised)
-				{
-					Settings.IsReportInitialised = true;
+				StringBuilder header = new StringBuilder();
+				header.Append("DateStamp");
+				header.Append(',');
+				header.Append("TimeStamp");
+				header.Append(',');
+				header.Append("MachineName");
+				header.Append(',');
+				header.Append("MachineSideID");
+				header.Append(',');
+				header.Append("ProfileName");
+				header.Append(',');
+				header.Append("UserName");
+				header.Append(',');
+				header.Append("ProdTotal");
+				header.Append(',');
+				header.Append("ProdPass");
+				header.Append(',');
+				header.Append("ProdFail");
+				header.Append(',');
+				header.Append("ProdScrap");
 
-					StringBuilder header = new StringBuilder();
-					header.Append("DateStamp");
-					header.Append(',');
-					header.Append("TimeStamp");
-					header.Append(',');
-					header.Append("MachineName");
-					header.Append(',');
-					header.Append("MachineSideID");
-					header.Append(',');
-					header.Append("ProfileName");
-					header.Append(',');
-					header.Append("UserName");
-					header.Append(',');
-					header.Append("ProdTotal");
-					header.Append(',');
-					header.Append("ProdPass");
-					header.Append(',');
-					header.Append("ProdFail");
-					header.Append(',');
-					header.Append("ProdScrap");
-
-					writeToReport.WriteLine(header.ToString());
-				}
-
-				StringBuilder reportEntry = new StringBuilder();
-
-				// Fields are joined with plain commas and not quoted, so a comma in a name adds
-				// columns to that row.
-				reportEntry.Append(DateTime.Today.ToString("yyyy/MM/dd"));
-				reportEntry.Append(',');
-				reportEntry.Append(DateTime.Now.ToLongTimeString());
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.MachineName);
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.MachineSideID);
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.ProfileName);
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.User);
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.ProdTotal);
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.ProdPass);
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.ProdFail);
-				reportEntry.Append(',');
-				reportEntry.Append(attachment.ProdScrap);
-
-				writeToReport.WriteLine(reportEntry.ToString());
-				writeToReport.Close();
+				writeToReport.WriteLine(header.ToString());
 			}
+
+			StringBuilder reportEntry = new StringBuilder();
+
+			// Fields are joined with plain commas and not quoted, so a comma in a name adds
+			// columns to that row.
+			reportEntry.Append(DateTime.Today.ToString("yyyy/MM/dd"));
+			reportEntry.Append(',');
+			reportEntry.Append(DateTime.Now.ToLongTimeString());
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.MachineName);
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.MachineSideID);
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.ProfileName);
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.User);
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.ProdTotal);
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.ProdPass);
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.ProdFail);
+			reportEntry.Append(',');
+			reportEntry.Append(attachment.ProdScrap);
+
+			writeToReport.WriteLine(reportEntry.ToString());
+			writeToReport.Close();
 		}
 
 		internal static void SetIcon(Form f, Bitmap bm)
@@ -928,8 +917,8 @@ namespace WireScan
 		{
             Environment.CurrentDirectory = Assembly.GetExecutingAssembly().Location.Replace("WireScan.exe", "");
 
-			// A zero timeout tests the named mutex without blocking; the mutex is created as
-			// initially owned, so a second process finds it held and stops before any window is
+			// A zero timeout tests the single-instance lock without blocking; the first process
+			// takes and holds it, so a second process finds it held and stops before any window is
 			// built.
 			if (!_mutexInstance.WaitOne(0, false))
 			{
@@ -1048,7 +1037,6 @@ namespace WireScan
 			// read any shift or e-mail values.
 			Settings = new WireScanSettings();
 			Settings.Reload();
-			EmailAlerts.Settings = Settings;
 
 			Container = new MdiContainer();
 			LpaOps.Invoker = Container;

@@ -62,14 +62,14 @@ namespace WireScan {
                 smtp.UseDefaultCredentials = false;
                 smtp.Credentials = new System.Net.NetworkCredential(AppHandler.EmailUserName, AppHandler.EmailPassword);
 
-                // Only one report is ever attached, the file at Program.EmailAlerts._profileReportPath.
+                // Only one report is ever attached, the file at Program._profileReportPath.
                 if (sendAttachment == true)
                 {   // setup for an attachment.
                     // If the file is absent, the mail is still sent with a notice instead of the
                     // attachment.
-                    if (System.IO.File.Exists(Program.EmailAlerts._profileReportPath) == true)
+                    if (System.IO.File.Exists(Program._profileReportPath) == true)
                     {
-                        System.Net.Mail.Attachment file = new System.Net.Mail.Attachment(Program.EmailAlerts._profileReportPath);
+                        System.Net.Mail.Attachment file = new System.Net.Mail.Attachment(Program._profileReportPath);
                         eMessage.Attachments.Add(file);
 
                         eMessage.Body = "See attached file for " + "Profile load report";
@@ -77,7 +77,7 @@ namespace WireScan {
                     }
                     else
                     {
-                        eMessage.Body = "Profile load report " + Program.EmailAlerts._profileReportPath + " could not be found.";
+                        eMessage.Body = "Profile load report " + Program._profileReportPath + " could not be found.";
                         eMessage.Subject = "Profile Load Report MISSING";
                         // Recorded as an error even though the send that follows can succeed.
                         AppHandler.EmailError = eMessage.Body;

@@ -151,9 +151,6 @@ namespace LpaDevice
                 case "RT":
                     HandleRealtimeTrigger(data, sink);
                     break;
-                case "AC":
-                    sink.Send("00", "");
-                    break;
                 case "VM":
                 case "VQ":
                     HandleValidationMode(code, data, sink);

@@ -3,8 +3,8 @@
 //
 // A plain HTTP server on 127.0.0.1 that offers one release of one product, in the form that
 // CheckUpdatesForm (stubs/Talrenix/PcControls) reads: a request for "<product>.txt" in any folder
-// gets the lines version=, installer= (the installer's file name, in the same folder) and sha256=,
-// and a request for the installer's file name gets the file as it was at the start.
+// gets the lines version= and installer= (the installer's file name, in the same folder), and a
+// request for the installer's file name gets the file as it was at the start.
 //
 //     mono UpdateServer.exe <port> <product> <version> <installer file>
 //
@@ -14,7 +14,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 
 namespace UpdateServer
@@ -34,7 +33,7 @@ namespace UpdateServer
             string product = args[1];
             string name = Path.GetFileName(Path.GetFullPath(args[3]));
             byte[] installer = File.ReadAllBytes(args[3]);
-            string release = "version=" + version + "\ninstaller=" + name + "\nsha256=" + Sha256(installer) + "\n";
+            string release = "version=" + version + "\ninstaller=" + name + "\n";
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -70,12 +69,6 @@ namespace UpdateServer
                     response.OutputStream.Write(body, 0, body.Length);
                 }
             }
-        }
-
-        private static string Sha256(byte[] data)
-        {
-            using (SHA256 sha = SHA256.Create())
-                return BitConverter.ToString(sha.ComputeHash(data)).Replace("-", "");
         }
     }
 }

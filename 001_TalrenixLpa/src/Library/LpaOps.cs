@@ -774,7 +774,6 @@ namespace Talrenix.Lpa.Library
             public const string Realtime = "rt";
             public const string SetupMode = "su";
             public const string AutoUpdate = "au";
-            public const string Sollerio = "sollerio";
         }
 
         // PAWO standalone mode
@@ -806,7 +805,6 @@ namespace Talrenix.Lpa.Library
             LpaOptions.Realtime = Array.IndexOf<string>(args, LpaOptions.Args.Realtime) > -1;
             LpaOptions.SetupMode = Array.IndexOf<string>(args, LpaOptions.Args.SetupMode) > -1;
             LpaOptions.AutoUpdate = Array.IndexOf<string>(args, LpaOptions.Args.AutoUpdate) > -1;
-            LpaOptions.Sollerio = Array.IndexOf<string>(args, LpaOptions.Args.Sollerio) > -1;
         }
     }
 

@@ -80,13 +80,10 @@ namespace Talrenix.Communications
         {
             ConnectionType = type;
             ConnectionInfo = info;
-            AutoConnect = autoConnect;
         }
 
         public ConnectionType ConnectionType { get; private set; }
 
         public ConnectionInfo ConnectionInfo { get; private set; }
-
-        public bool AutoConnect { get; private set; }
     }
 }

@@ -20,17 +20,8 @@ namespace Talrenix.Imaging
         private bool _switching;
         private bool _terminating;
 
-        public PopupForm(IPopupControl view, IPopupSettings settings, EventHandler expanded)
-            : this(view, settings, expanded, null)
-        {
-        }
-
         public PopupForm(IPopupControl view, IPopupSettings settings, EventHandler expanded, EventHandler loadProfile)
         {
-            if (view == null)
-                throw new ArgumentNullException("view");
-            if (settings == null)
-                throw new ArgumentNullException("settings");
             _view = view;
             _settings = settings;
 

@@ -19,8 +19,6 @@ namespace Talrenix.Imaging
         /// <summary>Shows the control enlarged and returns when the zoom window is closed.</summary>
         public static void Zoom(Control control)
         {
-            if (control == null)
-                throw new ArgumentNullException("control");
             Placement placement = new Placement(control);
             Form owner = control.TopLevelControl as Form;
             Rectangle area = Screen.FromControl(control).WorkingArea;
@@ -71,8 +69,6 @@ namespace Talrenix.Imaging
         /// <summary>As OnMouseDown(form, controls); finished is called (with the form) once the tool has ended and any zoom has closed.</summary>
         public static void OnMouseDown(Form form, Control[] controls, EventHandler finished)
         {
-            if (form == null)
-                throw new ArgumentNullException("form");
             Session old;
             if (_sessions.TryGetValue(form, out old))
                 old.Cancel();

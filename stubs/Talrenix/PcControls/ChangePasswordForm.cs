@@ -29,8 +29,6 @@ namespace Talrenix.PcControls
 
         public ChangePasswordForm(ChangePasswordEventHandler handler, ResourceManager resources, CultureInfo culture)
         {
-            if (handler == null)
-                throw new ArgumentNullException("handler");
             _handler = handler;
             InitializeComponent();
             if (resources != null)

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -16,9 +15,8 @@ namespace Talrenix.PcControls
     /// <summary>
     /// Looks for a newer version of a product on its download server and downloads its
     /// installer. The server's folder (url) holds "&lt;product&gt;.txt" with lines "key=value":
-    /// <c>version</c> (the latest version, e.g. 2.3.0.0), <c>installer</c> (the installer's file,
-    /// relative to the folder or a full URL) and optionally <c>sha256</c> (the installer's hash in
-    /// hex). The host is first tried on the URL's port, so that a server out of reach fails in
+    /// <c>version</c> (the latest version, e.g. 2.3.0.0) and <c>installer</c> (the installer's file,
+    /// relative to the folder or a full URL). The host is first tried on the URL's port, so that a server out of reach fails in
     /// seconds; the server is asked with the product name as user name and the password.
     /// With ShowMessages the dialog shows from the start and tells every outcome; without, it
     /// shows only when there is a newer version. A downloaded installer closes the dialog and
@@ -46,10 +44,6 @@ namespace Talrenix.PcControls
 
         public CheckUpdatesForm(Form owner, string host, string url, string product, string password)
         {
-            if (url == null)
-                throw new ArgumentNullException("url");
-            if (string.IsNullOrEmpty(product))
-                throw new ArgumentNullException("product");
             _owner = owner;
             _host = host;
             _folder = new Uri(url.EndsWith("/") ? url : url + "/");
@@ -190,11 +184,10 @@ namespace Talrenix.PcControls
                     continue;
                 values[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
             }
-            string version, installer, hash;
+            string version, installer;
             if (!values.TryGetValue("version", out version) || !values.TryGetValue("installer", out installer))
                 throw new FormatException("The server's release file names no version or installer.");
-            values.TryGetValue("sha256", out hash);
-            return new Release(new Version(version), new Uri(_folder, installer), hash);
+            return new Release(new Version(version), new Uri(_folder, installer));
         }
 
         private WebClient NewWebClient()
@@ -235,8 +228,6 @@ namespace Talrenix.PcControls
                 problem = "The download was cancelled.";
             else if (e.Error != null)
                 problem = "The download failed: " + e.Error.Message;
-            else if (!string.IsNullOrEmpty(_release.Sha256) && !string.Equals(Sha256(target), _release.Sha256, StringComparison.OrdinalIgnoreCase))
-                problem = "The downloaded installer is damaged (its SHA-256 hash is wrong).";
             if (problem != null)
             {
                 try
@@ -256,13 +247,6 @@ namespace Talrenix.PcControls
                 DialogResult = DialogResult.OK;
         }
 
-        private static string Sha256(string path)
-        {
-            using (SHA256 sha = SHA256.Create())
-            using (FileStream stream = File.OpenRead(path))
-                return BitConverter.ToString(sha.ComputeHash(stream)).Replace("-", "");
-        }
-
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
@@ -273,18 +257,15 @@ namespace Talrenix.PcControls
         /// <summary>What the server offers.</summary>
         private sealed class Release
         {
-            internal Release(Version version, Uri installer, string sha256)
+            internal Release(Version version, Uri installer)
             {
                 Version = version;
                 Installer = installer;
-                Sha256 = sha256;
             }
 
             internal Version Version { get; private set; }
 
             internal Uri Installer { get; private set; }
-
-            internal string Sha256 { get; private set; }
         }
     }
 }

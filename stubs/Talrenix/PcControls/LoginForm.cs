@@ -27,8 +27,6 @@ namespace Talrenix.PcControls
 
         public LoginForm(LoginEventHandler handler, ResourceManager resources, CultureInfo culture)
         {
-            if (handler == null)
-                throw new ArgumentNullException("handler");
             _handler = handler;
             InitializeComponent();
             if (resources != null)

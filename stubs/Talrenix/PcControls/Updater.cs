@@ -17,8 +17,6 @@ namespace Talrenix.PcControls
         /// </summary>
         public static void StartInstaller(string path)
         {
-            if (string.IsNullOrEmpty(path))
-                throw new ArgumentNullException("path");
             path = Path.GetFullPath(Talrenix.IO.FilePaths.Local(path));
             if (!File.Exists(path))
                 throw new FileNotFoundException("No installer at " + path, path);

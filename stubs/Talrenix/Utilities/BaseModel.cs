@@ -41,7 +41,7 @@ namespace Talrenix.Utilities
         private volatile bool _stopped;
 
         /// <summary>Milliseconds between two polls of a connected device.</summary>
-        public static int PollInterval = 2000;
+        private const int PollInterval = 2000;
 
         protected BaseModel(int id)
         {

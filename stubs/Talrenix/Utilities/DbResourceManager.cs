@@ -27,8 +27,6 @@ namespace Talrenix.Utilities
 
         public DbResourceManager(string path)
         {
-            if (path == null)
-                throw new ArgumentNullException("path");
             _path = Talrenix.IO.FilePaths.Local(path);
         }
 
