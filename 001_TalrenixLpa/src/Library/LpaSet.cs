@@ -391,9 +391,7 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         private ErrorCode CheckMeasurements()
         {
-            if (_memPeek.Measurements == null)
-                ReadMeasurements();
-            if (_memPeek.Measurements == null)
+            if (!VerifyResponses())
                 return ErrorCode.ProcessError;
 
             if (_nextQueue == null)
