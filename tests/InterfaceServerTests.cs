@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Windows.Forms;
 using LpaHost;
 using Talrenix.Lpa.Interface;
 using Talrenix.Lpa.Library;
@@ -288,28 +289,83 @@ namespace WireScan.Tests
             }
         }
 
+        /// <summary>
+        /// Through the program's handlers: a create opens a window, a delete closes the window
+        /// (connected or not) without a question, ends its connection and leaves no settings file.
+        /// </summary>
         [Fact]
         public void DaCreatesAnUnknownDeviceAndDeletesAKnownOne()
         {
-            _link.Enable();
-            int created = 0, deleted = 0;
-            EventHandler<CreateOrDeleteDeviceEventArgs> create = (s, e) => created = e.Id, delete = (s, e) => deleted = e.Id;
-            Server.CreateDevice += create;
-            Server.DeleteDevice += delete;
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wirescan-da-" + Guid.NewGuid().ToString("N"))).FullName;
+            string output;
+            Process socat = ServerLink.Socat(Path.Combine(dir, "host"), "pty,raw,echo=0,link=" + Path.Combine(dir, "server"));
             try
             {
-                Assert.Equal(Frame("DA", CommandType.Acknowledge, 0x30, ""), _link.Ask("DA", CommandType.Write, 0x30, "00", "DA"));
-                Assert.Equal(Frame("DA", CommandType.Acknowledge, ServerLink.Id, ""), _link.Ask("DA", CommandType.Write, ServerLink.Id, "01", "DA"));
-                Assert.Equal(Frame("DA", CommandType.Error, ServerLink.Id, "06"), _link.Ask("DA", CommandType.Write, ServerLink.Id, "00", "DA"));
-                Assert.Equal(Frame("DA", CommandType.Error, 0x31, "04"), _link.Ask("DA", CommandType.Write, 0x31, "01", "DA"));
+                using (var device = new DeviceStandIn(300))
+                    output = TestSupport.RunProbe("WireScan.Tests.InterfaceServerTests.DeleteProbe(\"" + dir + "\", " + device.Port + ");", dir);
             }
             finally
             {
-                Server.CreateDevice -= create;
-                Server.DeleteDevice -= delete;
+                socat.Kill();
+                Directory.Delete(dir, true);
             }
-            Assert.Equal(0x30, created);
-            Assert.Equal(ServerLink.Id, deleted);
+            Assert.Contains("create 4: " + Host.Show(Frame("DA", CommandType.Acknowledge, 4, "")) + ", windows 3 4\n", output);
+            Assert.Contains("create 3: " + Host.Show(Frame("DA", CommandType.Error, 3, "06")) + "\n", output);
+            Assert.Contains("delete 5: " + Host.Show(Frame("DA", CommandType.Error, 5, "04")) + "\n", output);
+            Assert.Contains("delete 3: " + Host.Show(Frame("DA", CommandType.Acknowledge, 3, "")) + ", windows 4, connected False\n", output);
+            Assert.Contains("delete 4: " + Host.Show(Frame("DA", CommandType.Acknowledge, 4, "")) + ", windows \n", output);
+            Assert.Contains("after exit: questions 0, configs 0\n", output);
+        }
+
+        /// <summary>
+        /// In a process of its own (the handlers need Program, whose settings are in dir): the
+        /// interface server on dir's pty "server", the host on "host", window 3 connected to the
+        /// stand-in on port; the host's DA frames and what they left are printed.
+        /// </summary>
+        public static void DeleteProbe(string dir, int port)
+        {
+            LpaSettings.DirPath = dir + Path.DirectorySeparatorChar;
+            string serverPort = Path.Combine(dir, "server");
+            Program.Settings.InterfacePort = serverPort;
+            Server.Start(serverPort, 115200);
+            var host = new Host(Path.Combine(dir, "host"), 115200) { AutoAck = true };
+            LpaModel model = DeviceStandIn.Connect(port, 3);
+            ImageForm form = Program.InitializeNewImageForm(model);
+            Program.Container.Show();
+            form.MdiParent = Program.Container;
+            form.Show();
+            // The version check's box (this shell's version) is closed; questions are counted.
+            int questions = 0;
+            TestSupport.AnswerBoxes(box =>
+            {
+                if (!box.Controls.Cast<Control>().Any(c => c.Text == "Yes"))
+                    return DialogResult.OK;
+                questions++;
+                return DialogResult.No;
+            });
+            Func<string> windows = () => string.Join(" ", Program.GetAllImageForms().Select(f => f.LpaModel.Id).OrderBy(id => id));
+            Func<int, string, string> ask = (id, option) =>
+            {
+                string reply = null;
+                host.Send("DA", CommandType.Write, id, option);
+                TestSupport.Pump(() => (reply = host.Take("DAA", 0) ?? host.Take("DAE", 0)) != null, 5000);
+                TestSupport.Pump(() => false, 500);
+                return Host.Show(reply ?? "");
+            };
+            host.Send("SC", CommandType.Write, 0, "1");
+            TestSupport.Pump(() => host.Take("SCA", 0) != null, 5000);
+            Console.WriteLine("create 4: " + ask(4, "00") + ", windows " + windows());
+            Console.WriteLine("create 3: " + ask(3, "00"));
+            Console.WriteLine("delete 5: " + ask(5, "01"));
+            Console.WriteLine("delete 3: " + ask(3, "01") + ", windows " + windows() + ", connected " + model.Connected);
+            Console.WriteLine("delete 4: " + ask(4, "01") + ", windows " + windows());
+            // The program goes on (parts no longer reach the closed window), then exits.
+            TestSupport.Pump(() => false, 2000);
+            Program.Container.Close();
+            TestSupport.Pump(() => false, 500);
+            Console.WriteLine("after exit: questions " + questions + ", configs " + Directory.GetFiles(dir, "*.config").Length);
+            Server.Stop();
+            host.Dispose();
         }
 
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WireScan.Tests
 {
-    /// <summary>What the global options switch on (their values in app.config: StartTests).</summary>
+    /// <summary>What the global options switch on.</summary>
     public class OptionsTests
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WireScan.Tests
 {
-    /// <summary>What the program's start builds: the users database and app.config.</summary>
+    /// <summary>What the program's start builds: the users database.</summary>
     public class StartTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "wirescan-start-" + Guid.NewGuid().ToString("N"));

@@ -51,17 +51,28 @@ namespace WireScan.Tests
             Assert.Contains("wrong password: False, boxes 2, admin\n", output);
         }
 
+        /// <summary>
+        /// In a process of its own: EventHandlers.ChangePasswordHandler, as the change password
+        /// dialog calls it, for the signed-in admin; its error boxes are answered.
+        /// </summary>
+        public static void ChangePasswordProbe(string dir)
+        {
+            LpaSettings.DirPath = dir + Path.DirectorySeparatorChar;
+            List<Form> boxes = TestSupport.AnswerBoxes(box => DialogResult.OK);
+            EventHandlers.LoginHandler(LpaUser.MasterUsername, LpaUser.MasterPassword);
+            Console.WriteLine("wrong old: " + EventHandlers.ChangePasswordHandler("x", "n3w", "n3w") + ", boxes " + boxes.Count);
+            Console.WriteLine("mismatch: " + EventHandlers.ChangePasswordHandler(LpaUser.MasterPassword, "n3w", "n3W") + ", boxes " + boxes.Count);
+            Console.WriteLine("changed: " + EventHandlers.ChangePasswordHandler(LpaUser.MasterPassword.ToUpper(), "n3w", "n3w") + ", boxes " + boxes.Count);
+        }
+
         [Fact]
         public void AChangedPasswordIsKeptInTheDatabase()
         {
-            // EventHandlers.ChangePasswordHandler: QueueUpdate, then Commit.
-            using (var db = new LpaUserDatabase(_path))
-            {
-                LpaUser admin = db.GetUser(LpaUser.MasterUsername);
-                admin.Password = "n3w";
-                Assert.True(db.QueueUpdate(admin));
-                db.Commit();
-            }
+            // The old password is compared ignoring case, the confirmation exactly.
+            string output = TestSupport.RunProbe("WireScan.Tests.UserTests.ChangePasswordProbe(\"" + _dir + "\");", _dir);
+            Assert.Contains("wrong old: False, boxes 1\n", output);
+            Assert.Contains("mismatch: False, boxes 2\n", output);
+            Assert.Contains("changed: True, boxes 2\n", output);
             using (var db = new LpaUserDatabase(_path))
                 Assert.Equal("n3w", db.GetUser(LpaUser.MasterUsername).Password);
         }

@@ -55,9 +55,9 @@ namespace WireScan
                 {
                     if (f.LpaModel.Id == e.Id)
                     {
-                        f.LpaModel.Registry.Delete();
                         f.AskReconnect = false;
-                        f.Dispose();
+                        f.Close();
+                        f.LpaModel.Registry.Delete();
                         break;
                     }
                 }

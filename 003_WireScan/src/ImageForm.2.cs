@@ -1375,7 +1375,7 @@ namespace WireScan
                     {
                         lpa.ProfileName = name_without_extenstion;
                     }
-                    }));                
+                }));                
             }
             else
             {

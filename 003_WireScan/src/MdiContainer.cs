@@ -686,6 +686,7 @@ namespace WireScan
 				{
 					if (Messages.SurePurgeDevice() == DialogResult.Yes)
 					{
+						frm.AskReconnect = false;
 						frm.Close();
 						frm.LpaModel.Registry.Delete();
 					}
