@@ -349,7 +349,6 @@ namespace WireScan.Tests
                 string reply = null;
                 host.Send("DA", CommandType.Write, id, option);
                 TestSupport.Pump(() => (reply = host.Take("DAA", 0) ?? host.Take("DAE", 0)) != null, 5000);
-                TestSupport.Pump(() => false, 500);
                 return Host.Show(reply ?? "");
             };
             host.Send("SC", CommandType.Write, 0, "1");
