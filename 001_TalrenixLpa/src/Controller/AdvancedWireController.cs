@@ -74,7 +74,7 @@ namespace Talrenix.Lpa.Controller
         settings.StripVariationLimit = 95;
       _numSealVL.Value = settings.SealVariationLimit;
       _numStripVL.Value = settings.StripVariationLimit;
-      _numSealWidthThreshold.Value = settings.SealWidthThreshold;
+      _numSealWidthThreshold.Value = Math.Max(LpaLimits.SealWidthThresholdMin, Math.Min(LpaLimits.SealWidthThresholdMax, settings.SealWidthThreshold));
       // Example: stored 10 shows as 1.250; a result below 1 falls back to 1.250.
       SetValue(_numVF, (decimal) settings.VariationFilter * 0.125M, 1.250M);
       _rdoAutoManual.Checked = !settings.OtherBits.SealStripVariation;
