@@ -130,7 +130,10 @@ namespace Talrenix.Lpa.Controller
             _btnUncover.Enabled = !_rdoAutomatic.Checked;
           }
           else
+          {
             Reset();
+            break;
+          }
           _timer.Enabled = true;
           if (_rdoAutomatic.Checked)
           {
