@@ -269,7 +269,7 @@ namespace Talrenix.Lpa.Controller
         // Example: index 3, interval 0.25, sep ",", count 3, char '0', suffix "mm" gives
         // "0,750mm"; index 4 gives "1" and becomes "1,000mm".
         float f = index * interval;
-        string[] strArray = f.ToString().Split('.');
+        string[] strArray = f.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.');
         if (strArray.Length == 1)
           box.Items.Add(strArray[0] + sep + "".PadRight(count, c) + suffix);
         else
