@@ -206,6 +206,8 @@ namespace WireScan.Tests
                 // Load Presets… hands the chosen machine_defaults.db row to the controller.
                 c.SetMachineDefaults(LpaDefaults.IOTable[1]);
                 Get<NumericUpDown>(panel, "_numMinSetupDuration").Value = 3000;
+                // An input that the last read did not get is left out; the others are written.
+                model.MemoryPeek.Inputs[(int)InputNumber.Input2Edge] = null;
                 c.Apply();
                 Assert.Equal(ErrorCode.None, model.ReadInputs());
                 InputSettings level = model.MemoryPeek.Inputs[(int)InputNumber.Input1Level].Settings;

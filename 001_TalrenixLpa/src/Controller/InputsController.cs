@@ -472,7 +472,7 @@ namespace Talrenix.Lpa.Controller
         }
 
         /// <summary>
-        /// Writes only when CheckCollisions passes. Every input is duplicated before SetValues, so
+        /// Writes only when CheckCollisions passes. Every input that was read is duplicated before SetValues, so
         /// MemoryPeek keeps the values read from the device. Input settings are written before
         /// global settings.
         /// </summary>
@@ -482,6 +482,8 @@ namespace Talrenix.Lpa.Controller
             {
                 foreach (InputsResponse response in _model.MemoryPeek.Inputs)
                 {
+                    if (response == null)
+                        continue;
                     InputSettings s = response.Settings.Duplicate();
                     SetValues(s);
                     _model.QueueWrite(s);
