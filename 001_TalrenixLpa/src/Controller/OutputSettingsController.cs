@@ -94,12 +94,13 @@ namespace Talrenix.Lpa.Controller
         }
 
         /// <summary>
-        /// A chopper output enables the chopper controls and returns at once, so the learn
-        /// timeout's Enabled state is left as it was in that case.
+        /// A chopper output enables the chopper controls, and the learn timeout's Enabled state
+        /// follows whether any output uses learn mode.
         /// </summary>
         private void OnRelayModeChanged(object o, EventArgs e)
         {
             bool canLearn = false;
+            bool canChop = false;
 
             for (int i = 0; i < _outputs.Count; i++)
             {
@@ -109,18 +110,21 @@ namespace Talrenix.Lpa.Controller
                     this._lblChopperStation.Enabled = true;
                     this._chkSaveChopLearn.Enabled = true;
                     this._chkSaveChopPower.Enabled = true;
-                    return;
+                    canChop = true;
                 }
                 if (_outputs[i].SelectedRelayMode == RelayMode.Learn)
                 {
                     canLearn = true;
                 }
             }
-            // Reached only when no output uses chopper mode.
-            this._numChopperStation.Enabled = false;
-            this._lblChopperStation.Enabled = false;
-            this._chkSaveChopLearn.Enabled = false;
-            this._chkSaveChopPower.Enabled = false;
+            // Disabled only when no output uses chopper mode.
+            if (!canChop)
+            {
+                this._numChopperStation.Enabled = false;
+                this._lblChopperStation.Enabled = false;
+                this._chkSaveChopLearn.Enabled = false;
+                this._chkSaveChopPower.Enabled = false;
+            }
 
             // Learn timeout is editable only if some output uses learn mode.
             this._numLearnTO.Enabled = canLearn;
