@@ -136,9 +136,9 @@ namespace Talrenix.Lpa.Controller
 
         protected override void SetBoxesAndCombos(out NumericUpDown[] boxesMinus, out NumericUpDown[] boxesPlus, out CheckBox[] checkboxes)
         {
-            // Snapshot order; the lower splay box is left out, so its changes are not tracked.
+            // Snapshot order.
             checkboxes = new CheckBox[] { _chkSL, _chkWS, _chkWW };
-            boxesMinus = new NumericUpDown[] { _numSL1, _numWW1 };
+            boxesMinus = new NumericUpDown[] { _numSL1, _numWW1, _numWS1 };
             boxesPlus = new NumericUpDown[] { _numSL2, _numWW2, _numWS2 };
         }
     }
