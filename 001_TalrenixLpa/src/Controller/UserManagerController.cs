@@ -53,7 +53,7 @@ namespace Talrenix.Lpa.Controller
             _btnAdd.Click += OnAdd;
             // Cancel discards every queued add, update and remove in one step; nothing reaches the
             // database until Save commits.
-            _btnCancel.Click += delegate { _db.Rollback(); };
+            _btnCancel.Click += delegate { _db.Rollback(); ReloadUsers(); };
             _btnDelete.Click += OnDelete;
             _btnEdit.Click += OnEdit;
             _btnSave.Click += OnSave;
