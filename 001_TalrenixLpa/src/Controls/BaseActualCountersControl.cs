@@ -334,6 +334,8 @@ namespace Talrenix.Lpa.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                _set.AnalysisChanged -= new EventHandler(_set_AnalysisChanged);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -608,6 +608,8 @@ namespace Talrenix.Lpa.Controls {
 		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose(bool disposing) {
+			if (disposing)
+				_set.AnalysisChanged -= new EventHandler(_set_AnalysisChanged);
 			if (disposing && components != null) {
 				components.Dispose();
 			}
