@@ -114,11 +114,11 @@ namespace Talrenix.Lpa.Controls
         public void Translate(ResourceManager resources, CultureInfo culture)
         {
             _lblImageProperty.Text = resources.GetString("CC_ImageProperty", culture);
-            _lblTrendProperty.Text = resources.GetString("CC_TrendProperty");
-            _btnSave.Text = resources.GetString("CC_Save");
-            _btnDefaults.Text = resources.GetString("CC_Defaults");
-            _btnCancel.Text = resources.GetString("CC_Cancel");
-            _resetMessage = resources.GetString("CC_MsgDefaults");
+            _lblTrendProperty.Text = resources.GetString("CC_TrendProperty", culture);
+            _btnSave.Text = resources.GetString("CC_Save", culture);
+            _btnDefaults.Text = resources.GetString("CC_Defaults", culture);
+            _btnCancel.Text = resources.GetString("CC_Cancel", culture);
+            _resetMessage = resources.GetString("CC_MsgDefaults", culture);
         }
 
         #endregion
