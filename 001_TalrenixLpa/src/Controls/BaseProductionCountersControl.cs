@@ -115,14 +115,13 @@ namespace Talrenix.Lpa.Controls {
         /// </summary>
         /// <param name="resources"><see cref="ResourceManager"/> object.</param>
         public override void Translate(ResourceManager resources, System.Globalization.CultureInfo culture) {
-            // Only the title is looked up with the explicit culture; the other labels use the
-            // resource manager's current culture.
+            // The title and all other labels are looked up with the explicit culture.
             _lblProductionCounters.Text = resources.GetString("info_ProductionCounter", culture);
             // Prefix is prepended to every row label but not to the title.
-            _lblPass.Text               = Prefix + resources.GetString("info_Pass");
-            _lblFail.Text               = Prefix + resources.GetString("info_Fail");
-            _lblTotal.Text              = Prefix + resources.GetString("info_Total");
-            _lblScrapRate.Text          = Prefix + resources.GetString("info_ScrapRate");
+            _lblPass.Text               = Prefix + resources.GetString("info_Pass", culture);
+            _lblFail.Text               = Prefix + resources.GetString("info_Fail", culture);
+            _lblTotal.Text              = Prefix + resources.GetString("info_Total", culture);
+            _lblScrapRate.Text          = Prefix + resources.GetString("info_ScrapRate", culture);
         }
 
         #endregion
