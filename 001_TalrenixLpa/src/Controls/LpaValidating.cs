@@ -65,7 +65,7 @@ namespace Talrenix.Lpa.Controls
 			try
 			{
 				// Empty or non-numeric text throws FormatException, handled below. Values too
-				// large for int throw OverflowException, which is not caught here.
+				// large for int throw OverflowException, which is also handled below.
 				int j = int.Parse(textBox.Text);
 				if (j < min || j > max)
 				{
@@ -81,7 +81,7 @@ namespace Talrenix.Lpa.Controls
 						MessageBoxDefaultButton.Button1);
 				}
 			}
-			catch (System.FormatException)
+			catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
 			{
 				textBox.Text = parameter.ToString();
 				e.Cancel = true;
