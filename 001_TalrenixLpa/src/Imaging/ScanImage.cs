@@ -306,7 +306,11 @@ namespace Talrenix.Lpa.Imaging
                     if (!_blank)
                     {
                         // Draw image if one has been loaded
-                        DrawImage(reversePlot);
+                        try
+                        {
+                            DrawImage(reversePlot);
+                        }
+                        catch { } // Smother exceptions
                     }
 
                     // Draw our decorators

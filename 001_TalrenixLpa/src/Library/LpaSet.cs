@@ -513,6 +513,7 @@ namespace Talrenix.Lpa.Library
                     _scanImage.PostDecorators += ScanImageDecorators.DrawMissing;
 
                 _scanImage.ClearFlashes();
+                _syncer.Reset();
                 for (int i = 0; i < 5; i++)
                 {
                     int actual, lower, upper;
