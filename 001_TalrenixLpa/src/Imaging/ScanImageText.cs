@@ -27,22 +27,21 @@ namespace Talrenix.Lpa.Imaging
 
         public void Translate(ResourceManager resources, CultureInfo culture)
         {
-            // Only this lookup passes the culture; the other lookups use the resource manager's
-            // current UI culture.
+            // Every lookup passes the requested culture.
             CorruptDataText = resources.GetString("fail_CorruptData", culture);
-            PartStripLengthText = resources.GetString("i_PSL");
-            PartStripEndPosText = resources.GetString("i_PEP");
-            PartStripStartPosText = resources.GetString("i_PSP");
-            InsulWidthText = resources.GetString("i_INW");
-            SealPositionText = resources.GetString("i_SP");
-            SealWidthText = resources.GetString("i_SW");
-            StripLengthText = resources.GetString("i_SL");
-            WirePositionText = resources.GetString("i_WP");
-            WireSplayText = resources.GetString("i_WS");
-            WireWidthText = resources.GetString("i_WW");
-            LearnText = resources.GetString("LPA_Learning");
-            MissingText = resources.GetString("LPA_Missing");
-            LPA_Disabled = resources.GetString("LPA_Disabled");
+            PartStripLengthText = resources.GetString("i_PSL", culture);
+            PartStripEndPosText = resources.GetString("i_PEP", culture);
+            PartStripStartPosText = resources.GetString("i_PSP", culture);
+            InsulWidthText = resources.GetString("i_INW", culture);
+            SealPositionText = resources.GetString("i_SP", culture);
+            SealWidthText = resources.GetString("i_SW", culture);
+            StripLengthText = resources.GetString("i_SL", culture);
+            WirePositionText = resources.GetString("i_WP", culture);
+            WireSplayText = resources.GetString("i_WS", culture);
+            WireWidthText = resources.GetString("i_WW", culture);
+            LearnText = resources.GetString("LPA_Learning", culture);
+            MissingText = resources.GetString("LPA_Missing", culture);
+            LPA_Disabled = resources.GetString("LPA_Disabled", culture);
         }
     }
 }
