@@ -39,9 +39,9 @@ namespace Talrenix.Lpa.Library
 
 
         /// <summary>
-        /// One flag per indicator, but only five slots; index 5 (WireWidth) is outside this array.
+        /// One flag per indicator, including index 5 (WireWidth).
         /// </summary>
-        bool[] _ = new bool[5];
+        bool[] _ = new bool[6];
 
         bool _includeText;
         ScanImage _image;
@@ -84,11 +84,11 @@ namespace Talrenix.Lpa.Library
         }
 
         /// <summary>
-        /// Loops only over the five stored flags, so WireWidth is not touched.
+        /// Loops only over the first five stored flags, so WireWidth is not touched.
         /// </summary>
         public void SetAll(bool value)
         {
-            for (int i = 0; i < _.Length; i++)
+            for (int i = 0; i < (int)Tolerance.WireWidth; i++)
             {
                 this[i] = value;
             }
@@ -100,7 +100,7 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         public void SetFrom(bool[] enabled)
         {
-            for (int i = 0; i < _.Length; i++)
+            for (int i = 0; i < (int)Tolerance.WireWidth; i++)
             {
                 this[i] = enabled[i];
             }
