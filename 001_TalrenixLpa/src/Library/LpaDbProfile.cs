@@ -126,7 +126,8 @@ namespace Talrenix.Lpa.Library
 											try
 											{
 												using (var m = new MemoryStream(o as byte[]))
-													bs.Add(new Bitmap(m));
+												using (var b = new Bitmap(m))
+													bs.Add(new Bitmap(b));
 											}
 											catch (ArgumentException)
 											{
