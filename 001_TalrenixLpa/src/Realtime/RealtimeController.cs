@@ -148,8 +148,8 @@ namespace Talrenix.Lpa.Realtime
 
 				_points.Enqueue(response.Sample);
 				// Batch size grows with view height: at a height of 650 it is 100 points per
-				// redraw. A height under 7 makes it zero and the modulo throws.
-				int threshold = 1000 * _view.Height / 6500;
+				// redraw. A height under 7 still gives a batch size of one.
+				int threshold = Math.Max(1, 1000 * _view.Height / 6500);
 				if ((_points.Count % threshold) == 0)
 				{
 					// The whole queue is drained straight into the view, which keeps only the last
