@@ -165,6 +165,9 @@ namespace Talrenix.Lpa.Realtime
 				_state.SampleStart += _dragBeginSampleStart;
 				_state.SampleCount = (_dragBeginSampleCount * _rect.Width) / Width;
 				if (_state.SampleCount < 3) _state.SampleCount = 3;
+				if (_state.SampleCount > _samples.Count) _state.SampleCount = _samples.Count;
+				if (_state.SampleStart + _state.SampleCount > _samples.Count)
+					_state.SampleStart = _samples.Count - _state.SampleCount;
 			}
 		}
 
