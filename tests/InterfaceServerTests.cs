@@ -97,10 +97,15 @@ namespace WireScan.Tests
             Assert.Null(_link.Ask("ID", CommandType.Read, ServerLink.Id, "", "ID", 1000));
             Server.SendCreateDevice(0x21);
             Server.SendCreateDevice(0x22);
+            Assert.Equal(ErrorCode.None, _link.Model.Sets[0].QueueWrite(ModeFlags.Learning));
+            Assert.Equal(ErrorCode.None, _link.Model.Sets[0].ExecuteQueue(false));
             Assert.Null(_host.Take("DA", 500));
+            // A write that leaves communications off keeps every queued frame.
+            Assert.NotNull(_link.Ask("SC", CommandType.Write, 0, "0", "SCA"));
 
             _link.Enable();
             Assert.Equal(Frame("DA", CommandType.Write, 0x22, "00"), _host.Take("DAW", 2000));
+            Assert.NotNull(_host.Take("LRW", 2000));
             Assert.Null(_host.Take("DAW", 500));
         }
 

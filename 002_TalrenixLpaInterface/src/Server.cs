@@ -239,6 +239,8 @@ namespace Talrenix.Lpa.Interface
         public static void Remove(LpaModel model)
         {
             RemoveEvents(model);
+            model.DoubleInspectionChanged -= _delDoubleInspectionChanged;
+            model.Disposed -= _delLpaModelDisposed;
             Models.Remove(model);
         }
 
@@ -693,15 +695,13 @@ namespace Talrenix.Lpa.Interface
                             // The acknowledgement is written straight to the port, so it goes out
                             // even when this request disables communications.
                             SendData(msgack.ToString());
-                            // Queued frames are replayed in order through Send. If communications
-                            // stay disabled, each one is queued again, after removing the copy
-                            // with the same command, and then removed from the head by index; this
-                            // can drop the frame just re-added.
-                            while (_commQueue.Count > 0)
-                            {
-                                Send(_commQueue[0]);
-                                _commQueue.RemoveAt(0);
-                            }
+                            // Queued frames are taken out of the queue and replayed in order
+                            // through Send. If communications stay disabled, each one is queued
+                            // again.
+                            string[] queued = _commQueue.ToArray();
+                            _commQueue.Clear();
+                            foreach (string q in queued)
+                                Send(q);
                         }
                         else throw new RequestException(msg, RequestError.MessageType);
                         break;
