@@ -36,19 +36,19 @@ namespace WireScan.Tests
         {
             LpaSettings.DirPath = dir + Path.DirectorySeparatorChar;
             List<Form> boxes = TestSupport.AnswerBoxes(box => DialogResult.OK);
-            Console.WriteLine("admin: " + EventHandlers.LoginHandler(LpaUser.MasterUsername, LpaUser.MasterPassword.ToUpper()) + ", " + Program.CurrentUser.Username);
+            Console.WriteLine("admin: " + EventHandlers.LoginHandler(LpaUser.MasterUsername, LpaUser.MasterPassword) + ", " + Program.CurrentUser.Username);
             Console.WriteLine("no such user: " + EventHandlers.LoginHandler("nobody", LpaUser.MasterPassword) + ", boxes " + boxes.Count);
-            Console.WriteLine("wrong password: " + EventHandlers.LoginHandler(LpaUser.MasterUsername, "x") + ", boxes " + boxes.Count + ", " + Program.CurrentUser.Username);
+            Console.WriteLine("wrong case: " + EventHandlers.LoginHandler(LpaUser.MasterUsername, LpaUser.MasterPassword.ToUpper()) + ", boxes " + boxes.Count + ", " + Program.CurrentUser.Username);
         }
 
         [Fact]
         public void SignInFindsTheUserWhosePasswordMatchesAndNoOtherName()
         {
-            // The password is compared ignoring case; a refused sign-in keeps the user signed in.
+            // The password must match in case too; a refused sign-in keeps the user signed in.
             string output = TestSupport.RunProbe("WireScan.Tests.UserTests.SignInProbe(\"" + _dir + "\");", _dir);
             Assert.Contains("admin: True, admin\n", output);
             Assert.Contains("no such user: False, boxes 1\n", output);
-            Assert.Contains("wrong password: False, boxes 2, admin\n", output);
+            Assert.Contains("wrong case: False, boxes 2, admin\n", output);
         }
 
         /// <summary>
@@ -60,15 +60,15 @@ namespace WireScan.Tests
             LpaSettings.DirPath = dir + Path.DirectorySeparatorChar;
             List<Form> boxes = TestSupport.AnswerBoxes(box => DialogResult.OK);
             EventHandlers.LoginHandler(LpaUser.MasterUsername, LpaUser.MasterPassword);
-            Console.WriteLine("wrong old: " + EventHandlers.ChangePasswordHandler("x", "n3w", "n3w") + ", boxes " + boxes.Count);
+            Console.WriteLine("wrong old: " + EventHandlers.ChangePasswordHandler(LpaUser.MasterPassword.ToUpper(), "n3w", "n3w") + ", boxes " + boxes.Count);
             Console.WriteLine("mismatch: " + EventHandlers.ChangePasswordHandler(LpaUser.MasterPassword, "n3w", "n3W") + ", boxes " + boxes.Count);
-            Console.WriteLine("changed: " + EventHandlers.ChangePasswordHandler(LpaUser.MasterPassword.ToUpper(), "n3w", "n3w") + ", boxes " + boxes.Count);
+            Console.WriteLine("changed: " + EventHandlers.ChangePasswordHandler(LpaUser.MasterPassword, "n3w", "n3w") + ", boxes " + boxes.Count);
         }
 
         [Fact]
         public void AChangedPasswordIsKeptInTheDatabase()
         {
-            // The old password is compared ignoring case, the confirmation exactly.
+            // The old password and the confirmation must match exactly.
             string output = TestSupport.RunProbe("WireScan.Tests.UserTests.ChangePasswordProbe(\"" + _dir + "\");", _dir);
             Assert.Contains("wrong old: False, boxes 1\n", output);
             Assert.Contains("mismatch: False, boxes 2\n", output);

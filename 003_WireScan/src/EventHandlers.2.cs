@@ -63,7 +63,7 @@ namespace WireScan
         {
             LpaUser u = Program.UserDatabase.GetUser(username);
 
-            if (u != null && string.Equals(u.Password, password, StringComparison.OrdinalIgnoreCase))
+            if (u != null && string.Equals(u.Password, password, StringComparison.Ordinal))
             {
                 Program.CurrentUser = u;
                 return true;
@@ -77,7 +77,7 @@ namespace WireScan
         {
             string p = Program.CurrentUser.Password;
 
-            if (string.Equals(p, oldpassword, StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(p, oldpassword, StringComparison.Ordinal))
             {
                 if (string.Equals(newpassword, confirmpassword))
                 {

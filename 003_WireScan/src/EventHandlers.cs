@@ -72,7 +72,7 @@ namespace WireScan
         {
             LpaUser user = Program.UserDatabase.GetUser(username);
 
-            if (user != null && String.Equals(user.Password, password, StringComparison.OrdinalIgnoreCase))
+            if (user != null && String.Equals(user.Password, password, StringComparison.Ordinal))
             {
                 Program.CurrentUser = user;
                 return true;
@@ -84,7 +84,7 @@ namespace WireScan
 
         public static bool ChangePasswordHandler(string oldpassword, string newpassword, string confirmpassword)
         {
-            if (String.Equals(Program.CurrentUser.Password, oldpassword, StringComparison.OrdinalIgnoreCase))
+            if (String.Equals(Program.CurrentUser.Password, oldpassword, StringComparison.Ordinal))
             {
                 if (String.Equals(newpassword, confirmpassword))
                 {
