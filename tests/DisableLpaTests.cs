@@ -65,15 +65,21 @@ namespace WireScan.Tests
 
             // At start a window applies its stored state: one never disabled, with no profile,
             // is enabled as it is.
-            Assert.Contains("enabled: True", TestSupport.RunProbe("WireScan.Tests.DisableLpaTests.Probe();"));
+            string output = TestSupport.RunProbe("WireScan.Tests.DisableLpaTests.Probe();");
+            Assert.Contains("enabled: True", output);
+            Assert.Contains("unsigned toggle disabled: False", output);
         }
 
-        /// <summary>In a process of its own (the window needs Program): DisableLPA(false) on a new window.</summary>
+        /// <summary>In a process of its own (the window needs Program): DisableLPA(false) on a new window, then its toggle.</summary>
         public static void Probe()
         {
             var form = new ImageForm(new LpaModel(new LpaSettings(1)));
             MethodInfo disable = typeof(ImageForm).GetMethod("DisableLPA", BindingFlags.Instance | BindingFlags.NonPublic);
             Console.WriteLine("enabled: " + disable.Invoke(form, new object[] { false }));
+            // The popup's Disable of a second window reuses the last sign-in; before any, it does nothing.
+            form.LpaModel.Registry.ProfileFileName = "saved.lpaprof";
+            form.ToggleDisableLPA(1);
+            Console.WriteLine("unsigned toggle disabled: " + form.LpaModel.Registry.Disabled);
         }
     }
 }

@@ -1940,8 +1940,8 @@ namespace WireScan
         }
 
         /// <summary>
-        /// Any non-zero imgCount skips the login and reuses the last UserNameOverride. An empty
-        /// override, left by a refused login, stops it.
+        /// Any non-zero imgCount skips the login and reuses the last UserNameOverride. An unset
+        /// override, or the empty one a refused login leaves, stops it.
         /// </summary>
         public void ToggleDisableLPA(int imgCount)
         {
@@ -1968,7 +1968,7 @@ namespace WireScan
             }
             else
             {
-                if (UserNameOverride == "")
+                if (string.IsNullOrEmpty(UserNameOverride))
                 {
                     return;
                 }

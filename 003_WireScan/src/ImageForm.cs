@@ -2644,7 +2644,7 @@ namespace WireScan
 			}
 			else
 			{
-				if (UserNameOverride == "")
+				if (string.IsNullOrEmpty(UserNameOverride))
 				{
 					return;
 				}
