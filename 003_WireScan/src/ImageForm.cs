@@ -180,14 +180,14 @@ namespace WireScan
 
             _tsDisableLPA.Visible = Program._enableUpg45292_H;
 
-            // Restores the disabled state saved in the registry. If DisableLPA reports failure,
-            // the stored flag is flipped back to match what was applied.
+            // Restores the disabled state saved in the registry. If DisableLPA reports failure
+            // with a profile stored, the stored flag is flipped back to match what was applied.
             if (Program._enableUpg45292_H)
             {
                 var isDisabled = _model.Registry.Disabled;
 
                 var disableOK = DisableLPA(isDisabled); //enable or disable LPA based on previous setting. 
-                if (!disableOK)
+                if (!disableOK && !String.IsNullOrEmpty(_model.Registry.ProfileFileName))
                 {
                     _model.Registry.Disabled = !_model.Registry.Disabled; //toggle because of error
                 }
@@ -1291,21 +1291,27 @@ namespace WireScan
 						ShowDialog(ControlGenerator.Inputs(_model), _model);
 					}));
 					break;
-				// Learn mode is queued on every set in _model.Sets and executed only when no queue
-				// step reported an error.
+				// Learn mode is queued on the given sets, or on every set in _model.Sets when none
+				// are given, and executed only when no queue step reported an error.
 				case Comm.Learn:
 					System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(c =>
 					{
 						ErrorCode ec = ErrorCode.None;
 						foreach (LpaSet ss in _model.Sets)
 						{
-							ec |= ss.QueueWrite(ModeFlags.Learn);
+							if (sets.Length == 0 || Array.IndexOf(sets, ss) >= 0)
+							{
+								ec |= ss.QueueWrite(ModeFlags.Learn);
+							}
 						}
 						if (Program.AnalyzeErrorCode(ec) == ErrorCode.None)
 						{
 							foreach (LpaSet ss in _model.Sets)
 							{
-								ss.ExecuteQueue(false);
+								if (sets.Length == 0 || Array.IndexOf(sets, ss) >= 0)
+								{
+									ss.ExecuteQueue(false);
+								}
 							}
 						}
 					}));
@@ -1568,25 +1574,29 @@ namespace WireScan
 		}
 
 		/// <summary>
-		/// index is read before any tab switch, so the popup closed is the one for the tab that was
-		/// shown.
+		/// The popup closed is the one showing the expanded view's set.
 		/// </summary>
 		private void OnMiniViewExpanded(object o, EventArgs e)
 		{
 			MiniView view = o as MiniView;
 			int index = _tabControl.SelectedIndex;
-			//Don't switch tabs if on dual view
-			if (index != 2)
+			int setIndex = -1;
+			for (int i = 0; i < _model.Sets.Count; i++)
 			{
-				for (int i = 0; i < _model.Sets.Count; i++)
+				if (view.LpaSet == _model.Sets[i])
 				{
-					if (view.LpaSet == _model.Sets[i])
-					{
-						_tabControl.SelectedIndex = i;
-					}
+					setIndex = i;
 				}
 			}
-			ShowPopup(index, false, true);
+			//Don't switch tabs if on dual view
+			if (index != 2 && setIndex >= 0)
+			{
+				_tabControl.SelectedIndex = setIndex;
+			}
+			if (setIndex >= 0)
+			{
+				ShowPopup(setIndex, false, true);
+			}
 			this.BringToFront();
 		}
 
