@@ -300,7 +300,7 @@ namespace WireScan
 
                                     // The row count comes from the first package with widths.
                                     // Widths past that count in later packages are not written.
-                                    for (int ii = 0; ii < lines[0].Count; ii++)
+                                    for (int ii = 0; lines.Count > 0 && ii < lines[0].Count; ii++)
                                     {
                                         for (int jj = 0; jj < lines.Count; jj++)
                                         {
