@@ -115,6 +115,11 @@ namespace WireScan
 
         void OnResize(object sender, System.EventArgs e)
         {
+            if (Width <= 0)
+            {
+                return;
+            }
+
             (_image.State as ScanImageState).Fonts.Normal.Dispose();
             (_image.State as ScanImageState).Fonts.Normal = new Font(FontFamily.GenericSansSerif, Width / 40f);
             _image.Invalidate();

@@ -105,6 +105,7 @@ namespace WireScan
 
         private void OnResize(object sender, EventArgs e)
         {
+            if (Width <= 0) { return; }
             (_image.State as ScanImageState).Fonts.Normal.Dispose();
             (_image.State as ScanImageState).Fonts.Normal = new Font(FontFamily.GenericSansSerif, Width / 40.0f);
             _image.Invalidate();
