@@ -209,7 +209,8 @@ namespace WireScan
                     _image.Decorators += _learnDecorator;
                 }
 
-                _image.ReversePlot = _set.LpaModel.Registry.Sets[0].ReversePlot;
+                PopupForm pf = TopLevelControl as PopupForm;
+                _image.ReversePlot = pf != null ? pf.PopupSettings.ReversePlot : _set.LpaModel.Registry.Sets[0].ReversePlot;
                 _image.Draw(e.ScanData);
             }
             catch 
