@@ -241,9 +241,8 @@ namespace Talrenix.Lpa.Controller
     {
       if (_btnApply != null)
         _btnApply.Text = resources.GetString("dialog_Apply", culture);
-      // Unlike dialog_Apply, this lookup ignores the culture argument.
       if (_btnDefaults != null)
-        _btnDefaults.Text = resources.GetString("dialog_Defaults");
+        _btnDefaults.Text = resources.GetString("dialog_Defaults", culture);
       Translate(resources);
     }
 
