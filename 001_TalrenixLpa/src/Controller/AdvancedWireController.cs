@@ -80,9 +80,9 @@ namespace Talrenix.Lpa.Controller
       _rdoAutoManual.Checked = !settings.OtherBits.SealStripVariation;
       _rdoAutoVariation.Checked = settings.OtherBits.SealStripVariation;
       // The manual/variation choice only matters in SealStrip mode; Strip mode has no seal limit.
-      bool flag = settings.AnalysisMode == AnalysisMode.SealStrip;
-      _rdoAutoManual.Visible = flag;
-      _rdoAutoVariation.Visible = flag;
+      bool isSealStrip = settings.AnalysisMode == AnalysisMode.SealStrip;
+      _rdoAutoManual.Visible = isSealStrip;
+      _rdoAutoVariation.Visible = isSealStrip;
       _numSealVL.Visible = settings.AnalysisMode != AnalysisMode.Strip;
       _lblVariationLimitSeal.Visible = settings.AnalysisMode != AnalysisMode.Strip;
     }

@@ -97,23 +97,23 @@ namespace Talrenix.Lpa.Controller
     {
       // _counter counts elapsed ticks; the label shows the seconds left, never below zero, and the
       // last two seconds beep.
-      int num1 = (int) _numSeconds.Value;
+      int seconds = (int) _numSeconds.Value;
       ++_counter;
-      int num2 = num1 - _counter;
-      if (num2 < 0)
-        num2 = 0;
-      if (num2 < 3 && num2 != 0)
+      int secondsLeft = seconds - _counter;
+      if (secondsLeft < 0)
+        secondsLeft = 0;
+      if (secondsLeft < 3 && secondsLeft != 0)
         System.Media.SystemSounds.Beep.Play();
       switch (_s)
       {
         case AutoStepCcdController.State.Cover:
-          _lblCoverNumber.Text = num2.ToString();
+          _lblCoverNumber.Text = secondsLeft.ToString();
           break;
         case AutoStepCcdController.State.Uncover:
-          _lblUncoverNumber.Text = num2.ToString();
+          _lblUncoverNumber.Text = secondsLeft.ToString();
           break;
       }
-      if (_counter < num1)
+      if (_counter < seconds)
         return;
       switch (_s)
       {
@@ -223,10 +223,10 @@ namespace Talrenix.Lpa.Controller
       _s = AutoStepCcdController.State.None;
       // If the threshold changed during calibration, the remembered value is written back;
       // otherwise a reset write is queued instead.
-      int num = _oldvalue;
+      int currentThreshold = _oldvalue;
       if (_model.MemoryPeek.GlobalSettings != null)
-        num = _model.MemoryPeek.GlobalSettings.Settings.CcdThreshold;
-      if (num != _oldvalue)
+        currentThreshold = _model.MemoryPeek.GlobalSettings.Settings.CcdThreshold;
+      if (currentThreshold != _oldvalue)
       {
         _model.QueueWrite(_oldvalue);
       }

@@ -304,14 +304,14 @@ namespace Talrenix.Lpa.Controller
     private static void OnNumberUpDownValidating(object sender, System.ComponentModel.CancelEventArgs e)
     {
       NumericUpDown numericUpDown = sender as NumericUpDown;
-      decimal num1 = (decimal) numericUpDown.Tag;
-      decimal num2 = numericUpDown.Value % num1;
-      decimal num3 = numericUpDown.Value - num2;
-      if (num3 < numericUpDown.Minimum)
-        num3 = numericUpDown.Minimum;
-      if (num3 > numericUpDown.Maximum)
-        num3 = numericUpDown.Maximum;
-      numericUpDown.Value = num3;
+      decimal increment = (decimal) numericUpDown.Tag;
+      decimal remainder = numericUpDown.Value % increment;
+      decimal snapped = numericUpDown.Value - remainder;
+      if (snapped < numericUpDown.Minimum)
+        snapped = numericUpDown.Minimum;
+      if (snapped > numericUpDown.Maximum)
+        snapped = numericUpDown.Maximum;
+      numericUpDown.Value = snapped;
     }
 
     protected Binding GetBinding(string properyName, object dataSource, string dataMember)

@@ -106,11 +106,11 @@ namespace Talrenix.Lpa.Controller
                     return;
                 }
 
-                EventHandler func = delegate(Object ooo, EventArgs eee)
+                EventHandler func = delegate(Object source, EventArgs args)
                 {
                     // Refreshes the detail panel only when the update was accepted, so a rejected
                     // edit leaves the old details shown.
-                    if (_db.QueueUpdate((ooo as IUserEditor).User))
+                    if (_db.QueueUpdate((source as IUserEditor).User))
                     {
                         OnListViewIndexChanged(null, null);
                     }
@@ -118,13 +118,13 @@ namespace Talrenix.Lpa.Controller
 
                 // Reads the selection again rather than using u; both come from the same selected
                 // item while the dialog is not yet open.
-                IUserEditor b = this._formGenerator(this.SelectedUser, false);
-                if (b.ShowDialog())
+                IUserEditor editor = this._formGenerator(this.SelectedUser, false);
+                if (editor.ShowDialog())
                 {
-                    func(b, null);
+                    func(editor, null);
                 }
                 // Disposed whether or not the dialog was confirmed.
-                b.Dispose();
+                editor.Dispose();
             }
             else
             {
@@ -163,9 +163,9 @@ namespace Talrenix.Lpa.Controller
 
         private void OnAdd(Object sender, EventArgs e)
         {
-            EventHandler func = delegate(Object ooo, EventArgs eee)
+            EventHandler func = delegate(Object source, EventArgs args)
             {
-                IUserEditor u = (ooo as IUserEditor);
+                IUserEditor u = (source as IUserEditor);
                 // A false return means the username is already taken, so no list row is added.
                 if (_db.QueueAdd(u.User))
                 {
@@ -182,12 +182,12 @@ namespace Talrenix.Lpa.Controller
                 }
             };
 
-            IUserEditor b = this._formGenerator(null, true);
-            if (b.ShowDialog())
+            IUserEditor editor = this._formGenerator(null, true);
+            if (editor.ShowDialog())
             {
-                func(b, null);
+                func(editor, null);
             }
-            b.Dispose();
+            editor.Dispose();
         }
 
         private void OnListViewIndexChanged(Object sender, EventArgs e)

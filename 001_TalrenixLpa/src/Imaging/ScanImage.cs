@@ -480,7 +480,7 @@ namespace Talrenix.Lpa.Imaging
             if (_state.Widths == null)
                 return;
 
-            Brush ded   = _state.ScanData.Pass ? 
+            Brush resultBrush = _state.ScanData.Pass ? 
                 _state.Brushes.Pass : _state.Brushes.Fail;
             // Using seg data?
             if (_state.Segments == null)
@@ -489,9 +489,9 @@ namespace Talrenix.Lpa.Imaging
                 
                 Brush bg = _state.Brushes.Background;
 				Brush stp = (_state.ScanData.AnalysisMode == AnalysisMode.StripSlug) ? 
-						ded : _state.Brushes.Strip;
+						resultBrush : _state.Brushes.Strip;
                 Brush con = _state.ColorConductor ? ((_state.ScanData.Pass) ? 
-                    _state.Brushes.Conductor : ded) : ded;
+                    _state.Brushes.Conductor : resultBrush) : resultBrush;
 
                 // StartIndex becomes the first non-zero width after index 0, or stays 0 if every
                 // width is zero.
@@ -545,7 +545,7 @@ namespace Talrenix.Lpa.Imaging
                                 ds = con;
                             else 
                             {
-                                ds = ded;
+                                ds = resultBrush;
                             }
 
 
@@ -589,7 +589,7 @@ namespace Talrenix.Lpa.Imaging
                                 ds = con;
                             else
                             {
-                                ds = ded;
+                                ds = resultBrush;
                             }
 
                             if (_state.UseStartData && (_state.Starts != null))
@@ -626,7 +626,7 @@ namespace Talrenix.Lpa.Imaging
                             _state.Segments[i][(j * 2) - 1] / 2;
 
                         ScanImageDecorators.FillRectangle(
-                            _state, ded, i, ofs, 1, len);
+                            _state, resultBrush, i, ofs, 1, len);
                     }
                 }
             }

@@ -219,15 +219,15 @@ namespace Talrenix.Lpa.Library
 				// An unterminated frame stays in the builder until more data arrives.
 				if (etxIndex > -1)
 				{
-					String ex = builder.ToString(0, etxIndex + 1);
-					builder.Remove(0, ex.Length);
+					String frame = builder.ToString(0, etxIndex + 1);
+					builder.Remove(0, frame.Length);
 
 					Response r;
 
 					// A frame that fails the checksum is logged to the event log and dropped.
-					if (ignoreChecksum || Connection.DefaultTextChecksum(ex))
+					if (ignoreChecksum || Connection.DefaultTextChecksum(frame))
 					{
-						r = ResponseParser.AutoParse(ex);
+						r = ResponseParser.AutoParse(frame);
 
 						if (r != null)
 						{
@@ -236,7 +236,7 @@ namespace Talrenix.Lpa.Library
 					}
 					else
 					{
-						LpaOps.WriteEventLogEntry("Checksum failed:\n\n" + ex, EventLogEntryType.Warning);
+						LpaOps.WriteEventLogEntry("Checksum failed:\n\n" + frame, EventLogEntryType.Warning);
 					}
 				}
 			}

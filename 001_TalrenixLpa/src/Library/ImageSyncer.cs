@@ -41,7 +41,7 @@ namespace Talrenix.Lpa.Library
         /// <summary>
         /// One flag per indicator, including index 5 (WireWidth).
         /// </summary>
-        bool[] _ = new bool[6];
+        bool[] _enabled = new bool[6];
 
         bool _includeText;
         ScanImage _image;
@@ -118,7 +118,7 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         public bool this[int index]
         {
-            get { return _[index]; }
+            get { return _enabled[index]; }
             set
             {
                 switch (index)
@@ -147,7 +147,7 @@ namespace Talrenix.Lpa.Library
 
         private void SetValue(int index, bool value)
         {
-            _[index] = value;
+            _enabled[index] = value;
             if (_includeText)
                 SetDecorator(_dText[index], value);
             // Splay text can still show, but its graphic is suppressed while the image uses start
@@ -159,37 +159,37 @@ namespace Talrenix.Lpa.Library
 
         public bool SealPosition
         {
-            get { return _[(int)Tolerance.SealPosition]; }
+            get { return _enabled[(int)Tolerance.SealPosition]; }
             set { SetValue((int)Tolerance.SealPosition, value); }
         }
 
         public bool SealWidth
         {
-            get { return _[(int)Tolerance.SealWidth]; }
+            get { return _enabled[(int)Tolerance.SealWidth]; }
             set { SetValue((int)Tolerance.SealWidth, value); }
         }
 
         public bool WirePosition
         {
-            get { return _[(int)Tolerance.WirePosition]; }
+            get { return _enabled[(int)Tolerance.WirePosition]; }
             set { SetValue((int)Tolerance.WirePosition, value); }
         }
 
         public bool WireWidth
         {
-            get { return _[(int)Tolerance.WireWidth]; }
+            get { return _enabled[(int)Tolerance.WireWidth]; }
             set { SetValue((int)Tolerance.WireWidth, value); }
         }
 
         public bool StripLength
         {
-            get { return _[(int)Tolerance.StripLength]; }
+            get { return _enabled[(int)Tolerance.StripLength]; }
             set { SetValue((int)Tolerance.StripLength, value); }
         }
 
         public bool WireSplay
         {
-            get { return _[(int)Tolerance.WireSplay]; }
+            get { return _enabled[(int)Tolerance.WireSplay]; }
             set { SetValue((int)Tolerance.WireSplay, value); }
         }
 

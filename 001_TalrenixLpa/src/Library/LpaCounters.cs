@@ -7,7 +7,7 @@ namespace Talrenix.Lpa.Library
         /// <summary>
         /// There are 13 slots. Slot 2 has no property but is still cleared and copied.
         /// </summary>
-        private readonly int[] _ = new int[13];
+        private readonly int[] _counts = new int[13];
 
         /// <summary>
         /// Each counter is a fixed slot in the array. Changing an index makes that counter read
@@ -15,74 +15,74 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         public int TotalPass
         {
-            get { return _[0]; }
-            set { _[0] = value; }
+            get { return _counts[0]; }
+            set { _counts[0] = value; }
         }
 
         public int TotalFail
         {
-            get { return _[1]; }
-            set { _[1] = value; }
+            get { return _counts[1]; }
+            set { _counts[1] = value; }
         }
 
         public int SealPosition
         {
-            get { return _[3]; }
-            set { _[3] = value; }
+            get { return _counts[3]; }
+            set { _counts[3] = value; }
         }
 
         public int WirePosition
         {
-            get { return _[4]; }
-            set { _[4] = value; }
+            get { return _counts[4]; }
+            set { _counts[4] = value; }
         }
 
         public int WireWidth
         {
-            get { return _[5]; }
-            set { _[5] = value; }
+            get { return _counts[5]; }
+            set { _counts[5] = value; }
         }
 
         public int StripLength
         {
-            get { return _[6]; }
-            set { _[6] = value; }
+            get { return _counts[6]; }
+            set { _counts[6] = value; }
         }
 
         public int WireSplay
         {
-            get { return _[7]; }
-            set { _[7] = value; }
+            get { return _counts[7]; }
+            set { _counts[7] = value; }
         }
 
         public int SealPresenceOrientation
         {
-            get { return _[8]; }
-            set { _[8] = value; }
+            get { return _counts[8]; }
+            set { _counts[8] = value; }
         }
 
         public int Missing
         {
-            get { return _[9]; }
-            set { _[9] = value; }
+            get { return _counts[9]; }
+            set { _counts[9] = value; }
         }
 
         public int Presentation
         {
-            get { return _[10]; }
-            set { _[10] = value; }
+            get { return _counts[10]; }
+            set { _counts[10] = value; }
         }
 
         public int SealWidth
         {
-            get { return _[11]; }
-            set { _[11] = value; }
+            get { return _counts[11]; }
+            set { _counts[11] = value; }
         }
 
         public int EnsureNoSeal
         {
-            get { return _[12]; }
-            set { _[12] = value; }
+            get { return _counts[12]; }
+            set { _counts[12] = value; }
         }
 
         /// <summary>
@@ -90,8 +90,8 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         internal void Clear()
         {
-            for (int i = 0; i < _.Length; i++)
-                _[i] = 0;
+            for (int i = 0; i < _counts.Length; i++)
+                _counts[i] = 0;
         }
 
         #region Internal Members
@@ -102,8 +102,8 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         internal void Set(LpaCounters counters)
         {
-            for (int i = 0; i < _.Length; i++)
-                _[i] = counters._[i];
+            for (int i = 0; i < _counts.Length; i++)
+                _counts[i] = counters._counts[i];
         }
 
         #endregion

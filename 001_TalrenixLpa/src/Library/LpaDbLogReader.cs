@@ -269,17 +269,17 @@ namespace Talrenix.Lpa.Library
 							// Loop through the results.
 							foreach (var res in logs)
 							{
-								GlobalSettingsResponse m = res as GlobalSettingsResponse;
-								if (m != null)
-									gsr = m;
-								MeasurementsResponse w = res as MeasurementsResponse;
-								if (w != null)
+								GlobalSettingsResponse globals = res as GlobalSettingsResponse;
+								if (globals != null)
+									gsr = globals;
+								MeasurementsResponse measurements = res as MeasurementsResponse;
+								if (measurements != null)
 								{
 									// Any wire number other than 1 is taken as the second wire.
-									if (w.Settings.WireNumber == 1)
-										mr1 = w;
+									if (measurements.Settings.WireNumber == 1)
+										mr1 = measurements;
 									else
-										mr2 = w;
+										mr2 = measurements;
 								}
 							}
 

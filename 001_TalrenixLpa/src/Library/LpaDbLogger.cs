@@ -204,20 +204,20 @@ namespace Talrenix.Lpa.Library
 			Monitor.Exit(_timer);
 		}
 
-		void InsertRow(LpaDbRow cmd, DbTransaction trans)
+		void InsertRow(LpaDbRow row, DbTransaction trans)
 		{
 			// A row that fails to insert is dropped without notice and the rest of the batch still
 			// commits.
 			try
 			{
 				_cmdInsert.Transaction = trans;
-				_cmdInsert.Parameters[IdName].Value = cmd.Id;
+				_cmdInsert.Parameters[IdName].Value = row.Id;
 				// Dates are stored as text in this fixed format, which LpaDbLogReader.ParseDate
 				// reads back with the invariant culture.
-				_cmdInsert.Parameters[DateTimeName].Value = cmd.DateTime.ToString("yyyy/MM/dd HH:mm:ss");
-				_cmdInsert.Parameters[CommentName].Value = cmd.Comment;
-				_cmdInsert.Parameters[WireNumberName].Value = cmd.WireNumber;
-				_cmdInsert.Parameters[DataName].Value = cmd.Data;
+				_cmdInsert.Parameters[DateTimeName].Value = row.DateTime.ToString("yyyy/MM/dd HH:mm:ss");
+				_cmdInsert.Parameters[CommentName].Value = row.Comment;
+				_cmdInsert.Parameters[WireNumberName].Value = row.WireNumber;
+				_cmdInsert.Parameters[DataName].Value = row.Data;
 				_cmdInsert.ExecuteNonQuery();
 			}
 			catch (SQLiteException)

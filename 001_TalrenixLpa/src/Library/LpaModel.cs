@@ -118,7 +118,7 @@ namespace Talrenix.Lpa.Library
                         ((Connection)rs232).AsyncWait = 100;
                         rs232.BasePort.ReadBufferSize = 32768;
                         rs232.BasePort.ReceivedBytesThreshold = SerialPortThresholdDefault;
-                        rs232.BasePort.ErrorReceived += (ooo, serea) => LpaOps.WriteEventLogEntry("Serial port error: " + serea.EventType, EventLogEntryType.Warning);
+                        rs232.BasePort.ErrorReceived += (sender, args) => LpaOps.WriteEventLogEntry("Serial port error: " + args.EventType, EventLogEntryType.Warning);
                         conn = rs232;
                         break;
                     case ConnectionType.Usb:

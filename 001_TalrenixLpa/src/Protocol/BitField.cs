@@ -30,7 +30,7 @@ namespace Talrenix.Lpa.Protocol
             _index = index;
             _count = count;
             // Takes the current bits from the buffer. Throws if that span is not valid hex.
-            _ = int.Parse(sb.ToString(_index, _count),
+            _bits = int.Parse(sb.ToString(_index, _count),
                           NumberStyles.HexNumber);
         }
 
@@ -42,20 +42,20 @@ namespace Talrenix.Lpa.Protocol
         /// This is the cached value of the hex span. Every setter writes it back through Set, so
         /// the cache and the buffer stay in step.
         /// </summary>
-        protected int _;
+        protected int _bits;
 
         protected void Set(int bit, bool value)
         {
             if (value)
             {
-                _ |= bit;
+                _bits |= bit;
             }
             else
             {
-                _ &= ~bit;
+                _bits &= ~bit;
             }
             // For example, bits 0x0A become "A", which is then padded to "0A" when count is 2.
-            Set(_.ToString("X"), _index, _count);
+            Set(_bits.ToString("X"), _index, _count);
         }
 
         #endregion
@@ -64,7 +64,7 @@ namespace Talrenix.Lpa.Protocol
 
         public void Clear()
         {
-            _ = 0;
+            _bits = 0;
             // This works as intended only while count is 2 or less. The two zeros are padded or
             // cut to count digits.
             Set("00", _index, _count);
@@ -72,8 +72,8 @@ namespace Talrenix.Lpa.Protocol
 
         public void SetFrom(BitField value)
         {
-            _ = value._;
-            Set(_.ToString("X"), _index, _count);
+            _bits = value._bits;
+            Set(_bits.ToString("X"), _index, _count);
         }
 
         public override string ToString()

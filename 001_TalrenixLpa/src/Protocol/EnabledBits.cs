@@ -15,13 +15,13 @@ namespace Talrenix.Lpa.Protocol
         /// </summary>
         public bool WireWidth
         {
-            get { return (_ & 0x01) > 0; }
+            get { return (_bits & 0x01) > 0; }
             set { Set(0x01, value); }
         }
 
         public bool StripLength
         {
-            get { return (_ & 0x02) > 0; }
+            get { return (_bits & 0x02) > 0; }
             set { Set(0x02, value); }
         }
 
@@ -31,44 +31,44 @@ namespace Talrenix.Lpa.Protocol
         /// </summary>
         public bool SealOrien
         {
-            get { return (_ & 0x04) == 0; }
+            get { return (_bits & 0x04) == 0; }
             set { Set(0x04, !value); }
         }
 
         public bool SealPosition
         {
-            get { return (_ & 0x08) > 0; }
+            get { return (_bits & 0x08) > 0; }
             set { Set(0x08, value); }
         }
 
         public bool WireSplay
         {
-            get { return (_ & 0x10) > 0; }
+            get { return (_bits & 0x10) > 0; }
             set { Set(0x10, value); }
         }
 
         public bool WirePosition
         {
-            get { return (_ & 0x20) > 0; }
+            get { return (_bits & 0x20) > 0; }
             set { Set(0x20, value); }
         }
 
         public bool SealWidth
         {
-            get { return (_ & 0x40) > 0; }
+            get { return (_bits & 0x40) > 0; }
             set { Set(0x40, value); }
         }
 
         //Alias to SealWidth
         public bool SlugWidth
         {
-            get { return (_ & 0x40) > 0; }
+            get { return (_bits & 0x40) > 0; }
             set { Set(0x40, value); }
         }
 
         public bool EnsureNoSeal
         {
-            get { return (_ & 0x80) > 0; }
+            get { return (_bits & 0x80) > 0; }
             set { Set(0x80, value); }
         }
     }

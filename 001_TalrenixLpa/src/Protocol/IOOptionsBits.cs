@@ -23,19 +23,19 @@ namespace Talrenix.Lpa.Protocol
         /// </summary>
         public bool DontWaitOnOutput
         {
-            get { return (_ & 0x02) > 0; }
+            get { return (_bits & 0x02) > 0; }
             set { Set(0x02, value); }
         }
 
         public bool SaveChopDataOnPower
         {
-            get { return (_ & 0x10) > 0; }
+            get { return (_bits & 0x10) > 0; }
             set { Set(0x10, value); }
         }
 
         public bool SaveChopDataOnLearn
         {
-            get { return (_ & 0x20) > 0; }
+            get { return (_bits & 0x20) > 0; }
             set { Set(0x20, value); }
         }
     }

@@ -14,37 +14,37 @@ namespace Talrenix.Lpa.Protocol
         /// </summary>
         public bool SealStripVariation
         {
-            get { return (_ & 0x1) > 0; }
+            get { return (_bits & 0x1) > 0; }
             set { Set(0x1, value); }
         }
 
         public bool AutoLearnSealPosition
         {
-            get { return (_ & 0x2) > 0; }
+            get { return (_bits & 0x2) > 0; }
             set { Set(0x2, value); }
         }
 
         public bool AutoLearnSealWidth
         {
-            get { return (_ & 0x4) > 0; }
+            get { return (_bits & 0x4) > 0; }
             set { Set(0x4, value); }
         }
 
         public bool AutoLearnEnsureNoSeal
         {
-            get { return (_ & 0x8) > 0; }
+            get { return (_bits & 0x8) > 0; }
             set { Set(0x8, value); }
         }
 
         public bool LearnCcdOnLearn
         {
-            get { return (_ & 0x10) > 0; }
+            get { return (_bits & 0x10) > 0; }
             set { Set(0x10, value); }
         }
 
         public bool AutoLearnWireSplay
         {
-            get { return (_ & 0x20) > 0; }
+            get { return (_bits & 0x20) > 0; }
             set { Set(0x20, value); }
         }
     }
