@@ -24,10 +24,10 @@ namespace Talrenix.Lpa.Interface
         private static LpaUser _user = LpaUser.GenerateMasterUser();
         private static bool _commEnabled;
 
-        internal static Connection C;
+        internal static Connection _connection;
         private static readonly string DoubleStx = "\u0002\u0002";
         private static readonly string SingleStx = "\u0002";
-        private static readonly StringBuilder SB = new StringBuilder(2048);
+        private static readonly StringBuilder _receiveBuffer = new StringBuilder(2048);
 
         #region Delegates
 
@@ -65,7 +65,7 @@ namespace Talrenix.Lpa.Interface
 
         #region Event Methods
 
-        internal static void ThrowProfileReceivedEvent(LpaSet set, string name)
+        internal static void RaiseProfileReceived(LpaSet set, string name)
         {
             try 
             {
@@ -169,9 +169,9 @@ namespace Talrenix.Lpa.Interface
         {
             get
             {
-                if (C == null)
+                if (_connection == null)
                     return null;
-                return C.Name;
+                return _connection.Name;
             }
         }
 
@@ -258,13 +258,13 @@ namespace Talrenix.Lpa.Interface
         {
             // The baud rate is cast straight to the enum, so the caller must pass a value the enum
             // defines.
-            C = ConnectionFactory.CreateSerialConnection(com, (SerialBaudRate)baudrate);
-            if (C.Open())
+            _connection = ConnectionFactory.CreateSerialConnection(com, (SerialBaudRate)baudrate);
+            if (_connection.Open())
             {
-                C.RawDataReceived += OnRawDataReceived;
+                _connection.RawDataReceived += OnRawDataReceived;
                 return true;
             }
-            C = null;
+            _connection = null;
             return false;
         }
 
@@ -273,11 +273,11 @@ namespace Talrenix.Lpa.Interface
         /// </summary>
         public static void Stop()
         {
-            if (C != null)
+            if (_connection != null)
             {
-                C.RawDataReceived -= OnRawDataReceived;
-                C.Close();
-                C = null;
+                _connection.RawDataReceived -= OnRawDataReceived;
+                _connection.Close();
+                _connection = null;
                 // Remove takes the model out of Models, so the loop keeps taking the first entry
                 // until the list is empty.
                 while (Models.Count > 0)
@@ -298,27 +298,27 @@ namespace Talrenix.Lpa.Interface
             {
                 // Received bytes are appended to a shared buffer, so a frame split across several
                 // reads is only parsed once its closing carriage return has arrived.
-                SB.Append(CommOps.GetString(e.Bytes, e.Offset, e.Count));
+                _receiveBuffer.Append(CommOps.GetString(e.Bytes, e.Offset, e.Count));
     
-                while (SB.Length > 0)
+                while (_receiveBuffer.Length > 0)
                 {
                     // Doubled carriage returns and doubled STX characters are collapsed on every
                     // pass, so a repeated start or end marker does not produce an empty or
                     // misaligned frame.
-                    SB.Replace("\r\r", "\r");
-                    SB.Replace(DoubleStx, SingleStx);
+                    _receiveBuffer.Replace("\r\r", "\r");
+                    _receiveBuffer.Replace(DoubleStx, SingleStx);
                     // Anything before an STX is discarded one character at a time until the buffer
                     // starts on a frame boundary.
-                    if (SB[0] != '\u0002') SB.Remove(0, 1);
+                    if (_receiveBuffer[0] != '\u0002') _receiveBuffer.Remove(0, 1);
                     else
                     {
-                        int ix = FindIndex(SB, '\r');
+                        int ix = FindIndex(_receiveBuffer, '\r');
                         // Without a carriage return the frame is incomplete; the method returns
                         // and keeps the partial frame in the buffer for the next read.
                         if (ix > -1)
                         {
-                            string packet = SB.ToString(0, ix + 1);
-                            SB.Remove(0, packet.Length);
+                            string packet = _receiveBuffer.ToString(0, ix + 1);
+                            _receiveBuffer.Remove(0, packet.Length);
 
                             // A frame shorter than 11 characters gets a length error, but it still
                             // goes on to the checksum test below, so both checks can answer the
@@ -503,7 +503,7 @@ namespace Talrenix.Lpa.Interface
             }
 
             _sending = true;
-            if (C != null) C.SendPacket(CommOps.GetBytes(data));
+            if (_connection != null) _connection.SendPacket(CommOps.GetBytes(data));
             _sending = false;
         }
 

@@ -110,7 +110,7 @@ namespace Talrenix.Lpa.Interface
                 // acknowledgement and no error.
                 if (set.OverrideWriteMeasurements(mc, false) == ErrorCode.None)
                 {
-                    ThrowProfileReceivedEvent(set, msg.ShortName);
+                    RaiseProfileReceived(set, msg.ShortName);
                     ProfileMessage pm = Convert.Profile(set.LpaModel.Id, set.MemoryPeek.Measurements.Settings,
                         CommandType.Acknowledge, msg.ShortName);
                     Send(pm);

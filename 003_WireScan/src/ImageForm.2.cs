@@ -609,7 +609,7 @@ namespace WireScan
                     crossDayBoundry = true;
                 }
 
-                bool isOutsideShift = false;
+                bool isInsideShift = false;
                 if (!crossDayBoundry)
                 {
                     // Without a midnight crossing, the flag is set only when the time of day falls
@@ -618,27 +618,27 @@ namespace WireScan
                     if ((System.TimeSpan.Compare(now.TimeOfDay, shiftEndTime.TimeOfDay) < 0) &&
                         (System.TimeSpan.Compare(now.TimeOfDay, shiftStartTime.TimeOfDay) >= 0))
                     {
-                        isOutsideShift = true;
+                        isInsideShift = true;
                     }
                     else
                     {
-                        isOutsideShift = false;
+                        isInsideShift = false;
                     }
                 }
                 else if ((System.TimeSpan.Compare(now.TimeOfDay, shiftEndTime.TimeOfDay) < 0) ||
                          (System.TimeSpan.Compare(now.TimeOfDay, shiftStartTime.TimeOfDay) >= 0))
                 {                    
-                    isOutsideShift = true;
+                    isInsideShift = true;
                 }
                 else
                 {
-                    isOutsideShift = false;
+                    isInsideShift = false;
                 }
 
                 // Logging continues only while inside the window and either no end date has been
                 // recorded yet or the recorded end date has not passed. A stale end date from an
                 // earlier shift makes this return true.
-                if (isOutsideShift)
+                if (isInsideShift)
                 {
                     if (endDate != DateTime.MinValue)
                     {
@@ -1011,11 +1011,11 @@ namespace WireScan
             }
             ReloadPopups();
             
-            string message = Compatibility.Check(_model);
+            string minVersion = Compatibility.Check(_model);
             
-            if (message != null)
+            if (minVersion != null)
             {
-                MessageBox.Show(String.Format("There appears to be a firmware/software incompatibility.  Some features may not work properly.  Please use WireScan version {0}.", message), "WireScan.NET", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(String.Format("There appears to be a firmware/software incompatibility.  Some features may not work properly.  Please use WireScan version {0}.", minVersion), "WireScan.NET", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
             bool autoLogEnabled = _model.Registry.AutoLogEnabled;
@@ -1940,13 +1940,13 @@ namespace WireScan
         }
 
         /// <summary>
-        /// Any non-zero imgCount skips the login and reuses the last UserNameOverride. An unset
+        /// Any non-zero formIndex skips the login and reuses the last UserNameOverride. An unset
         /// override, or the empty one a refused login leaves, stops it.
         /// </summary>
-        public void ToggleDisableLPA(int imgCount)
+        public void ToggleDisableLPA(int formIndex)
         {
-            // imgCount will be 1 if called via keyboard shortcut.
-            if (imgCount == 0)
+            // formIndex will be 1 if called via keyboard shortcut.
+            if (formIndex == 0)
             {
                 if (Program.Login.ShowDialog() == DialogResult.OK)
                 {

@@ -1050,7 +1050,7 @@ namespace WireScan
 
             if(set != null)
             {
-                WaitCallback translateViews = delegate(Object dropcollection)
+                WaitCallback enableViewItems = delegate(Object dropcollection)
                 {
                     ToolStripItemCollection col = dropcollection as ToolStripItemCollection;
 
@@ -1072,12 +1072,12 @@ namespace WireScan
 
                 if (_tsView.DropDownItems.Count > 2)
                 {
-                    translateViews(_tsView.DropDownItems);
+                    enableViewItems(_tsView.DropDownItems);
                 }
                 else
                 {
                     ToolStripMenuItem viewmenu = _tsView.DropDownItems[set.WireNumber - 1] as ToolStripMenuItem;
-                    translateViews(viewmenu.DropDownItems);
+                    enableViewItems(viewmenu.DropDownItems);
                 }
 
                 Translate(Program.RM, ResourceManager.CultureInfo);

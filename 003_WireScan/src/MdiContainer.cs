@@ -367,10 +367,10 @@ namespace WireScan
 			{
 				this._user = value;
 
-				var c = LpaUser.IsDefault(value);
-				this._mChangePassword.Enabled = !c;
-				this._mSignIn.Enabled = c;
-				this._mSignOut.Enabled = !c;
+				var isDefault = LpaUser.IsDefault(value);
+				this._mChangePassword.Enabled = !isDefault;
+				this._mSignIn.Enabled = isDefault;
+				this._mSignOut.Enabled = !isDefault;
 				this._mUserManager.Enabled = LpaUser.IsAdmin(value);
 				this._mColors.Enabled = value.EditColors;
 				this._tsCurrentUser.Text = Program.RM.GetString("status_CurrentUser") + ": " + value.Username;
@@ -872,14 +872,14 @@ namespace WireScan
 					using (var dlg = new LoginForm(new LoginEventHandler(
 						delegate(string username, string password)
 						{
-							var b = string.Equals(username, "lpa", StringComparison.InvariantCultureIgnoreCase)
+							var passed = string.Equals(username, "lpa", StringComparison.InvariantCultureIgnoreCase)
 								& string.Equals(password, "<expert-password>", StringComparison.InvariantCultureIgnoreCase);
-							if (!b)
+							if (!passed)
 							{
 								MessageBox.Show("Wrong username/password.", "Easter Egg", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							}
 
-							return b;
+							return passed;
 					}),
 					Program.RM, ResourceManager.CultureInfo))
 					{
@@ -893,9 +893,9 @@ namespace WireScan
 							tsmi.Click += new EventHandler(delegate
 							{
 								// get the active window
-								var apf = this.ActiveMdiChild as ImageForm;
+								var activeForm = this.ActiveMdiChild as ImageForm;
 
-								if (apf != null && apf.LpaModel.Connected)
+								if (activeForm != null && activeForm.LpaModel.Connected)
 								{
 									// Would use custom secondary window to avoid pinning the application's memory but
 									// don't know of anything that can persist after "this" desposes.
@@ -903,9 +903,9 @@ namespace WireScan
 									trackerForm.Size = new System.Drawing.Size(500, 500);
 									trackerForm.Show();
 
-									var apftable = new DataTracker(apf.LpaModel.Connection);
-									apftable.Dock = DockStyle.Fill;
-									apftable.Parent = trackerForm;
+									var tracker = new DataTracker(activeForm.LpaModel.Connection);
+									tracker.Dock = DockStyle.Fill;
+									tracker.Parent = trackerForm;
 								}
 							});
 							this._toolStrip.ContextMenuStrip.Items.Add(tsmi);
@@ -915,12 +915,12 @@ namespace WireScan
 							tsmi.Click += new EventHandler(delegate
 							{
 								// get the active window
-								var apf = this.ActiveMdiChild as ImageForm;
+								var activeForm = this.ActiveMdiChild as ImageForm;
 
-								if (apf != null)
+								if (activeForm != null)
 								{
 									// Probably should determine if lpamodel type matters, and if so then handle that also
-									BigSettingsForm dialog = new BigSettingsForm(apf.LpaModel);
+									BigSettingsForm dialog = new BigSettingsForm(activeForm.LpaModel);
 									dialog.StartPosition = FormStartPosition.CenterScreen;
 									dialog.Show();
 								}
@@ -932,11 +932,11 @@ namespace WireScan
 							tsmi.Click += new EventHandler(delegate
 							{
 								// get the active window
-								var ac = this.ActiveMdiChild as ImageForm;
+								var activeForm = this.ActiveMdiChild as ImageForm;
 
-								if (ac != null)
+								if (activeForm != null)
 								{
-									using (var dialog = new CcdVoltageForm(ac.LpaModel.Connection))
+									using (var dialog = new CcdVoltageForm(activeForm.LpaModel.Connection))
 									{
 										dialog.StartPosition = FormStartPosition.Manual;
 										dialog.WindowState = Program.Settings.ScopeWindowState;
@@ -1046,10 +1046,10 @@ namespace WireScan
 
 		private void selectToolbarToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			var apf = this.ActiveMdiChild as ImageForm;
-			if(apf != null)
+			var activeForm = this.ActiveMdiChild as ImageForm;
+			if(activeForm != null)
 			{
-				apf.SetToolStripFocus();
+				activeForm.SetToolStripFocus();
 			}
 		}
 
@@ -1082,10 +1082,10 @@ namespace WireScan
 
 		private void selectConnectionsToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			var apf = this.ActiveMdiChild as ImageForm;
-			if (apf != null)
+			var activeForm = this.ActiveMdiChild as ImageForm;
+			if (activeForm != null)
 			{
-				apf.SetConnectionFocus();
+				activeForm.SetConnectionFocus();
 			}
 		}
 

@@ -39,9 +39,9 @@ namespace WireScan
         private ImageSyncer _sync;
         private Timer _timer = new Timer();
         public Color FlashColor = Color.DarkRed;
-        private static Brush _b = new SolidBrush(Color.White);
+        private static Brush _textBrush = new SolidBrush(Color.White);
 
-        private static Font _f = new Font(FontFamily.GenericSansSerif, 9.0f);
+        private static Font _textFont = new Font(FontFamily.GenericSansSerif, 9.0f);
         private bool _flip;
 
         public event EventHandler Expanded;
@@ -261,19 +261,19 @@ namespace WireScan
         internal static void DrawLearnText(object sender, DecoratorEventArgs e)
         {
             int h = e.State.Bitmap.Height / 2;
-            e.State.Graphics.DrawString(Program.RM.GetString("LPA_Learning").ToUpper(), _f, _b, new RectangleF(0, 0, e.State.Bitmap.Width, h), ImagingOps.MiddleCenter);
+            e.State.Graphics.DrawString(Program.RM.GetString("LPA_Learning").ToUpper(), _textFont, _textBrush, new RectangleF(0, 0, e.State.Bitmap.Width, h), ImagingOps.MiddleCenter);
         }
 
         internal static void DrawDisableText(object sender, DecoratorEventArgs e)
         {
             int h = e.State.Bitmap.Height / 2;
-            e.State.Graphics.DrawString(Program.RM.GetString("LPA_Disabled").ToUpper(), _f, _b, new RectangleF(0, 0, e.State.Bitmap.Width, h), ImagingOps.MiddleCenter);
+            e.State.Graphics.DrawString(Program.RM.GetString("LPA_Disabled").ToUpper(), _textFont, _textBrush, new RectangleF(0, 0, e.State.Bitmap.Width, h), ImagingOps.MiddleCenter);
         }
 
         internal static void DrawMissingText(object sender, DecoratorEventArgs e)
         {
             int h = e.State.Bitmap.Height / 2;
-            e.State.Graphics.DrawString(Program.RM.GetString("LPA_Missing").ToUpper(), _f, _b, new RectangleF(0, 0, e.State.Bitmap.Width, h), ImagingOps.TopCenter);
+            e.State.Graphics.DrawString(Program.RM.GetString("LPA_Missing").ToUpper(), _textFont, _textBrush, new RectangleF(0, 0, e.State.Bitmap.Width, h), ImagingOps.TopCenter);
         }
 
         private void OnTimerTick(object sender, EventArgs e)

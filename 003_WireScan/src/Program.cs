@@ -43,7 +43,7 @@ namespace WireScan
 		private static string _learnScriptPath = Application.StartupPath + "\\LearnTime.txt";
 		private static string _lastLearnTime = "";
 
-		private static EmailProfileAlert ef;
+		private static EmailProfileAlert _emailProfileAlert;
 		public delegate void EmailProfileAlert(object emailInfo);
 
 		public static bool _enableUpg45292_H = false;
@@ -62,24 +62,24 @@ namespace WireScan
 		{
 			add
 			{
-                EmailProfileAlert __ev = ef;
+                EmailProfileAlert __ev = _emailProfileAlert;
                 EmailProfileAlert __tmp;
                 do
                 {
                     __tmp = __ev;
                     EmailProfileAlert __combined = (EmailProfileAlert)Delegate.Combine(__tmp, value);
-                    __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref ef, __combined, __tmp);
+                    __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref _emailProfileAlert, __combined, __tmp);
                 } while (__ev != __tmp);
 			}
 			remove
 			{
-                EmailProfileAlert __ev = ef;
+                EmailProfileAlert __ev = _emailProfileAlert;
                 EmailProfileAlert __tmp;
                 do
                 {
                     __tmp = __ev;
                     EmailProfileAlert __removed = (EmailProfileAlert)Delegate.Remove(__tmp, value);
-                    __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref ef, __removed, __tmp);
+                    __ev = Interlocked.CompareExchange<EmailProfileAlert>(ref _emailProfileAlert, __removed, __tmp);
                 } while (__ev != __tmp);
 			}
 		}
@@ -159,17 +159,17 @@ namespace WireScan
 
 			// An optional whole number of seconds in the first line of this file delays startup;
 			// for example, 5 waits 5000 ms. A missing file or a non-numeric line means no delay.
-			string myDiv = Application.StartupPath + "\\WSDelay.ini";
+			string delayFilePath = Application.StartupPath + "\\WSDelay.ini";
 			
-			int del = 0;
+			int delaySeconds = 0;
 
-			if (File.Exists(myDiv))
+			if (File.Exists(delayFilePath))
 			{
-				StreamReader myStream = new StreamReader(myDiv);
-				String Line = myStream.ReadLine();
-				if (int.TryParse(Line, out del))
+				StreamReader reader = new StreamReader(delayFilePath);
+				String line = reader.ReadLine();
+				if (int.TryParse(line, out delaySeconds))
 				{
-					System.Threading.Thread.Sleep(del * 1000);
+					System.Threading.Thread.Sleep(delaySeconds * 1000);
 				}
 			}
 
@@ -248,7 +248,7 @@ namespace WireScan
 			{
 				// A null argument tells the alert handler to send the end-of-shift report instead
 				// of a profile alert.
-				ef(null);
+				_emailProfileAlert(null);
 
 				Settings.IsShiftReportSent = true;
 
@@ -279,7 +279,7 @@ namespace WireScan
 			// timer handler calls the delegate directly and is not affected.
 			if (Settings.EmailDisable==false)
 			{
-				ef(emailInfo);
+				_emailProfileAlert(emailInfo);
 			}
 		}
 
@@ -378,14 +378,14 @@ namespace WireScan
 					isSpanning = true;
 				}
 
-				bool isShiftOver = false;
+				bool isInShift = false;
 
 				if (!isSpanning)
 				{
 					if (TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftEnd.TimeOfDay) < 0 &&
 						TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftStart.TimeOfDay) >= 0)
 					{
-						isShiftOver = true;
+						isInShift = true;
 					}
 				}
 				else
@@ -393,11 +393,11 @@ namespace WireScan
 					if (TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftEnd.TimeOfDay) < 0 ||
 						TimeSpan.Compare(currentTimeStamp.TimeOfDay, originalShiftStart.TimeOfDay) >= 0)
 					{
-						isShiftOver = true;
+						isInShift = true;
 					}
 				}
 
-				if (isShiftOver)
+				if (isInShift)
 				{
 					if (checkedTimeStamp != DateTime.MinValue)
 					{
@@ -990,16 +990,16 @@ namespace WireScan
 			// A users database found under the per-user application data folder is copied over the
 			// one in the settings folder and then deleted, so later starts read only the
 			// settings-folder copy.
-			string recommended = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\wirescan.net_users.db";
-			string good_enough = LpaSettings.DirPath + "wirescan.net_users.db";
+			string legacyUsersDbPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\wirescan.net_users.db";
+			string usersDbPath = LpaSettings.DirPath + "wirescan.net_users.db";
 
-			if (File.Exists(recommended))
+			if (File.Exists(legacyUsersDbPath))
 			{
-				File.Copy(recommended, good_enough, true);
-				File.Delete(recommended);
+				File.Copy(legacyUsersDbPath, usersDbPath, true);
+				File.Delete(legacyUsersDbPath);
 			}
 
-            UserDatabase = new LpaUserDatabase(good_enough);
+            UserDatabase = new LpaUserDatabase(usersDbPath);
 			_currentUser = UserDatabase.DefaultUser;
 
 			// The presence of the marker file decides, once per start, whether the shift timer is
