@@ -35,7 +35,7 @@ namespace WireScan.Tests
                 LpaSet set = DeviceWindowTests.Show(model.Sets[0]);
                 MeasurementsSettings checks = DeviceSettings(set).Duplicate();
                 checks.EnabledBits.StripLength = checks.EnabledBits.SealPosition = checks.EnabledBits.WirePosition = true;
-                Assert.Equal(ErrorCode.None, set.QueueWrite((ITolerances)checks));
+                Assert.Equal(ErrorCode.None, set.QueueWrite(checks));
                 Assert.Equal(ErrorCode.None, set.ExecuteQueue(false));
                 string stored = DeviceSettings(set).EnabledBits.ToString();
                 LpaDbProfile.Save(profile, model);

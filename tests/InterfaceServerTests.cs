@@ -382,7 +382,7 @@ namespace WireScan.Tests
 
             MeasurementsSettings tolerances = set.MemoryPeek.Measurements.Settings.Duplicate();
             tolerances.StripLengthUpper = tolerances.StripLengthUpper == 20 ? 21 : 20;
-            Assert.Equal(ErrorCode.None, set.QueueWrite((ITolerances)tolerances));
+            Assert.Equal(ErrorCode.None, set.QueueWrite(tolerances));
             Assert.Equal(ErrorCode.None, set.ExecuteQueue(false));
             Assert.Equal(tolerances.StripLengthUpper, new ProfileMessage(Written("PFW")).StripLengthUpper);
 

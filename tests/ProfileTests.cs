@@ -35,7 +35,7 @@ namespace WireScan.Tests
                 MeasurementsSettings saved = set.MemoryPeek.Measurements.Settings;
                 var changed = new MeasurementsSettings(new StringBuilder(saved.ToString()));
                 changed.SealPositionUpper += 3;
-                Assert.Equal(ErrorCode.None, set.QueueWrite((ITolerances)changed));
+                Assert.Equal(ErrorCode.None, set.QueueWrite(changed));
                 Assert.Equal(ErrorCode.None, set.QueueWrite(saved.SealWidthThreshold + 5));
                 Assert.Equal(ErrorCode.None, set.ExecuteQueue(false));
                 int ccd = model.MemoryPeek.GlobalSettings.Settings.CcdThreshold;

@@ -131,7 +131,7 @@ namespace WireScan.Tests
                 MeasurementsSettings checks = set.MemoryPeek.Measurements.Settings.Duplicate();
                 checks.EnabledBits.StripLength = true;
                 checks.EnabledBits.SealPosition = true;
-                set.QueueWrite((ITolerances)checks);
+                set.QueueWrite(checks);
                 set.ExecuteQueue(false);
 
                 var panel = new InspectionModeControl(set);
@@ -398,7 +398,7 @@ namespace WireScan.Tests
                 LpaSet set = model.Sets[0];
                 MeasurementsSettings far = set.MemoryPeek.Measurements.Settings.Duplicate();
                 far.SealPositionUpper = 200;
-                set.QueueWrite((ITolerances)far);
+                set.QueueWrite(far);
                 set.ExecuteQueue(false);
 
                 var panel = new SealToleranceControl(set);

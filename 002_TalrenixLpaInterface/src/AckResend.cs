@@ -89,7 +89,7 @@ namespace Talrenix.Lpa.Interface
 				retry.Message = msg;
 				if ( wn != null )
 				{
-					retry.WireNumber = (int)wn.WireNumber;
+					retry.WireNumber = wn.WireNumber;
 				}
 				_sentMsgs.Add( retry );
 

@@ -1259,8 +1259,7 @@ namespace WireScan
                     UpdateDisableButton(false);
                     _tsLearnBoth.PerformClick();
 
-                    string userName = Program.CurrentUser.Username;
-                    RaiseEvent_CreateProfileAlert(false, userName);
+                    RaiseEvent_CreateProfileAlert(false, Program.CurrentUser.Username);
                 }
             }
         }
@@ -1335,8 +1334,7 @@ namespace WireScan
             {
                 _tsLearnBoth.PerformClick();
 
-                string userName = UserNameOverride;
-                RaiseEvent_CreateProfileAlert(false, userName);
+                RaiseEvent_CreateProfileAlert(false, UserNameOverride);
             }));
         }
 
@@ -1366,27 +1364,25 @@ namespace WireScan
             {
                 Invoke(new MethodInvoker(delegate
                 {
-                    string name_with_extension = name.ToString();
-                    string name_without_extenstion = name_with_extension.Replace(".lpaprof", "");
+                    string nameWithoutExtension = name.ToString().Replace(".lpaprof", "");
                     
                     _tsCurrentProfile.Text = Program.RM.GetString("status_CurrentProfile") +
-                        ": " + name_without_extenstion;
+                        ": " + nameWithoutExtension;
                     foreach (LpaSet lpa in _model.Sets)
                     {
-                        lpa.ProfileName = name_without_extenstion;
+                        lpa.ProfileName = nameWithoutExtension;
                     }
                 }));                
             }
             else
             {
-                string name_with_extension = name.ToString();
-                string name_without_extenstion = name_with_extension.Replace(".lpaprof", "");
+                string nameWithoutExtension = name.ToString().Replace(".lpaprof", "");
                 
                 _tsCurrentProfile.Text = Program.RM.GetString("status_CurrentProfile") +
-                    ": " + name_without_extenstion;
+                    ": " + nameWithoutExtension;
                 foreach (LpaSet lpa in _model.Sets)
                 {
-                    lpa.ProfileName = name_without_extenstion;
+                    lpa.ProfileName = nameWithoutExtension;
                 }                
             }
         }
@@ -1997,8 +1993,7 @@ namespace WireScan
             if(_model.Registry.Disabled)
             {
                 // Record log
-                string userName = UserNameOverride;
-                RaiseEvent_CreateProfileAlert(true, userName);
+                RaiseEvent_CreateProfileAlert(true, UserNameOverride);
             }
 
             // switch user back after disable or enable

@@ -351,8 +351,7 @@ namespace WireScan
 
 			if (!String.IsNullOrEmpty(AppHandler.EmailError))
 			{
-				string emailError = AppHandler.EmailError;
-				Messages.EmailError(emailError);
+				Messages.EmailError(AppHandler.EmailError);
 			}
 		}
 
@@ -496,9 +495,7 @@ namespace WireScan
 
 		internal static ErrorCode AnalyzeErrorCode(ErrorCode ec)
 		{
-			ErrorCode result = ec;
-
-			switch (result)
+			switch (ec)
 			{
 				case ErrorCode.NoConnection:
 					{
@@ -596,8 +593,7 @@ namespace WireScan
 			FileDialog dialog = sender as FileDialog;
 			// The folder of the chosen file becomes the starting folder for the next dialog of the
 			// same type.
-			DirectoryInfo info = Directory.GetParent(dialog.FileName);
-            string finalDir = info.ToString();
+            string finalDir = Directory.GetParent(dialog.FileName).ToString();
 
 			switch (_currentDialogType)
 			{

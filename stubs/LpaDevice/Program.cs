@@ -172,8 +172,7 @@ namespace LpaDevice
             string body = ">" + code + data;
             string frame = body + (char)Instruction.GetChecksum(body);
             Console.WriteLine("-> " + frame);
-            byte[] bytes = Latin1.GetBytes(frame + "\r");
-            _socket.Send(bytes);
+            _socket.Send(Latin1.GetBytes(frame + "\r"));
         }
     }
 

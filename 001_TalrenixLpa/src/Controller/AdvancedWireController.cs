@@ -76,7 +76,7 @@ namespace Talrenix.Lpa.Controller
       _numStripVL.Value = settings.StripVariationLimit;
       _numSealWidthThreshold.Value = Math.Max(LpaLimits.SealWidthThresholdMin, Math.Min(LpaLimits.SealWidthThresholdMax, settings.SealWidthThreshold));
       // Example: stored 10 shows as 1.250; a result below 1 falls back to 1.250.
-      SetValue(_numVF, (decimal) settings.VariationFilter * 0.125M, 1.250M);
+      SetValue(_numVF, settings.VariationFilter * 0.125M, 1.250M);
       _rdoAutoManual.Checked = !settings.OtherBits.SealStripVariation;
       _rdoAutoVariation.Checked = settings.OtherBits.SealStripVariation;
       // The manual/variation choice only matters in SealStrip mode; Strip mode has no seal limit.

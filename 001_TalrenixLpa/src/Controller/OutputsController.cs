@@ -138,8 +138,8 @@ namespace Talrenix.Lpa.Controller
                 _cmbResetMethod.SelectedItem = os.ResetMethod;
                 _cmbMode.SelectedItem = os.OutputRelayMode;
                 _cmbWire.SelectedItem = os.OutputWireNumber;
-                _numDelay.Value = (decimal)os.PulseDelay;
-                _numDuration.Value = (decimal)os.PulseDuration;
+                _numDelay.Value = os.PulseDelay;
+                _numDuration.Value = os.PulseDuration;
                 RefreshRelayState(os.OutputRelayState);   
             }
             //Inspection Limits

@@ -79,17 +79,17 @@ namespace Talrenix.Lpa.Controller
 
 				// Stored values are counts of 0.125 mm; for example 16 becomes 2.000 mm. The last
 				// argument is the fallback value.
-				Controller.SetValue(_numSP1, (decimal)s.SealPositionLower*0.125m, 2.000m);	// Data values are multiples of .125.
-				Controller.SetValue(_numSP2, (decimal)s.SealPositionUpper*0.125m, 2.000m);
+				Controller.SetValue(_numSP1, s.SealPositionLower*0.125m, 2.000m);	// Data values are multiples of .125.
+				Controller.SetValue(_numSP2, s.SealPositionUpper*0.125m, 2.000m);
 				Controller.SetValue(_numSW1, s.SealWidthLower, 10);
 				Controller.SetValue(_numSW2, s.SealWidthUpper, 10);
-                Controller.SetValue(_numWP1, (decimal)s.WirePositionLower*0.125m, 2.000m);
-                Controller.SetValue(_numWP2, (decimal)s.WirePositionUpper*0.125m, 2.000m);
+                Controller.SetValue(_numWP1, s.WirePositionLower*0.125m, 2.000m);
+                Controller.SetValue(_numWP2, s.WirePositionUpper*0.125m, 2.000m);
 				// The wire width boxes show the conductor diameter limits.
 				Controller.SetValue(_numWW1, s.CondDiamLower, 25);
 				Controller.SetValue(_numWW2, s.CondDiamUpper, 50);
-				Controller.SetValue(_numSL1, (decimal)s.StripLengthLower*0.125m, 2.000m);
-				Controller.SetValue(_numSL2, (decimal)s.StripLengthUpper*0.125m, 2.000m);
+				Controller.SetValue(_numSL1, s.StripLengthLower*0.125m, 2.000m);
+				Controller.SetValue(_numSL2, s.StripLengthUpper*0.125m, 2.000m);
 
 				SaveIndices();
 			}

@@ -106,7 +106,7 @@ namespace Talrenix.Lpa.Imaging
             // The whole-number flag depends on the conversion factor, so percent values are
             // printed as plain integers. For example, raw 13 at index 0 gives 1.625 and then
             // "1.625mm", while raw 13 at index 1 gives "13%".
-            return (GetPadded((float)rawvalue * conversion, (conversion == 1.0f)) + (usesuffix ? suffix : ""));
+            return (GetPadded(rawvalue * conversion, (conversion == 1.0f)) + (usesuffix ? suffix : ""));
         }
 
         private static string GetPadded(float value, bool wholeNumber)

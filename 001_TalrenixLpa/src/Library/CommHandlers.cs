@@ -249,7 +249,7 @@ namespace Talrenix.Lpa.Library
 		{
 			for (int i = 0; i < sb.Length; i++)
 			{
-				if (sb[i] == (byte)0x0D)
+				if (sb[i] == '\r')
 				{
 					return i;
 				}

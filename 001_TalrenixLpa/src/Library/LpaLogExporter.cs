@@ -123,8 +123,7 @@ namespace Talrenix.Lpa.Library
 
             for (int i = 0; i < fails.Count; i++)
             {
-                List<Enum> fi = fails[i];
-                foreach (Enum fail in fi)
+                foreach (Enum fail in fails[i])
                 {
                     for (int j = 0; j < mfields.Length; j++)
                     {

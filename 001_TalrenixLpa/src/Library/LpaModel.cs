@@ -122,8 +122,7 @@ namespace Talrenix.Lpa.Library
                         conn = rs232;
                         break;
                     case ConnectionType.Usb:
-                        var usb = ConnectionFactory.CreateUsbConnection(e.ConnectionInfo.UsbSerialNumber, e.ConnectionInfo.UsbBaudRate);
-                        conn = usb;
+                        conn = ConnectionFactory.CreateUsbConnection(e.ConnectionInfo.UsbSerialNumber, e.ConnectionInfo.UsbBaudRate);
                         break;
                 }
 
@@ -380,8 +379,7 @@ namespace Talrenix.Lpa.Library
             // order and that there are at most Outputs.Length of them.
             for (int i = 0; i < ins.Length; i++)
             {
-                OutputsResponse outResponse = ins[i].Tag as OutputsResponse;
-                _memPeek.Outputs[i] = outResponse;
+                _memPeek.Outputs[i] = ins[i].Tag as OutputsResponse;
             }
 
             if (OutputSettingsWritten != null)
@@ -392,8 +390,7 @@ namespace Talrenix.Lpa.Library
         {
             for (int i = 0; i < ins.Length; i++)
             {
-                InputsResponse inResponse = ins[i].Tag as InputsResponse;
-                _memPeek.Inputs[i] = inResponse;
+                _memPeek.Inputs[i] = ins[i].Tag as InputsResponse;
             }
 
             if (InputSettingsWritten != null)
@@ -1256,20 +1253,17 @@ namespace Talrenix.Lpa.Library
             if (outinv != null)
                 foreach (Delegate d in outinv)
                 {
-                    EventHandler handler = (EventHandler)d;
-                    OutputSettingsWritten += handler;
+                    OutputSettingsWritten += (EventHandler)d;
                 }
             if (ininv != null)
                 foreach (Delegate d in ininv)
                 {
-                    EventHandler handler = (EventHandler)d;
-                    InputSettingsWritten += handler;
+                    InputSettingsWritten += (EventHandler)d;
                 }
             if (global != null)
                 foreach (Delegate d in global)
                 {
-                    EventHandler handler = (EventHandler)d;
-                    GlobalSettingsWritten += handler;
+                    GlobalSettingsWritten += (EventHandler)d;
                 }
             // The saved list is restored only for sets that still exist, so a set added during the
             // load gets no handlers back.

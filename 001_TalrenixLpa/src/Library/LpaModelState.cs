@@ -215,8 +215,7 @@ namespace Talrenix.Lpa.Library
         /// </summary>
         public static LpaUser GeneratorDefaultUser()
         {
-            LpaUser defaultUser = new LpaUser(DefaultUsername, "");
-            return defaultUser;
+            return new LpaUser(DefaultUsername, "");
         }
 
         /// <summary>

@@ -612,7 +612,6 @@ namespace Talrenix.Lpa.Library
                 // is not applied.
                 case Tolerance.WireSplay:
                     actual = ms.WireSplayActualFull;
-                    int target4 = ms.WireSplayTarget;
                     lower = ms.WireSplayLowerLimit;
                     upper = ms.WireSplayUpperLimit;
                     break;

@@ -50,13 +50,9 @@ namespace Talrenix.Lpa.Protocol
 
         public static Instruction CreateReadGlobalSettings()
         {
-            String x = "R";
-
             // 'R' followed by 14 zeros, making a 15-character data field.
-            x = x.PadRight(15, '0');
-
             return GenerateInstruction(CommHandlers.GlobalSettingsExpected,
-                                        "GN", x);
+                                        "GN", "R".PadRight(15, '0'));
         }
 
         public static Instruction CreateReadId()

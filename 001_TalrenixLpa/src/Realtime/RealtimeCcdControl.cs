@@ -116,7 +116,7 @@ namespace Talrenix.Lpa.Realtime
                     // top.
                     _rectangles[x, y].Height = (float)(voltages[y] * ysize);
                     _rectangles[x, y].Width = xsize;
-                    _rectangles[x, y].X = (float)(x * xsize);
+                    _rectangles[x, y].X = x * xsize;
 					_rectangles[x, y].Y = bottom;
 					bottom += _rectangles[x, y].Height;
 				}

@@ -57,19 +57,19 @@ namespace Talrenix.Lpa.Realtime
             RealtimeViewState s = e.State as RealtimeViewState;
             // Text is drawn at the left edge, at the pulse's own vertical position, so the label
             // lines up with its trace.
-            s.Graphics.DrawString("Input 1", _previewfont, s.Brushes.FiringPulse, 0, (float)s.YFiringPulse);
+            s.Graphics.DrawString("Input 1", _previewfont, s.Brushes.FiringPulse, 0, s.YFiringPulse);
         }
 
         private static void drawLearnPulseText(object sender, DecoratorEventArgs e)
         {
             RealtimeViewState s = e.State as RealtimeViewState;
-            s.Graphics.DrawString("Input 2", _previewfont, s.Brushes.LearnPulse, 0, (float)s.YLearnPulse);
+            s.Graphics.DrawString("Input 2", _previewfont, s.Brushes.LearnPulse, 0, s.YLearnPulse);
         }
 
         private static void drawMaskText(object sender, DecoratorEventArgs e)
         {
             RealtimeViewState s = e.State as RealtimeViewState;
-            s.Graphics.DrawString("CCD Pulse", _previewfont, s.Brushes.MaskPulse, 0, (float)s.YMask);
+            s.Graphics.DrawString("CCD Pulse", _previewfont, s.Brushes.MaskPulse, 0, s.YMask);
         }
 
         private static void drawRetrievingText(object sender, DecoratorEventArgs e)

@@ -60,8 +60,7 @@ namespace WireScan.Settings
         {
             var dlg = new LoadPreconfigForm();
             if (dlg.ShowDialog() == DialogResult.OK) {
-                var model = dlg.MachineDefaults;
-                _c.SetMachineDefaults(model);
+                _c.SetMachineDefaults(dlg.MachineDefaults);
             }
             // Disposed on every result, not only OK; MachineDefaults is read before disposal.
             dlg.Dispose();

@@ -35,7 +35,7 @@ namespace WireScan.Settings
 		/// </summary>
 		public void Translate(Talrenix.Utilities.ResourceManager resources, CultureInfo culture)
 		{
-			((Controller)_c).Translate(resources, culture);
+			_c.Translate(resources, culture);
 			_grpState.Text = resources.GetString("IS_State");
 		}
 	}

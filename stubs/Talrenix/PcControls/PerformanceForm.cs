@@ -180,9 +180,8 @@ namespace Talrenix.PcControls
                     }
                     foreach (PerformanceCounter counter in counters)
                     {
-                        PerformanceCounter c = counter;
-                        _counters.Add(c);
-                        _rows.Add(new Row(name, c.CounterName, () => c.NextValue(), "N0"));
+                        _counters.Add(counter);
+                        _rows.Add(new Row(name, counter.CounterName, () => counter.NextValue(), "N0"));
                     }
                 }
                 catch (Exception e)
