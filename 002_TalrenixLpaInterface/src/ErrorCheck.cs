@@ -42,17 +42,17 @@ namespace Talrenix.Lpa.Interface
 			}
 
 			// Andling:  This is the pot for variation filter.
-			if ( msg.VariationFilter < 0 || msg.VariationFilter > 80 )
+			if ( msg.VariationFilter < 0 || msg.VariationFilter > LpaLimits.VariationFilterMax )
 			{
 				throw new RequestException( msg, error, "variation filter" );
 			}
 
-			if ( msg.SealVariationLimit < 1 || msg.SealVariationLimit > 95 )
+			if ( msg.SealVariationLimit < 1 || msg.SealVariationLimit > LpaLimits.VariationLimitMax )
 			{
 				throw new RequestException( msg, error, "seal variation limit" );
 			}
 
-			if ( msg.StripVariationLimit < 1 || msg.StripVariationLimit > 95 )
+			if ( msg.StripVariationLimit < 1 || msg.StripVariationLimit > LpaLimits.VariationLimitMax )
 			{
 				throw new RequestException( msg, error, "strip variation limit" );
 			}

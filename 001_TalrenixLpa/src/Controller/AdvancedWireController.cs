@@ -30,9 +30,9 @@ namespace Talrenix.Lpa.Controller
       // The filter is edited in millimetres in steps of 0.125; the device stores it as a count of
       // those steps.
       SetNumbericUpDown(_numVF, 0.125M, 1M, 80M, 3);
-      SetNumbericUpDown(_numSealVL, 1M, 1M, 95M, 0);
-      SetNumbericUpDown(_numStripVL, 1M, 1M, 95M, 0);
-      SetNumbericUpDown(_numSealWidthThreshold, 1M, 80M, 90M, 0);
+      SetNumbericUpDown(_numSealVL, 1M, 1M, LpaLimits.VariationLimitMax, 0);
+      SetNumbericUpDown(_numStripVL, 1M, 1M, LpaLimits.VariationLimitMax, 0);
+      SetNumbericUpDown(_numSealWidthThreshold, 1M, LpaLimits.SealWidthThresholdMin, LpaLimits.SealWidthThresholdMax, 0);
       _rdoAutoManual.CheckedChanged += OnAutoManualChanged;
       _rdoAutoVariation.CheckedChanged += OnAutoManualChanged;
       ResetMsgKey = "adv_MsgDefaults";
@@ -66,12 +66,12 @@ namespace Talrenix.Lpa.Controller
         return;
       MeasurementsSettings settings = memoryPeek.Measurements.Settings;
       // Device values above the control ranges are capped, so Value assignment does not throw.
-      if (settings.VariationFilter > 80)
-        settings.VariationFilter = 80;
-      if (settings.SealVariationLimit > 95)
-        settings.SealVariationLimit = 95;
-      if (settings.StripVariationLimit > 95)
-        settings.StripVariationLimit = 95;
+      if (settings.VariationFilter > LpaLimits.VariationFilterMax)
+        settings.VariationFilter = LpaLimits.VariationFilterMax;
+      if (settings.SealVariationLimit > LpaLimits.VariationLimitMax)
+        settings.SealVariationLimit = LpaLimits.VariationLimitMax;
+      if (settings.StripVariationLimit > LpaLimits.VariationLimitMax)
+        settings.StripVariationLimit = LpaLimits.VariationLimitMax;
       _numSealVL.Value = settings.SealVariationLimit;
       _numStripVL.Value = settings.StripVariationLimit;
       _numSealWidthThreshold.Value = Math.Max(LpaLimits.SealWidthThresholdMin, Math.Min(LpaLimits.SealWidthThresholdMax, settings.SealWidthThreshold));

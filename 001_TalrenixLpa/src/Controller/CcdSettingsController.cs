@@ -19,7 +19,7 @@ namespace Talrenix.Lpa.Controller
     public CcdSettingsController(LpaModel model, Control parent)
       : base(model, parent)
     {
-      SetNumbericUpDown(_numCcd, 1M, 2M, 98M, 0);
+      SetNumbericUpDown(_numCcd, 1M, LpaLimits.ThresholdMin, LpaLimits.ThresholdMax, 0);
       _btnAutoStepCcd.Enabled = HasPrivileges;
       ResetMsgKey = "CCD_MsgDefaults";
       Translate(LpaOps.RM, ResourceManager.CultureInfo);

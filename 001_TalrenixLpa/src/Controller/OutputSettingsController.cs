@@ -62,9 +62,9 @@ namespace Talrenix.Lpa.Controller
                 this._tabWires.Font = new System.Drawing.Font("Trebuchet MS", 12F, System.Drawing.FontStyle.Regular);
                 // Chopper station runs 1 to 99, doubles timeout 10 to 20000 ms, learn timeout 0 to
                 // 20000, all whole numbers.
-                SetNumbericUpDown(this._numChopperStation, 1M, 1M, 99M, 0);
-                SetNumbericUpDown(this._numDoublesTimeout, 1M, 10M, 20000M, 0);
-                SetNumbericUpDown(this._numLearnTO, 1M, 0M, 20000M, 0);
+                SetNumbericUpDown(this._numChopperStation, 1M, LpaLimits.ChopperStationMin, LpaLimits.ChopperStationMax, 0);
+                SetNumbericUpDown(this._numDoublesTimeout, 1M, LpaLimits.DoubleTimeoutMin, LpaLimits.DoubleTimeoutMax, 0);
+                SetNumbericUpDown(this._numLearnTO, 1M, LpaLimits.LearnTOMin, LpaLimits.LearnTOMax, 0);
 
                 // Key of the message text shown when this page is reset.
                 this.ResetMsgKey = "IS_MsgOutputDefaults";

@@ -40,8 +40,8 @@ namespace Talrenix.Lpa.Controller
             }
             _model = model;
             _number = number;
-            SetNumbericUpDown(_numDelay, 1, 0, 2000, 0);
-            SetNumbericUpDown(_numDuration, 1, 1, 5000, 0);
+            SetNumbericUpDown(_numDelay, 1, LpaLimits.RelayDelayMin, LpaLimits.RelayDelayMax, 0);
+            SetNumbericUpDown(_numDuration, 1, LpaLimits.RelayDurationMin, LpaLimits.RelayDurationMax, 0);
             _cmbMode.SelectedIndex = 0;
             // The handler is attached after the first selection so construction does not raise
             // RelayModeChanged.

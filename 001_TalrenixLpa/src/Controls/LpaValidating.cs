@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Talrenix.Lpa.Library;
+using Talrenix.Lpa.Protocol;
 using Talrenix.Utilities;
 
 namespace Talrenix.Lpa.Controls
@@ -25,7 +26,7 @@ namespace Talrenix.Lpa.Controls
 			}
 
 			// Accepted range is 1 to 95 inclusive, though the message prints it as strict bounds.
-			Validate(e, rm.GetString("adv_MsgInvalidVariationLimit"), sender as TextBox, 1, 95, param);
+			Validate(e, rm.GetString("adv_MsgInvalidVariationLimit"), sender as TextBox, 1, LpaLimits.VariationLimitMax, param);
 		}
 
 		/// <summary>
@@ -40,7 +41,7 @@ namespace Talrenix.Lpa.Controls
 				param = set.MemoryPeek.Measurements.Settings.StripVariationLimit;
 			}
 
-			Validate(e, rm.GetString("adv_MsgInvalidVariationLimit"), sender as TextBox, 1, 95, param);
+			Validate(e, rm.GetString("adv_MsgInvalidVariationLimit"), sender as TextBox, 1, LpaLimits.VariationLimitMax, param);
 		}
 
 		/// <summary>
@@ -56,7 +57,7 @@ namespace Talrenix.Lpa.Controls
 			}
 
 			// The seal orientation accepts only 80 to 90.
-			Validate(e, rm.GetString("adv_MsgInvalidSealOrientation"), sender as TextBox, 80, 90, param);
+			Validate(e, rm.GetString("adv_MsgInvalidSealOrientation"), sender as TextBox, LpaLimits.SealWidthThresholdMin, LpaLimits.SealWidthThresholdMax, param);
 		}
 
 		// Utility code.
