@@ -89,11 +89,11 @@ namespace Talrenix.Lpa.Controller
 
     public override void ResetDefaults()
     {
-      // 1250 with scale 3 is 1.250 mm, equal to 10 filter steps.
-      _numVF.Value = new decimal(1250, 0, 0, false, (byte) 3);
-      _numSealVL.Value = new decimal(5);
-      _numStripVL.Value = new decimal(15);
-      _numSealWidthThreshold.Value = new decimal(90);
+      // The default of 10 filter steps is 1.250 mm.
+      _numVF.Value = LpaDefaults.Setup.Advanced.VariationFilter * 0.125M;
+      _numSealVL.Value = LpaDefaults.Setup.Advanced.SealVariationLimit;
+      _numStripVL.Value = LpaDefaults.Setup.Advanced.StripVariationLimit;
+      _numSealWidthThreshold.Value = LpaDefaults.Setup.Advanced.SealWidthThreshold;
       _rdoAutoVariation.Checked = true;
     }
 

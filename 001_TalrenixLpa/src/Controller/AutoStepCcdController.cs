@@ -58,7 +58,7 @@ namespace Talrenix.Lpa.Controller
       _model = model;
       // Remembers the threshold to restore on cancel; 10 is used while the device settings are
       // unknown.
-      _oldvalue = _model.MemoryPeek.GlobalSettings == null ? 10 : _model.MemoryPeek.GlobalSettings.Settings.CcdThreshold;
+      _oldvalue = _model.MemoryPeek.GlobalSettings == null ? LpaDefaults.Ccd.CcdThreshold : _model.MemoryPeek.GlobalSettings.Settings.CcdThreshold;
       _btnCover.Click += OnCoverCcd;
       _btnUncover.Click += OnUncoverCcd;
       _btnRetrieve.Click += OnRetrieve;

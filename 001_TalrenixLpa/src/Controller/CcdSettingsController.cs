@@ -50,7 +50,7 @@ namespace Talrenix.Lpa.Controller
 
     public override void ResetDefaults()
     {
-      _numCcd.Value = new decimal(10);
+      _numCcd.Value = LpaDefaults.Ccd.CcdThreshold;
     }
 
     public override void Apply(bool spawnThread, bool quietly)

@@ -445,8 +445,8 @@ namespace Talrenix.Lpa.Controller
 
             // The timeout is set even when the checkbox is unticked, and then only takes effect
             // once firing pulse is enabled.
-            _numFiringPulseTimeout.Value = 500;
-            _numMinSetupDuration.Value = 4000;
+            _numFiringPulseTimeout.Value = LpaDefaults.InterfaceSettings.FiringPulseTimeout;
+            _numMinSetupDuration.Value = LpaDefaults.InterfaceSettings.SetupMinDuration;
         }
 
         /// <summary>
@@ -467,8 +467,8 @@ namespace Talrenix.Lpa.Controller
             LpaDefaults.LoadDefault(InputNumber.Input2Level, row, _default);
             LoadValues(_default);
 
-            _numFiringPulseTimeout.Value = 500;
-            _numMinSetupDuration.Value = 4000;
+            _numFiringPulseTimeout.Value = LpaDefaults.InterfaceSettings.FiringPulseTimeout;
+            _numMinSetupDuration.Value = LpaDefaults.InterfaceSettings.SetupMinDuration;
         }
 
         /// <summary>

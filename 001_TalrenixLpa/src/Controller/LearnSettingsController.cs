@@ -94,10 +94,10 @@ namespace Talrenix.Lpa.Controller
 
         public override void ResetDefaults()
         {
-            _numMultiLearn.Value = 1;
+            _numMultiLearn.Value = LpaDefaults.Learn.MultiLearnCount;
             // Default fail count 16 is at least the default multi-learn count 1, so the pair
             // passes the validation rule.
-            _numLearnBeforeFail.Value = 16;
+            _numLearnBeforeFail.Value = LpaDefaults.Learn.LearnCountBeforeFail;
         }
 
         public override void Apply(bool spawnThread, bool quietly)

@@ -159,9 +159,9 @@ namespace Talrenix.Lpa.Controller
         public override void ResetDefaults()
         {
             this._chkDontWaitOutput.Checked = false;
-            this._numChopperStation.Value = 1M;
-            this._numDoublesTimeout.Value = 500M;
-            this._numLearnTO.Value = 0M;
+            this._numChopperStation.Value = LpaDefaults.InterfaceSettings.ChopperStation;
+            this._numDoublesTimeout.Value = LpaDefaults.InterfaceSettings.DoubleInspectionTimeout;
+            this._numLearnTO.Value = LpaDefaults.InterfaceSettings.LearnTimeout;
             this._chkSaveChopPower.Checked = false;
             this._chkSaveChopLearn.Checked = false;
             this._cmbMachineType.SelectedIndex = 0;
@@ -181,9 +181,9 @@ namespace Talrenix.Lpa.Controller
         public void SetMachineDefaults(MachineDefaultsDataSet.MachineDefaultsRow row)
         {
             this._chkDontWaitOutput.Checked = false;
-            this._numChopperStation.Value = 1M;
-            this._numDoublesTimeout.Value = 500M;
-            this._numLearnTO.Value = 0M;
+            this._numChopperStation.Value = LpaDefaults.InterfaceSettings.ChopperStation;
+            this._numDoublesTimeout.Value = LpaDefaults.InterfaceSettings.DoubleInspectionTimeout;
+            this._numLearnTO.Value = LpaDefaults.InterfaceSettings.LearnTimeout;
             this._chkSaveChopPower.Checked = false;
             this._chkSaveChopLearn.Checked = false;
             _outputs[0].ResetDefaults(row);

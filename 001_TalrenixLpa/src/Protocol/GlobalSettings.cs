@@ -82,16 +82,16 @@ namespace Talrenix.Lpa.Protocol
             // Only these fields are reset; ChopperStation and the rest of IOOptions aside from
             // DontWaitOnOutput keep their values unless set here.
             CcdMode = CcdMode.SetManually;
-            CcdThreshold = 10;
-            ChopperStation = 1;
+            CcdThreshold = LpaDefaults.Ccd.CcdThreshold;
+            ChopperStation = LpaDefaults.InterfaceSettings.ChopperStation;
             DoubleInspection = false;
             // 500 is 0x1F4, which fits the four-digit slot.
-            DoublesTimeout = 500;
-            FiringPulseTimeout = 500;
+            DoublesTimeout = LpaDefaults.InterfaceSettings.DoubleInspectionTimeout;
+            FiringPulseTimeout = LpaDefaults.InterfaceSettings.FiringPulseTimeout;
             IOOptions.DontWaitOnOutput = false;
             // 4000 is 0xFA0, still within the four-digit field.
-            SetupMinDuration = 4000;
-            LearnTimeout = 0;
+            SetupMinDuration = LpaDefaults.InterfaceSettings.SetupMinDuration;
+            LearnTimeout = LpaDefaults.InterfaceSettings.LearnTimeout;
         }
     }
 }

@@ -408,29 +408,29 @@ namespace Talrenix.Lpa.Protocol
         {
             AnalysisMode = AnalysisMode.SealStrip;
 
-            SealPositionLower = 16;
-            SealPositionUpper = 16;
-            SealWidthLower = 10;
-            SealWidthUpper = 10;
+            SealPositionLower = LpaDefaults.Setup.Range.SealPosition;
+            SealPositionUpper = LpaDefaults.Setup.Range.SealPosition;
+            SealWidthLower = LpaDefaults.Setup.Range.SealWidth;
+            SealWidthUpper = LpaDefaults.Setup.Range.SealWidth;
 
-            WirePositionLower = 16;
-            WirePositionUpper = 16;
+            WirePositionLower = LpaDefaults.Setup.Range.WirePosition;
+            WirePositionUpper = LpaDefaults.Setup.Range.WirePosition;
 
-            CondDiamLower = 25;
-            CondDiamUpper = 50;
+            CondDiamLower = LpaDefaults.Setup.Range.WireWidthLL;
+            CondDiamUpper = LpaDefaults.Setup.Range.WireWidthUL;
 
-            StripLengthLower = 16;
-            StripLengthUpper = 16;
+            StripLengthLower = LpaDefaults.Setup.Range.StripLength;
+            StripLengthUpper = LpaDefaults.Setup.Range.StripLength;
 
-            WireSplayLower = 25;
-            WireSplayUpper = 50;
+            WireSplayLower = LpaDefaults.Setup.Range.WireSplayLL;
+            WireSplayUpper = LpaDefaults.Setup.Range.WireSplayUL;
 
-            VariationFilter = 10;
-            SealVariationLimit = 5;
-            StripVariationLimit = 15;
+            VariationFilter = LpaDefaults.Setup.Advanced.VariationFilter;
+            SealVariationLimit = LpaDefaults.Setup.Advanced.SealVariationLimit;
+            StripVariationLimit = LpaDefaults.Setup.Advanced.StripVariationLimit;
 
-            MultiLearnCount = 1;
-            LearnCountBeforeFail = 16;
+            MultiLearnCount = LpaDefaults.Learn.MultiLearnCount;
+            LearnCountBeforeFail = LpaDefaults.Learn.LearnCountBeforeFail;
 
             EnabledBits.EnsureNoSeal = false;
             EnabledBits.SealPosition = false;
@@ -440,7 +440,7 @@ namespace Talrenix.Lpa.Protocol
             EnabledBits.StripLength = false;
             EnabledBits.WireSplay = false;
 
-            SealWidthThreshold = 90;
+            SealWidthThreshold = LpaDefaults.Setup.Advanced.SealWidthThreshold;
 
             OtherBits.SealStripVariation = true;
 
