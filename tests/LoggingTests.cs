@@ -148,7 +148,7 @@ namespace WireScan.Tests
                 using (LpaDbLogReader reader = StopAndRead(model, path))
                 {
                     Assert.IsType<GlobalSettingsResponse>(reader.Configs[0]);
-                    Assert.Equal(4, reader.Configs.OfType<InputsResponse>().Count());
+                    Assert.Equal(LpaModel.InputCount, reader.Configs.OfType<InputsResponse>().Count());
                     Assert.Equal(2, reader.Configs.OfType<MeasurementsResponse>().Count());
                     Assert.Contains(reader.Configs.OfType<OutputsResponse>(), o => o.Settings.PulseDelay == 0x123);
 

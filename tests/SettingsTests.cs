@@ -241,7 +241,7 @@ namespace WireScan.Tests
                 Assert.Equal(7, RereadGlobal(model).ChopperStation);
 
                 c.ResetDefaults();
-                Assert.Equal(1m, Get<NumericUpDown>(panel, "_numChopperStation").Value);
+                Assert.Equal(LpaDefaults.InterfaceSettings.ChopperStation, Get<NumericUpDown>(panel, "_numChopperStation").Value);
             }
         }
 
@@ -264,7 +264,7 @@ namespace WireScan.Tests
                 Assert.Equal(CcdMode.SetManually, gs.CcdMode);
 
                 c.ResetDefaults();
-                Assert.Equal(10m, threshold.Value);
+                Assert.Equal(LpaDefaults.Ccd.CcdThreshold, threshold.Value);
             }
         }
 
@@ -330,7 +330,7 @@ namespace WireScan.Tests
                 Assert.Equal(20, Reread(model.Sets[0]).LearnCountBeforeFail);
 
                 c.ResetDefaults();
-                Assert.Equal(16m, Get<NumericUpDown>(panel, "_numLearnBeforeFail").Value);
+                Assert.Equal(LpaDefaults.Learn.LearnCountBeforeFail, Get<NumericUpDown>(panel, "_numLearnBeforeFail").Value);
             }
         }
 

@@ -323,7 +323,7 @@ namespace Talrenix.Lpa.Interface
                             // A frame shorter than 11 characters gets a length error, but it still
                             // goes on to the checksum test below, so both checks can answer the
                             // same frame.
-                            if (packet.Length < 11) SendError(RequestError.MessageLength);
+                            if (packet.Length < Message.WrapLength) SendError(RequestError.MessageLength);
                             
                             // IsValidChecksum assumes at least three characters; a shorter frame
                             // throws here and the outer catch reports a generic exception.

@@ -310,7 +310,7 @@ namespace Talrenix.Lpa.Interface
             if (connecterror == ConnectError.None)
             {
                 // Connection & Port
-                cm.ConnectionOption = (ConnectionOption)(m.Connected ? 1 : 0);
+                cm.ConnectionOption = m.Connected ? ConnectionOption.Connect : ConnectionOption.Disconnect;
                 cm.SetProperties("CN", t, ProductId.Lpa56b, m.Id);
                 Send(cm);
             }
@@ -335,7 +335,7 @@ namespace Talrenix.Lpa.Interface
         private static void SendLpaConnected(LpaModel m, CommandType t, Connection c)
         {
             ConnectionMessage cm = new ConnectionMessage();
-            cm.ConnectionOption = (ConnectionOption)(m.Connected ? 1 : 0);
+            cm.ConnectionOption = m.Connected ? ConnectionOption.Connect : ConnectionOption.Disconnect;
             if (c == null) { cm.ComPort = 0; }
             else
             {

@@ -1723,16 +1723,16 @@ namespace WireScan
             {
                 // Tabs 0 and 1 reclaim their image and counter controls, which the dual view may
                 // have borrowed.
-                case 0:
+                case (int)ImageSel.LPA1:
                     // Force graph control to redraw.
                     LpaControl lpa = _tabControl.TabPages[0].Controls[0] as LpaControl;
                     lpa.RestoreParents();
                     break;
-                case 1:
+                case (int)ImageSel.LPA2:
                     LpaControl lpa2 = _tabControl.TabPages[1].Controls[0] as LpaControl;
                     lpa2.RestoreParents();
                     break;
-                case 2:
+                case (int)ImageSel.DUALVIEW:
                     // The dual view moves the image and counter controls of both image tabs into
                     // the MultiView, so both tabs must exist.
                     LpaControl lpa3 = _tabControl.TabPages[0].Controls[0] as LpaControl;

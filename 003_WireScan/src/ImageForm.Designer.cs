@@ -1192,35 +1192,35 @@ namespace WireScan
                                                                     });
             _tsViewSP.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], 0, _tsViewSP.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], (int)Tolerance.SealPosition, _tsViewSP.Checked));
                                            };
             _tsViewWP.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], 2, _tsViewWP.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], (int)Tolerance.WirePosition, _tsViewWP.Checked));
                                            };
             _tsViewSL.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], 3, _tsViewSL.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], (int)Tolerance.StripLength, _tsViewSL.Checked));
                                            };
             _tsViewWS.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], 4, _tsViewWS.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[0], (int)Tolerance.WireSplay, _tsViewWS.Checked));
                                            };
             _tsViewSP2.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], 0, _tsViewSP2.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], (int)Tolerance.SealPosition, _tsViewSP2.Checked));
                                            };
             _tsViewWP2.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], 2, _tsViewWP2.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], (int)Tolerance.WirePosition, _tsViewWP2.Checked));
                                            };
             _tsViewSL2.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], 3, _tsViewSL2.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], (int)Tolerance.StripLength, _tsViewSL2.Checked));
                                            };
             _tsViewWS2.CheckStateChanged += delegate(Object sender, EventArgs e)
                                            {
-                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], 4, _tsViewWS2.Checked));
+                                               viewhandler(new ViewIndicatorInfo(_model.Sets[1], (int)Tolerance.WireSplay, _tsViewWS2.Checked));
                                            };
             #endregion
 

@@ -68,7 +68,7 @@ namespace LpaHost
         /// <summary>The data of a frame: between the device id and the checksum.</summary>
         public static string Data(string frame)
         {
-            return frame.Length < 11 ? "" : frame.Substring(8, frame.Length - 11);
+            return frame.Length < Message.WrapLength ? "" : frame.Substring(8, frame.Length - Message.WrapLength);
         }
 
         /// <summary>Shows STX as &lt;STX&gt; and drops the CR.</summary>
@@ -157,7 +157,7 @@ namespace LpaHost
             Action<string> handler = FrameReceived;
             if (handler != null)
                 handler(frame);
-            if (AutoAck && frame.Length >= 11 && frame[3] == (char)CommandType.Write && ChecksumOk(frame))
+            if (AutoAck && frame.Length >= Message.WrapLength && frame[3] == (char)CommandType.Write && ChecksumOk(frame))
                 Send(Frame(frame.Substring(1, 2), CommandType.Acknowledge,
                     int.Parse(frame.Substring(6, 2), System.Globalization.NumberStyles.HexNumber), Data(frame)));
         }

@@ -118,7 +118,7 @@ namespace Talrenix.Lpa.Controller
       switch (_s)
       {
         case AutoStepCcdController.State.Cover:
-          _model.QueueWrite(2);
+          _model.QueueWrite((int)CcdParameter.Covered);
           _model.QueueWrite(CcdMode.SetAutomatically);
           // The timer is paused during the synchronous write so no tick re-enters this step.
           _timer.Enabled = false;
@@ -146,7 +146,7 @@ namespace Talrenix.Lpa.Controller
           else
             break;
         case AutoStepCcdController.State.Uncover:
-          _model.QueueWrite(1);
+          _model.QueueWrite((int)CcdParameter.Uncovered);
           _model.QueueWrite(CcdMode.SetAutomatically);
           _timer.Enabled = false;
           if (LpaOps.AnalyzeErrorCode(_model.WriteGlobalSettings(false)) == ErrorCode.None)
@@ -188,7 +188,7 @@ namespace Talrenix.Lpa.Controller
       _btnAuto.Enabled = false;
       _s = AutoStepCcdController.State.Cover;
       // Zero seconds means no countdown: the step runs at once in a direct tick.
-      if (_numSeconds.Value == new decimal(0))
+      if (_numSeconds.Value == 0)
       {
         OnTimerTick(null, null);
       }
@@ -204,7 +204,7 @@ namespace Talrenix.Lpa.Controller
     private void OnUncoverCcd(object sender, EventArgs e)
     {
       _s = AutoStepCcdController.State.Uncover;
-      if (_numSeconds.Value == new decimal(0))
+      if (_numSeconds.Value == 0)
       {
         OnTimerTick(null, null);
       }
@@ -232,7 +232,7 @@ namespace Talrenix.Lpa.Controller
       }
       else
       {
-        _model.QueueWrite(0);
+        _model.QueueWrite((int)CcdParameter.None);
         _model.QueueWrite(CcdMode.SetAutomatically);
       }
       _model.WriteGlobalSettings(true);
@@ -249,7 +249,7 @@ namespace Talrenix.Lpa.Controller
     {
       // Automatic mode runs both steps in one sequence and requires at least three seconds of
       // wait.
-      if (_numSeconds.Value >= new decimal(3))
+      if (_numSeconds.Value >= 3)
         OnCoverCcd(null, null);
       else
         MessageBox.Show(LpaOps.RM.GetString("msg_CcdAutoStepTooBig"), "WireScan.NET", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);

@@ -263,25 +263,25 @@ namespace Talrenix.Lpa.Controller
             {
                 case InputNumber.Input1Edge:
                     _cmbInput1EdgeActive.SelectedIndex = IndexOfEdge(s.InputActive);
-                    _cmbInput1EdgeMode.SelectedIndex = IndexOfEdge(s.InputMode, _model.InputSettingsMemory[0].InputMode);
+                    _cmbInput1EdgeMode.SelectedIndex = IndexOfEdge(s.InputMode, _model.InputSettingsMemory[(int)InputNumber.Input1Edge].InputMode);
                     _chkInput1Edge.Checked = s.InputMode != InputMode.Disabled;
                     break;
 
                 case InputNumber.Input1Level:
                     _cmbInput1LevelActive.SelectedIndex = IndexOfLevel(s.InputActive);
-                    _cmbInput1LevelMode.SelectedIndex = IndexOfLevel(s.InputMode, _model.InputSettingsMemory[2].InputMode);
+                    _cmbInput1LevelMode.SelectedIndex = IndexOfLevel(s.InputMode, _model.InputSettingsMemory[(int)InputNumber.Input1Level].InputMode);
                     _chkInput1Level.Checked = s.InputMode != InputMode.Disabled;
                     break;
 
                 case InputNumber.Input2Edge:
                     _cmbInput2EdgeActive.SelectedIndex = IndexOfEdge(s.InputActive);
-                    _cmbInput2EdgeMode.SelectedIndex = IndexOfEdge(s.InputMode, _model.InputSettingsMemory[1].InputMode);
+                    _cmbInput2EdgeMode.SelectedIndex = IndexOfEdge(s.InputMode, _model.InputSettingsMemory[(int)InputNumber.Input2Edge].InputMode);
                     _chkInput2Edge.Checked = s.InputMode != InputMode.Disabled;
                     break;
 
                 case InputNumber.Input2Level:
                     _cmbInput2LevelActive.SelectedIndex = IndexOfLevel(s.InputActive);
-                    _cmbInput2LevelMode.SelectedIndex = IndexOfLevel(s.InputMode, _model.InputSettingsMemory[3].InputMode);
+                    _cmbInput2LevelMode.SelectedIndex = IndexOfLevel(s.InputMode, _model.InputSettingsMemory[(int)InputNumber.Input2Level].InputMode);
                     _chkInput2Level.Checked = s.InputMode != InputMode.Disabled;
                     break;
             }

@@ -155,7 +155,7 @@ namespace Talrenix.Lpa.Imaging
 			{
 				// Mirrors the x position for reversed plots. The same 127 mirror is used in every
 				// decorator here, so all overlays stay aligned with each other.
-				conductorPos = 127 - conductorPos;
+				conductorPos = XRevOffset - conductorPos;
 			}
 
 			int widthHalf = (int) (st.Widths[index - 1]/2F + 0.5F);
@@ -231,7 +231,7 @@ namespace Talrenix.Lpa.Imaging
 
 			if (st.ReversePlot)
 			{
-				wireEnd = 127 - wireEnd;
+				wireEnd = XRevOffset - wireEnd;
 			}
 
 			int widthHalf = (int) (st.Widths[index - 1]/2F + 0.5F);
@@ -260,8 +260,8 @@ namespace Talrenix.Lpa.Imaging
 			// rectangle width positive.
 			if (st.ReversePlot)
 			{
-				lo = 127 - lo;
-				hi = 127 - hi;
+				lo = XRevOffset - lo;
+				hi = XRevOffset - hi;
 				DrawRectangle
 					(st, st.Pens.BoxSL, hi, conductorBottom - st.ScanUnits.ToleranceOffset,
 						lo - hi, st.ScanUnits.ToleranceOffset*2);
@@ -288,7 +288,7 @@ namespace Talrenix.Lpa.Imaging
 			wireEnd -= st.ScanUnits.SplayStartOffset; // adjust some for display
 			if (st.ReversePlot)
 			{
-				wireEnd = 127 - wireEnd;
+				wireEnd = XRevOffset - wireEnd;
 			}
 
 			// Rounds half the splay to the nearest integer. For example, 7 pixels gives (int)(3.5
@@ -299,7 +299,7 @@ namespace Talrenix.Lpa.Imaging
 
 			if (st.ReversePlot)
 			{
-				tip = 127 - tip;
+				tip = XRevOffset - tip;
 			}
 
 			Pen p = st.Pens.WireSplay;
@@ -323,7 +323,7 @@ namespace Talrenix.Lpa.Imaging
 
 			if (st.ReversePlot)
 			{
-				wireEnd = 127 - wireEnd;
+				wireEnd = XRevOffset - wireEnd;
 			}
 
 			int yBot = yHalf + drawOffset;
@@ -344,7 +344,7 @@ namespace Talrenix.Lpa.Imaging
 			DrawLine(st, st.Pens.WirePosition, wireEnd, yBot, wireEnd, yTop);
 
 			if (st.ReversePlot)
-				DrawLine(st, st.Pens.WirePosition, wireEnd, yTop, 127 - st.ScanUnits.ProfilePoints, yTop);
+				DrawLine(st, st.Pens.WirePosition, wireEnd, yTop, XRevOffset - st.ScanUnits.ProfilePoints, yTop);
 			else
 				DrawLine(st, st.Pens.WirePosition, wireEnd, yTop, st.ScanUnits.ProfilePoints, yTop);
 
@@ -353,8 +353,8 @@ namespace Talrenix.Lpa.Imaging
 
 			if (st.ReversePlot)
 			{
-				hi = 127 - hi;
-				lo = 127 - lo;
+				hi = XRevOffset - hi;
+				lo = XRevOffset - lo;
 				DrawRectangle
 					(st, st.Pens.BoxWP, hi, yTop - st.ScanUnits.ToleranceOffset,
 						lo - hi, st.ScanUnits.ToleranceOffset*2);
@@ -381,7 +381,7 @@ namespace Talrenix.Lpa.Imaging
 
 			if (st.ReversePlot)
 			{
-				sealEnd = 127 - sealEnd;
+				sealEnd = XRevOffset - sealEnd;
 			}
 
 			// Unlike the other decorators, the width index here is built from the position after
@@ -403,7 +403,7 @@ namespace Talrenix.Lpa.Imaging
 			DrawLine(st, st.Pens.SealPosition, sealEnd, yBot, sealEnd, yTop);
 
 			if (st.ReversePlot)
-				DrawLine(st, st.Pens.SealPosition, sealEnd, yTop, 127, yTop);
+				DrawLine(st, st.Pens.SealPosition, sealEnd, yTop, XRevOffset, yTop);
 			else
 				DrawLine(st, st.Pens.SealPosition, sealEnd, yTop, 0, yTop);
 
@@ -412,8 +412,8 @@ namespace Talrenix.Lpa.Imaging
 
 			if (st.ReversePlot)
 			{
-				hi = 127 - hi;
-				lo = 127 - lo;
+				hi = XRevOffset - hi;
+				lo = XRevOffset - lo;
 				DrawRectangle
 					(st, st.Pens.BoxSP, hi, yTop - st.ScanUnits.ToleranceOffset, lo - hi,
 						st.ScanUnits.ToleranceOffset*2);

@@ -17,11 +17,11 @@ namespace Talrenix.Lpa.Library
         private static EventHandler<DecoratorEventArgs>[] InitializeTextIndicators()
         {
             var ret = new EventHandler<DecoratorEventArgs>[6];
-            ret[3] = ScanImageDecorators.DrawStripLengthText;
-            ret[0] = ScanImageDecorators.DrawSealPositionText;
-            ret[1] = ScanImageDecorators.DrawSealWidthText;
-            ret[2] = ScanImageDecorators.DrawWirePositionText;
-            ret[4] = ScanImageDecorators.DrawWireSplayText;
+            ret[(int)Tolerance.StripLength] = ScanImageDecorators.DrawStripLengthText;
+            ret[(int)Tolerance.SealPosition] = ScanImageDecorators.DrawSealPositionText;
+            ret[(int)Tolerance.SealWidth] = ScanImageDecorators.DrawSealWidthText;
+            ret[(int)Tolerance.WirePosition] = ScanImageDecorators.DrawWirePositionText;
+            ret[(int)Tolerance.WireSplay] = ScanImageDecorators.DrawWireSplayText;
             return ret;
         }
 
@@ -30,10 +30,10 @@ namespace Talrenix.Lpa.Library
             // Slots 1 (SealWidth) and 5 (Wire Width) stay null, so those indicators only ever draw
             // text, or nothing.
             var ret = new EventHandler<DecoratorEventArgs>[6];
-            ret[3] = ScanImageDecorators.DrawStripLength;
-            ret[0] = ScanImageDecorators.DrawSealPosition;
-            ret[2] = ScanImageDecorators.DrawWirePosition;
-            ret[4] = ScanImageDecorators.DrawWireSplay;
+            ret[(int)Tolerance.StripLength] = ScanImageDecorators.DrawStripLength;
+            ret[(int)Tolerance.SealPosition] = ScanImageDecorators.DrawSealPosition;
+            ret[(int)Tolerance.WirePosition] = ScanImageDecorators.DrawWirePosition;
+            ret[(int)Tolerance.WireSplay] = ScanImageDecorators.DrawWireSplay;
             return ret;
         }
 

@@ -170,12 +170,12 @@ namespace Talrenix.Lpa.Library
 				ts.Add("TEXT");
 				// The column counts here must match the array lengths appended below, or the
 				// insert's values will not line up with the columns.
-				for (var i = 1; i <= 2; i++)
+				for (var i = 1; i <= LpaModel.OutputCount; i++)
 				{
 					fs.Add(OutputName + i);
 					ts.Add("TEXT");
 				}
-				for (var i = 1; i <= 4; i++)
+				for (var i = 1; i <= LpaModel.InputCount; i++)
 				{
 					fs.Add(InputName + i);
 					ts.Add("TEXT");

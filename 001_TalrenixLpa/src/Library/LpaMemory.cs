@@ -12,8 +12,8 @@ namespace Talrenix.Lpa.Library
         /// <summary>
         /// The sizes are fixed: two output slots and four input slots.
         /// </summary>
-        public readonly OutputsResponse[] Outputs = new OutputsResponse[2];
-        public readonly InputsResponse[] Inputs = new InputsResponse[4];
+        public readonly OutputsResponse[] Outputs = new OutputsResponse[LpaModel.OutputCount];
+        public readonly InputsResponse[] Inputs = new InputsResponse[LpaModel.InputCount];
         public IdRequestResponse IdRequest;
         public GlobalSettingsResponse GlobalSettings;
         public DeviceInfoResponse DeviceInfo;
