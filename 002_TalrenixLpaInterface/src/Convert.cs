@@ -10,7 +10,7 @@ namespace Talrenix.Lpa.Interface
 	// Responsibility:  This class converts between Message objects and the Protocol objects used to track configuration and state.
 	public static class Convert
 	{
-		// Andling:  We cache the properties to avoid requiring reflection each time.
+		// Handling:  We cache the properties to avoid requiring reflection each time.
 		private static PropertyInfo[] _msprops = typeof( MeasurementsSettings ).GetProperties();
 		/// <summary>
 		/// Properties are copied by matching names between MeasurementsSettings and ProfileMessage.
@@ -26,7 +26,7 @@ namespace Talrenix.Lpa.Interface
 		{
 			MeasurementsSettings ms = new MeasurementsSettings( new StringBuilder() );
 
-			// Andling:  This method uses our cached properies to get/set values for each property.
+			// Handling:  This method uses our cached properies to get/set values for each property.
 			Type t = typeof( ProfileMessage );
 			foreach ( PropertyInfo pi in _msprops )
 			{
@@ -52,7 +52,7 @@ namespace Talrenix.Lpa.Interface
 		{
 			ProfileMessage pm = new ProfileMessage();
 
-			// Andling:  This method uses our cached properies to get/set values for each property.
+			// Handling:  This method uses our cached properies to get/set values for each property.
 			Type t = typeof( MeasurementsSettings );
 			foreach ( PropertyInfo pi in _profprops )
 			{

@@ -41,7 +41,7 @@ namespace Talrenix.Lpa.Interface
 				throw new RequestException( msg, error, "upper strip length" );
 			}
 
-			// Andling:  This is the pot for variation filter.
+			// Handling:  This is the pot for variation filter.
 			if ( msg.VariationFilter < 0 || msg.VariationFilter > LpaLimits.VariationFilterMax )
 			{
 				throw new RequestException( msg, error, "variation filter" );
@@ -89,7 +89,7 @@ namespace Talrenix.Lpa.Interface
 				throw new RequestException( msg, error, "upper conductor diameter" );
 			}
 
-			// Andling:  This section checks for ensure no seal combined with other bit options.
+			// Handling:  This section checks for ensure no seal combined with other bit options.
 			switch ( msg.AnalysisMode )
 			{
 				// Only in this mode is ensure-no-seal rejected when combined with the seal

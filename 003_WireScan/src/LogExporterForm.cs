@@ -78,9 +78,9 @@ namespace WireScan {
 			var exporter = new LpaMinimalExporter(_txtDestination.Text, entries, this);
 			// Integer progress percentage; multiplying before dividing keeps the value in 0..100.
 			// An empty log leaves entries.Count at zero, and this division would then throw.
-			exporter.EntryParsed += (param0, param1) => _progress.Value = exporter.CurrentIndex * 100 / entries.Count;
+			exporter.EntryParsed += (source, args) => _progress.Value = exporter.CurrentIndex * 100 / entries.Count;
 			exporter.Finished += OnFinished;
-            exporter.ExceptionThrown += (param0, param1) =>
+            exporter.ExceptionThrown += (source, args) =>
             {
                 // Unhooked so the success message never follows the error message for the same
                 // export.

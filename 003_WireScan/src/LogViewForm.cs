@@ -139,22 +139,22 @@ namespace WireScan
         /// </summary>
         private void InitAnonDelegates()
         {
-            _tsViewSL.CheckStateChanged += (param0, param1) =>
+            _tsViewSL.CheckStateChanged += (sender, e) =>
                 {
                     foreach (LpaSet set in _model.Sets)
                         set.Syncer.StripLength = _tsViewSL.Checked;
                 };
-            _tsViewSP.CheckStateChanged += (param0, param1) =>
+            _tsViewSP.CheckStateChanged += (sender, e) =>
                 {
                     foreach (LpaSet set in _model.Sets)
                         set.Syncer.SealPosition = _tsViewSP.Checked;
                 };
-            _tsViewWP.CheckStateChanged += (param0, param1) =>
+            _tsViewWP.CheckStateChanged += (sender, e) =>
                 {
                     foreach (LpaSet set in _model.Sets)
                         set.Syncer.WirePosition = _tsViewWP.Checked;
                 };
-            _tsViewWS.CheckStateChanged += (param0, param1) =>
+            _tsViewWS.CheckStateChanged += (sender, e) =>
                 {
                     foreach (LpaSet set in _model.Sets)
                         set.Syncer.WireSplay = _tsViewWS.Checked;
@@ -265,12 +265,12 @@ namespace WireScan
             {
                 var menustrip = new ContextMenuStrip();
                 menustrip.Items.Add("Memory reader...");
-                menustrip.Items[0].Click += (param0, param1) =>
+                menustrip.Items[0].Click += (source, args) =>
                     {
                         Program.GenerateMemoryReader(_model).Show();
                     };
                 menustrip.Items.Add("Export images to CSV...");
-                menustrip.Items[1].Click += (param0, param1) =>
+                menustrip.Items[1].Click += (source, args) =>
                     {
                         Program.ModifyDialog(Program.SaveFileDialog, DialogType.Exports, "Comma Seperated Value|*.csv", ".csv");
                         if (Program.SaveFileDialog.ShowDialog() == DialogResult.OK)

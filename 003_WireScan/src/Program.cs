@@ -815,7 +815,7 @@ namespace WireScan
             MemoryReader.Dock = DockStyle.Fill;
             MemoryReader.Parent = form;
             // Disposing the control also disposes its host form and clears the shared reference.
-            MemoryReader.Disposed += (param0, param1) =>
+            MemoryReader.Disposed += (sender, e) =>
             {
                 form.Dispose();
                 MemoryReader = null;
@@ -936,7 +936,7 @@ namespace WireScan
             // On exit, every static field and property of this class that implements IDisposable
             // is disposed through reflection, so a new disposable static member is released here
             // without further code.
-            Application.ApplicationExit += new EventHandler((param0, param1) =>
+            Application.ApplicationExit += new EventHandler((sender, e) =>
             {
                 BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
                 PropertyInfo[] properties = typeof(Program).GetProperties(flags);

@@ -41,7 +41,7 @@ namespace Talrenix.Lpa.Imaging
         private ScanImageState _state = new ScanImageState();
 
         /// <summary>
-        /// Defines a multicast delegate that is executed before the simuri
+        /// Defines a multicast delegate that is executed before the scan
         /// is drawn and after the timer callback has been called.  This hook
         /// allows you to draw an image before the black image is drawn.
         /// </summary>
@@ -241,7 +241,7 @@ namespace Talrenix.Lpa.Imaging
         public bool ReversePlot { get; set; }
 
         /// <summary>
-        /// Draws a representation of the speciifed simuri to the
+        /// Draws a representation of the specified scan to the
         /// control and prepares internal bitmaps.
         /// </summary>
         /// <param name="image"></param>
@@ -337,7 +337,7 @@ namespace Talrenix.Lpa.Imaging
                 }
                 else if (Decorators != null)
                 {
-                    // If there is no simuri, only show the help text or the grid
+                    // If there is no scan, only show the help text or the grid
                     foreach (Delegate d in decoratorlist)
                     {
                         EventHandler<DecoratorEventArgs> dlg =

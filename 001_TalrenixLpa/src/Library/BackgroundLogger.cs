@@ -248,7 +248,7 @@ namespace Talrenix.Lpa.Library
                 {
                     String pn = reader.ReadLine();
 
-                    // fix for MR8574. Need to first check of any data to read
+                    // An empty file gives no line, so the part number is empty.
                     if (pn == null)
                     {
                         pn = "";
