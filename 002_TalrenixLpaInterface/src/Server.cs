@@ -80,10 +80,7 @@ namespace Talrenix.Lpa.Interface
 
         private static void OnLpaModelDisposed(object sender, EventArgs e)
         {
-            LpaModel model = sender as LpaModel;
-            model.Disposed -= _delLpaModelDisposed;
-            model.DoubleInspectionChanged -= _delDoubleInspectionChanged;
-            Models.Remove(model);
+            Remove(sender as LpaModel);
         }
 
         private static void OnModelDoubleInspectionChanged(object sender, EventArgs e)
