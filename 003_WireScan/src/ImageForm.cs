@@ -1291,27 +1291,21 @@ namespace WireScan
 						ShowDialog(ControlGenerator.Inputs(_model), _model);
 					}));
 					break;
-				// Learn mode is queued on the given sets, or on every set in _model.Sets when none
-				// are given, and executed only when no queue step reported an error.
+				// Learn mode is queued on the given sets and executed only when no queue step reported
+				// an error.
 				case Comm.Learn:
 					System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(c =>
 					{
 						ErrorCode ec = ErrorCode.None;
-						foreach (LpaSet ss in _model.Sets)
+						foreach (LpaSet ss in sets)
 						{
-							if (sets.Length == 0 || Array.IndexOf(sets, ss) >= 0)
-							{
-								ec |= ss.QueueWrite(ModeFlags.Learn);
-							}
+							ec |= ss.QueueWrite(ModeFlags.Learn);
 						}
 						if (Program.AnalyzeErrorCode(ec) == ErrorCode.None)
 						{
-							foreach (LpaSet ss in _model.Sets)
+							foreach (LpaSet ss in sets)
 							{
-								if (sets.Length == 0 || Array.IndexOf(sets, ss) >= 0)
-								{
-									ss.ExecuteQueue(false);
-								}
+								ss.ExecuteQueue(false);
 							}
 						}
 					}));
