@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using Talrenix.Communications;
@@ -205,6 +207,11 @@ namespace WireScan.Tests
                 Assert.Equal(held.Select(f => f.Length), loaded.Select(f => f.Length));
                 Assert.Equal(held.SelectMany(f => f).Select(p => p.ToString()), loaded.SelectMany(f => f).Select(p => p.ToString()));
                 Assert.Equal(held.SelectMany(f => f).SelectMany(p => p.PlotData), loaded.SelectMany(f => f).SelectMany(p => p.PlotData));
+                // A file that holds anything but frames is refused before it is read.
+                using (FileStream other = File.Create(path))
+                    new BinaryFormatter().Serialize(other, new List<string> { "frame" });
+                Assert.IsType<SerializationException>(Assert.Throws<TargetInvocationException>(() => load.Invoke(null, new object[] { path })).InnerException);
+                File.Delete(path);
                 host._ccd.Draw(loaded[loaded.Count - 1]);
 
                 host.Close();

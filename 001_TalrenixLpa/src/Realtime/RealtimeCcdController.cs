@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Globalization;
+using System.Text;
 
 using Talrenix.Communications;
 using Talrenix.Lpa.Library;
@@ -45,7 +47,7 @@ namespace Talrenix.Lpa.Realtime
 		bool _collecting;
 		List<RealtimePlotResponse[]> _memory;
 
-		static readonly BinaryFormatter _binFormatter = new BinaryFormatter();
+		static readonly BinaryFormatter _binFormatter = new BinaryFormatter { Binder = new SnapshotsBinder() };
 		static readonly double[] Voltages = new double[] { .1, .18, .25, .31, .37, .42, .46, .50, .54, .57,
 															 .6, .63, .66, .68, .71, .73, .75, .77, .79, .8,
 															 .82, .84, .85, .87, .88, .90, .91, .92, .94, .95,
@@ -317,6 +319,26 @@ namespace Talrenix.Lpa.Realtime
 			{
 				object obj = _binFormatter.Deserialize( fs );
 				return obj as List<RealtimePlotResponse[]>;
+			}
+		}
+
+		/// <summary>
+		/// A snapshots file holds only the captured frames; any other type in it is refused before
+		/// it is made.
+		/// </summary>
+		sealed class SnapshotsBinder : SerializationBinder
+		{
+			static readonly Type[] SnapshotTypes = { typeof( List<RealtimePlotResponse[]> ), typeof( RealtimePlotResponse[] ), typeof( RealtimePlotResponse ),
+													 typeof( RealtimePlotData[] ), typeof( RealtimePlotData ), typeof( StringBuilder ) };
+
+			public override Type BindToType( string assemblyName, string typeName )
+			{
+				Type type = Type.GetType( typeName + ", " + assemblyName );
+				if( Array.IndexOf( SnapshotTypes, type ) < 0 )
+				{
+					throw new SerializationException( typeName );
+				}
+				return type;
 			}
 		}
 
