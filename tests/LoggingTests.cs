@@ -265,6 +265,27 @@ namespace WireScan.Tests
             }
             using (var reader = new LpaDbLogReader(text))
                 Assert.Throws<System.Data.SQLite.SQLiteException>(() => reader.Read());
+
+            // A logger given no model writes the rows it is given.
+            string bare = Path.Combine(_dir, "bare.lpadb");
+            var global = new StringBuilder();
+            new GlobalSettings(global).ResetDefaults();
+            global[0] = 'R';
+            using (var logger = new LpaDbLogger(bare))
+            {
+                logger.Start();
+                logger.AddNewRow("", 0, Frame("GN", global.ToString()));
+                logger.AddNewRow("", 1, Part(1, Talrenix.Lpa.Protocol.Version._09Apr13, 0x22, MeasurementFail.None));
+                logger.Stop();
+                WaitFor(() =>
+                {
+                    using (var reader = new LpaDbLogReader(bare))
+                    {
+                        reader.Read();
+                        return reader.Entries.Count == 1;
+                    }
+                });
+            }
         }
 
         [Fact]

@@ -162,7 +162,7 @@ namespace Talrenix.Lpa.Library
 			Monitor.Enter(_timer);
 			// The log file is checked on every flush, so a deleted or unplugged file is noticed
 			// within one timer period.
-			_isPathLost = !File.Exists(_model._logger.Path);
+			_isPathLost = !File.Exists(Path);
 			// While the path is missing, rows keep building up in the queues and are written once
 			// the file is back.
 			if (!_isPathLost)
@@ -180,7 +180,8 @@ namespace Talrenix.Lpa.Library
 				{
 					using (var trans = _c.BeginTransaction())
 					{
-						_model.State.IsPathValid = true;
+						if (_model != null)
+							_model.State.IsPathValid = true;
 						while (_commands.Count > 0)
 							InsertRow(_commands.Dequeue(), trans);
 						// Comment updates run after inserts in the same transaction, so an update
@@ -198,8 +199,11 @@ namespace Talrenix.Lpa.Library
 			else if (!_isPathLostAlert)
 			{
 				_isPathLostAlert = true;
-				_model.State.PathError(_model._logger.Path);
-				_model.State.IsPathValid = false;
+				if (_model != null)
+				{
+					_model.State.PathError(Path);
+					_model.State.IsPathValid = false;
+				}
 			}
 			Monitor.Exit(_timer);
 		}
@@ -388,7 +392,8 @@ namespace Talrenix.Lpa.Library
 			DbMethods.SetUpdate(cmd, TableName, 
 				CommentName.TrimStart('@'), row.Comment,
 				IdName.TrimStart('@'), row.Id.ToString());
-			_commentCommands.Enqueue(cmd);
+			lock (_timer)
+				_commentCommands.Enqueue(cmd);
 		}
 
 		#endregion
