@@ -115,7 +115,7 @@ namespace Talrenix.Lpa.Library
             try
             {
                 // The lock is taken inside try, so finally releases it even on failure.
-                // OnObjectParsed adds entries without this lock.
+                // OnObjectParsed adds entries under this lock.
                 Monitor.Enter(_entries);
 
                 // Allow logging to occur with new file if existing file was missing.
@@ -277,7 +277,8 @@ namespace Talrenix.Lpa.Library
                 // Only failing measurements are logged; a block with no fault flags is skipped.
                 if (mr != null)
                     if (mr.Settings.OtherFail != OtherFail.None || mr.Settings.MeasurementFail != MeasurementFail.None)
-                        _entries.AddFirst(GenerateEntry(c, mr.Settings, pn));
+                        lock (_entries)
+                            _entries.AddFirst(GenerateEntry(c, mr.Settings, pn));
             }
         }
 
