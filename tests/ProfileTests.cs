@@ -28,7 +28,9 @@ namespace WireScan.Tests
             {
                 LpaSet set = DeviceWindowTests.Show(model.Sets[0]);
                 DeviceWindowTests.Wait<ParsedEventArgs>(done => set.DoneParsing += (s, e) => done(e));
-                LpaDbProfile.Save(_path, model);
+                Assert.True(LpaDbProfile.Save(_path, model));
+                // A profile that cannot be written is told so.
+                Assert.False(LpaDbProfile.Save(Path.Combine(_path, "under-a-file.lpaprof"), model));
 
                 // After saving, the device is set otherwise: a tolerance, the seal-width threshold
                 // (advanced wire) and the CCD threshold.

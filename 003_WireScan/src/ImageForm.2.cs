@@ -1406,7 +1406,11 @@ namespace WireScan
             if (Program.SaveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // The registry records the saved file so disable/enable can reload it later.
-                LpaDbProfile.Save(Program.SaveFileDialog.FileName,  _model);
+                if (!LpaDbProfile.Save(Program.SaveFileDialog.FileName,  _model))
+                {
+                    Messages.CannotSaveProfile();
+                    return;
+                }
                 _model.Registry.ProfileFileName = Program.SaveFileDialog.FileName;
                 this.Invoke(new MethodInvoker(delegate
                 {

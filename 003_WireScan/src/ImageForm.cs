@@ -1235,7 +1235,11 @@ namespace WireScan
 				Program.ModifyDialog(Program.SaveFileDialog, DialogType.Profiles, "LPA Profile|*.lpaprof", ".lpaprof");
 				if (Program.SaveFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					LpaDbProfile.Save(Program.SaveFileDialog.FileName, _model);
+					if (!LpaDbProfile.Save(Program.SaveFileDialog.FileName, _model))
+					{
+						Messages.CannotSaveProfile();
+						return;
+					}
 					_model.Registry.ProfileFileName = Program.SaveFileDialog.FileName;
 					Messages.ProfileSaved();
 				}

@@ -150,9 +150,9 @@ namespace Talrenix.Lpa.Library
 		}
 
 		/// <summary>
-		/// Any failure is swallowed, so the caller gets no signal that the profile was not written.
+		/// Returns false when the profile could not be written.
 		/// </summary>
-		public static void Save(string path, LpaModel model)
+		public static bool Save(string path, LpaModel model)
 		{
 			try
 			{
@@ -241,9 +241,11 @@ namespace Talrenix.Lpa.Library
 						isrt.ExecuteNonQuery();
 					}
 				}
+				return true;
 			}
 			catch (Exception)
 			{
+				return false;
 			}
 		}
 
