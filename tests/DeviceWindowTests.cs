@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Talrenix.Communications;
 using Talrenix.Imaging;
+using Talrenix.Lpa.Controls;
 using Talrenix.Lpa.Imaging;
 using Talrenix.Lpa.Library;
 using Talrenix.Lpa.Protocol;
@@ -87,6 +90,21 @@ namespace WireScan.Tests
                 Assert.Equal(1, counters.TotalPass + counters.TotalFail);
                 set.State.CurrentUser.ClearCountersAndTrends = false;
                 Assert.False(set.ClearTrends());
+
+                // The fail counters grey the count of a disabled check, and not once it is enabled again.
+                using (var failCounters = new BaseFailCountersControl(set, true))
+                {
+                    var settings = new MeasurementsSettings(new StringBuilder());
+                    settings.ResetDefaults();
+                    var wireWidth = (Label)typeof(BaseFailCountersControl).GetField("_vWW", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(failCounters);
+                    string fail;
+                    settings.EnabledBits.WireWidth = false;
+                    failCounters.FillData(settings, counters, out fail);
+                    Assert.Equal(Color.LightGray, wireWidth.ForeColor);
+                    settings.EnabledBits.WireWidth = true;
+                    failCounters.FillData(settings, counters, out fail);
+                    Assert.Equal(Color.Black, wireWidth.ForeColor);
+                }
             }
         }
 

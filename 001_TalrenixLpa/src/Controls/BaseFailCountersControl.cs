@@ -318,39 +318,15 @@ namespace Talrenix.Lpa.Controls {
 		}
 
 		private void ResetColors() {
-			// A label already grey is left grey here. Once hidden, a value never returns to
-			// NormalColor through this path, even if its check is later enabled.
-			if (_vWW.ForeColor != HideColor) {
-				_vWW.ForeColor = NormalColor;
-			}
-
-			if (_vWS.ForeColor != HideColor) {
-				_vWS.ForeColor = NormalColor;
-			}
-
-			if (_vWP.ForeColor != HideColor) {
-				_vWP.ForeColor = NormalColor;
-			}
-
-			if (_vSP.ForeColor != HideColor) {
-				_vSP.ForeColor = NormalColor;
-			}
-
-			if (_vSL.ForeColor != HideColor) {
-				_vSL.ForeColor = NormalColor;
-			}
-
-			if (_vSW.ForeColor != HideColor) {
-				_vSW.ForeColor = NormalColor;
-			}
-
-			if (_vEnsureNoSeal.ForeColor != HideColor) {
-				_vEnsureNoSeal.ForeColor = NormalColor;
-			}
-
-			if (_vOrientation.ForeColor != HideColor) {
-				_vOrientation.ForeColor = NormalColor;
-			}
+			// A grey label is reset too; DrawHideColors greys it again while its check is disabled.
+			_vWW.ForeColor = NormalColor;
+			_vWS.ForeColor = NormalColor;
+			_vWP.ForeColor = NormalColor;
+			_vSP.ForeColor = NormalColor;
+			_vSL.ForeColor = NormalColor;
+			_vSW.ForeColor = NormalColor;
+			_vEnsureNoSeal.ForeColor = NormalColor;
+			_vOrientation.ForeColor = NormalColor;
 		}
 
 		public override void Translate(ResourceManager resources,
