@@ -319,7 +319,8 @@ namespace WireScan
                     _image.Decorators += _learnDecorator;
                 }
 
-                _image.ReversePlot = _set.LpaModel.Registry.Sets[0].ReversePlot;
+                var pf = this.TopLevelControl as PopupForm;
+                _image.ReversePlot = pf != null ? pf.PopupSettings.ReversePlot : _set.LpaModel.Registry.Sets[0].ReversePlot;
                 _image.Draw(e.ScanData);
             }
             catch
