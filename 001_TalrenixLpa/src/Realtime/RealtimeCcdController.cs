@@ -329,7 +329,7 @@ namespace Talrenix.Lpa.Realtime
 		sealed class SnapshotsBinder : SerializationBinder
 		{
 			static readonly Type[] SnapshotTypes = { typeof( List<RealtimePlotResponse[]> ), typeof( RealtimePlotResponse[] ), typeof( RealtimePlotResponse ),
-													 typeof( RealtimePlotData[] ), typeof( RealtimePlotData ), typeof( StringBuilder ) };
+													 typeof( RealtimePlotData ), typeof( StringBuilder ) };
 
 			public override Type BindToType( string assemblyName, string typeName )
 			{
